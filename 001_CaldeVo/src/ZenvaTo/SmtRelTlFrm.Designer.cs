@@ -1,0 +1,465 @@
+namespace CaldeVo.ZenvaTo
+{
+    partial class SmtRelTlFrm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle6 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle7 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle8 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle9 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle10 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle11 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle12 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.dgv2 = new DataGridViewDoubleBuffer();
+            this.CMTlNum = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CMTlImage = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CMTlDia = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CMTlLen = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CMTlStatus = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.IntTn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgv1 = new DataGridViewDoubleBuffer();
+            this.TlNum = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.TlImage = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Dia = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Length = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.TlStatus = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.MachTlTypepic = new System.Windows.Forms.PictureBox();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.timer2 = new System.Windows.Forms.Timer(this.components);
+            this.TWTlDescRichBox = new System.Windows.Forms.RichTextBox();
+            this.CMTlDescRichBox = new System.Windows.Forms.RichTextBox();
+            this.pic01 = new System.Windows.Forms.PictureBox();
+            this.pic02 = new System.Windows.Forms.PictureBox();
+            this.CategoryLab = new System.Windows.Forms.Label();
+            this.TlSelectedTxtBox = new System.Windows.Forms.RichTextBox();
+            this.SmtOKPicBox = new System.Windows.Forms.PictureBox();
+            ((System.ComponentModel.ISupportInitialize)(this.dgv2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgv1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.MachTlTypepic)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pic01)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pic02)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.SmtOKPicBox)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dgv2
+            // 
+            this.dgv2.AllowUserToAddRows = false;
+            this.dgv2.AllowUserToDeleteRows = false;
+            this.dgv2.AllowUserToResizeColumns = false;
+            this.dgv2.AllowUserToResizeRows = false;
+            this.dgv2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgv2.BackgroundColor = System.Drawing.Color.DarkGray;
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.dgv2.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
+            this.dgv2.ColumnHeadersHeight = 34;
+            this.dgv2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            this.dgv2.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.CMTlNum,
+            this.CMTlImage,
+            this.CMTlDia,
+            this.CMTlLen,
+            this.CMTlStatus,
+            this.IntTn});
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle2.BackColor = System.Drawing.Color.White;
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.ForeColor = System.Drawing.Color.Black;
+            dataGridViewCellStyle2.SelectionBackColor = System.Drawing.Color.Khaki;
+            dataGridViewCellStyle2.SelectionForeColor = System.Drawing.Color.Black;
+            dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
+            this.dgv2.DefaultCellStyle = dataGridViewCellStyle2;
+            this.dgv2.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+            this.dgv2.GridColor = System.Drawing.Color.Black;
+            this.dgv2.Location = new System.Drawing.Point(462, 104);
+            this.dgv2.MultiSelect = false;
+            this.dgv2.Name = "dgv2";
+            this.dgv2.ReadOnly = true;
+            this.dgv2.RowHeadersVisible = false;
+            this.dgv2.RowHeadersWidth = 40;
+            this.dgv2.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+            this.dgv2.RowTemplate.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.dgv2.RowTemplate.DefaultCellStyle.BackColor = System.Drawing.Color.White;
+            this.dgv2.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.dgv2.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Khaki;
+            this.dgv2.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
+            this.dgv2.RowTemplate.Height = 65;
+            this.dgv2.RowTemplate.ReadOnly = true;
+            this.dgv2.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.dgv2.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgv2.Size = new System.Drawing.Size(298, 496);
+            this.dgv2.TabIndex = 27;
+            this.dgv2.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgv2_ColumnHeaderMouseClick);
+            this.dgv2.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv2_CellMouseEnter);
+            this.dgv2.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgv2_CellPainting);
+            this.dgv2.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv2_CellClick);
+            this.dgv2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgv2_KeyDown);
+            this.dgv2.SelectionChanged += new System.EventHandler(this.dgv2_SelectionChanged);
+            this.dgv2.KeyUp += new System.Windows.Forms.KeyEventHandler(this.dgv2_KeyDown);
+            // 
+            // CMTlNum
+            // 
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.CMTlNum.DefaultCellStyle = dataGridViewCellStyle3;
+            this.CMTlNum.HeaderText = "Tool No";
+            this.CMTlNum.Name = "CMTlNum";
+            this.CMTlNum.ReadOnly = true;
+            this.CMTlNum.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
+            this.CMTlNum.Width = 50;
+            // 
+            // CMTlImage
+            // 
+            this.CMTlImage.HeaderText = "Tool Image";
+            this.CMTlImage.Name = "CMTlImage";
+            this.CMTlImage.ReadOnly = true;
+            this.CMTlImage.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.CMTlImage.Width = 65;
+            // 
+            // CMTlDia
+            // 
+            dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.CMTlDia.DefaultCellStyle = dataGridViewCellStyle4;
+            this.CMTlDia.HeaderText = "Diameter";
+            this.CMTlDia.Name = "CMTlDia";
+            this.CMTlDia.ReadOnly = true;
+            this.CMTlDia.Width = 50;
+            // 
+            // CMTlLen
+            // 
+            dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.CMTlLen.DefaultCellStyle = dataGridViewCellStyle5;
+            this.CMTlLen.HeaderText = "Length";
+            this.CMTlLen.Name = "CMTlLen";
+            this.CMTlLen.ReadOnly = true;
+            this.CMTlLen.Width = 60;
+            // 
+            // CMTlStatus
+            // 
+            dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle6.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.CMTlStatus.DefaultCellStyle = dataGridViewCellStyle6;
+            this.CMTlStatus.HeaderText = "Tool Status";
+            this.CMTlStatus.Name = "CMTlStatus";
+            this.CMTlStatus.ReadOnly = true;
+            this.CMTlStatus.Width = 50;
+            // 
+            // IntTn
+            // 
+            this.IntTn.HeaderText = "IntTn";
+            this.IntTn.Name = "IntTn";
+            this.IntTn.ReadOnly = true;
+            this.IntTn.Visible = false;
+            // 
+            // dgv1
+            // 
+            this.dgv1.AllowUserToAddRows = false;
+            this.dgv1.AllowUserToDeleteRows = false;
+            this.dgv1.AllowUserToResizeColumns = false;
+            this.dgv1.AllowUserToResizeRows = false;
+            this.dgv1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgv1.BackgroundColor = System.Drawing.Color.DarkGray;
+            dataGridViewCellStyle7.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle7.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle7.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle7.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle7.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle7.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.dgv1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle7;
+            this.dgv1.ColumnHeadersHeight = 34;
+            this.dgv1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            this.dgv1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.TlNum,
+            this.TlImage,
+            this.Dia,
+            this.Length,
+            this.TlStatus});
+            dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle8.BackColor = System.Drawing.Color.White;
+            dataGridViewCellStyle8.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle8.ForeColor = System.Drawing.Color.Black;
+            dataGridViewCellStyle8.SelectionBackColor = System.Drawing.Color.Khaki;
+            dataGridViewCellStyle8.SelectionForeColor = System.Drawing.Color.Black;
+            dataGridViewCellStyle8.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
+            this.dgv1.DefaultCellStyle = dataGridViewCellStyle8;
+            this.dgv1.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+            this.dgv1.GridColor = System.Drawing.Color.Black;
+            this.dgv1.Location = new System.Drawing.Point(147, 104);
+            this.dgv1.MultiSelect = false;
+            this.dgv1.Name = "dgv1";
+            this.dgv1.ReadOnly = true;
+            this.dgv1.RowHeadersVisible = false;
+            this.dgv1.RowHeadersWidth = 40;
+            this.dgv1.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+            this.dgv1.RowTemplate.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.dgv1.RowTemplate.DefaultCellStyle.BackColor = System.Drawing.Color.White;
+            this.dgv1.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.dgv1.RowTemplate.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            this.dgv1.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Khaki;
+            this.dgv1.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
+            this.dgv1.RowTemplate.Height = 65;
+            this.dgv1.RowTemplate.ReadOnly = true;
+            this.dgv1.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.dgv1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgv1.Size = new System.Drawing.Size(298, 496);
+            this.dgv1.TabIndex = 28;
+            this.dgv1.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv1_CellMouseEnter);
+            this.dgv1.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgv1_CellPainting);
+            this.dgv1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv1_CellClick);
+            this.dgv1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgv1_KeyDown);
+            this.dgv1.SelectionChanged += new System.EventHandler(this.dgv1_SelectionChanged);
+            this.dgv1.KeyUp += new System.Windows.Forms.KeyEventHandler(this.dgv1_KeyDown);
+            // 
+            // TlNum
+            // 
+            dataGridViewCellStyle9.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle9.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.TlNum.DefaultCellStyle = dataGridViewCellStyle9;
+            this.TlNum.HeaderText = "Tool No";
+            this.TlNum.Name = "TlNum";
+            this.TlNum.ReadOnly = true;
+            this.TlNum.Width = 50;
+            // 
+            // TlImage
+            // 
+            this.TlImage.HeaderText = "Tool Image";
+            this.TlImage.Name = "TlImage";
+            this.TlImage.ReadOnly = true;
+            this.TlImage.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.TlImage.Width = 65;
+            // 
+            // Dia
+            // 
+            dataGridViewCellStyle10.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.Dia.DefaultCellStyle = dataGridViewCellStyle10;
+            this.Dia.HeaderText = "Diameter";
+            this.Dia.Name = "Dia";
+            this.Dia.ReadOnly = true;
+            this.Dia.Width = 50;
+            // 
+            // Length
+            // 
+            dataGridViewCellStyle11.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.Length.DefaultCellStyle = dataGridViewCellStyle11;
+            this.Length.HeaderText = "Length";
+            this.Length.Name = "Length";
+            this.Length.ReadOnly = true;
+            this.Length.Width = 60;
+            // 
+            // TlStatus
+            // 
+            dataGridViewCellStyle12.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle12.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.TlStatus.DefaultCellStyle = dataGridViewCellStyle12;
+            this.TlStatus.HeaderText = "Tool Status";
+            this.TlStatus.Name = "TlStatus";
+            this.TlStatus.ReadOnly = true;
+            this.TlStatus.Width = 50;
+            // 
+            // MachTlTypepic
+            // 
+            this.MachTlTypepic.BackColor = System.Drawing.Color.Transparent;
+            this.MachTlTypepic.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.MachTlTypepic.Location = new System.Drawing.Point(132, 21);
+            this.MachTlTypepic.Name = "MachTlTypepic";
+            this.MachTlTypepic.Size = new System.Drawing.Size(210, 54);
+            this.MachTlTypepic.TabIndex = 203;
+            this.MachTlTypepic.TabStop = false;
+            // 
+            // timer1
+            // 
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // timer2
+            // 
+            this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
+            // 
+            // TWTlDescRichBox
+            // 
+            this.TWTlDescRichBox.BackColor = System.Drawing.Color.White;
+            this.TWTlDescRichBox.Cursor = System.Windows.Forms.Cursors.Default;
+            this.TWTlDescRichBox.Location = new System.Drawing.Point(262, 627);
+            this.TWTlDescRichBox.Name = "TWTlDescRichBox";
+            this.TWTlDescRichBox.ReadOnly = true;
+            this.TWTlDescRichBox.Size = new System.Drawing.Size(183, 76);
+            this.TWTlDescRichBox.TabIndex = 204;
+            this.TWTlDescRichBox.Text = "";
+            // 
+            // CMTlDescRichBox
+            // 
+            this.CMTlDescRichBox.BackColor = System.Drawing.Color.White;
+            this.CMTlDescRichBox.Cursor = System.Windows.Forms.Cursors.Default;
+            this.CMTlDescRichBox.Location = new System.Drawing.Point(578, 627);
+            this.CMTlDescRichBox.Name = "CMTlDescRichBox";
+            this.CMTlDescRichBox.ReadOnly = true;
+            this.CMTlDescRichBox.Size = new System.Drawing.Size(183, 76);
+            this.CMTlDescRichBox.TabIndex = 205;
+            this.CMTlDescRichBox.Text = "";
+            // 
+            // pic01
+            // 
+            this.pic01.BackColor = System.Drawing.SystemColors.ControlText;
+            this.pic01.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pic01.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pic01.Location = new System.Drawing.Point(160, 629);
+            this.pic01.Name = "pic01";
+            this.pic01.Size = new System.Drawing.Size(91, 71);
+            this.pic01.TabIndex = 206;
+            this.pic01.TabStop = false;
+            this.pic01.Click += new System.EventHandler(this.pic01_Click);
+            // 
+            // pic02
+            // 
+            this.pic02.BackColor = System.Drawing.SystemColors.ControlText;
+            this.pic02.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pic02.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pic02.Location = new System.Drawing.Point(474, 629);
+            this.pic02.Name = "pic02";
+            this.pic02.Size = new System.Drawing.Size(91, 71);
+            this.pic02.TabIndex = 207;
+            this.pic02.TabStop = false;
+            this.pic02.Click += new System.EventHandler(this.pic02_Click);
+            // 
+            // CategoryLab
+            // 
+            this.CategoryLab.BackColor = System.Drawing.Color.Transparent;
+            this.CategoryLab.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.CategoryLab.ForeColor = System.Drawing.Color.White;
+            this.CategoryLab.Location = new System.Drawing.Point(348, 53);
+            this.CategoryLab.Name = "CategoryLab";
+            this.CategoryLab.Size = new System.Drawing.Size(215, 23);
+            this.CategoryLab.TabIndex = 208;
+            this.CategoryLab.Text = "Category Name";
+            this.CategoryLab.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // TlSelectedTxtBox
+            // 
+            this.TlSelectedTxtBox.BackColor = System.Drawing.Color.White;
+            this.TlSelectedTxtBox.Cursor = System.Windows.Forms.Cursors.Default;
+            this.TlSelectedTxtBox.Location = new System.Drawing.Point(792, 207);
+            this.TlSelectedTxtBox.Name = "TlSelectedTxtBox";
+            this.TlSelectedTxtBox.ReadOnly = true;
+            this.TlSelectedTxtBox.Size = new System.Drawing.Size(214, 91);
+            this.TlSelectedTxtBox.TabIndex = 209;
+            this.TlSelectedTxtBox.Text = "";
+            // 
+            // SmtOKPicBox
+            // 
+            this.SmtOKPicBox.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.SmtOKPicBox.Cursor = System.Windows.Forms.Cursors.Default;
+            this.SmtOKPicBox.Location = new System.Drawing.Point(437, 5);
+            this.SmtOKPicBox.Name = "SmtOKPicBox";
+            this.SmtOKPicBox.Size = new System.Drawing.Size(34, 45);
+            this.SmtOKPicBox.TabIndex = 259;
+            this.SmtOKPicBox.TabStop = false;
+            this.SmtOKPicBox.Visible = false;
+            // 
+            // SmtRelTlFrm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1024, 768);
+            this.Controls.Add(this.SmtOKPicBox);
+            this.Controls.Add(this.TlSelectedTxtBox);
+            this.Controls.Add(this.CategoryLab);
+            this.Controls.Add(this.pic02);
+            this.Controls.Add(this.pic01);
+            this.Controls.Add(this.MachTlTypepic);
+            this.Controls.Add(this.dgv1);
+            this.Controls.Add(this.CMTlDescRichBox);
+            this.Controls.Add(this.dgv2);
+            this.Controls.Add(this.TWTlDescRichBox);
+            this.Name = "SmtRelTlFrm";
+            this.Text = "SelRelevanTlFrm";
+            this.Load += new System.EventHandler(this.SmtRelTlFrm_Load);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.SmtRelTlFrm_MouseUp);
+            this.DoubleClick += new System.EventHandler(this.SmtRelTlFrm_DoubleClick);
+            this.Click += new System.EventHandler(this.SmtRelTlFrm_Click);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SmtRelTlFrm_MouseDown);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.SmtRelTlFrm_MouseMove);
+            this.Controls.SetChildIndex(this.TWTlDescRichBox, 0);
+            this.Controls.SetChildIndex(this.dgv2, 0);
+            this.Controls.SetChildIndex(this.CMTlDescRichBox, 0);
+            this.Controls.SetChildIndex(this.dgv1, 0);
+            this.Controls.SetChildIndex(this.MachTlTypepic, 0);
+            this.Controls.SetChildIndex(this.MsgLab, 0);
+            this.Controls.SetChildIndex(this.pic01, 0);
+            this.Controls.SetChildIndex(this.pic02, 0);
+            this.Controls.SetChildIndex(this.CategoryLab, 0);
+            this.Controls.SetChildIndex(this.TlSelectedTxtBox, 0);
+            this.Controls.SetChildIndex(this.SmtOKPicBox, 0);
+            ((System.ComponentModel.ISupportInitialize)(this.dgv2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgv1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.MachTlTypepic)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pic01)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pic02)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.SmtOKPicBox)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private DataGridViewDoubleBuffer dgv2;
+        private DataGridViewDoubleBuffer dgv1;
+        private System.Windows.Forms.PictureBox MachTlTypepic;
+        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer timer2;
+        protected System.Windows.Forms.RichTextBox TWTlDescRichBox;
+        protected System.Windows.Forms.RichTextBox CMTlDescRichBox;
+        protected System.Windows.Forms.PictureBox pic01;
+        private System.Windows.Forms.PictureBox pic02;
+        private System.Windows.Forms.DataGridViewTextBoxColumn TlNum;
+        private System.Windows.Forms.DataGridViewTextBoxColumn TlImage;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Dia;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Length;
+        private System.Windows.Forms.DataGridViewTextBoxColumn TlStatus;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CMTlNum;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CMTlImage;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CMTlDia;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CMTlLen;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CMTlStatus;
+        private System.Windows.Forms.DataGridViewTextBoxColumn IntTn;
+        private System.Windows.Forms.Label CategoryLab;
+        private System.Windows.Forms.RichTextBox TlSelectedTxtBox;
+        private System.Windows.Forms.PictureBox SmtOKPicBox;
+    }
+}
