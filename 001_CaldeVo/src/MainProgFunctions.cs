@@ -19,11 +19,9 @@ using CaldeVo.Consumables;
 using CaldeVo.MachineStatus;
 
 using CaldeVo.Settings;
-using CaldeVo.ToolBuilder;
 using CaldeVo.ToolStatus;
 using CaldeVo.ToolTransfer;
 using CaldeVo.JobControl;
-using myDictionaryFn;
 
 #endregion
 

@@ -8,8 +8,6 @@ using System.Data.SqlClient;
 using System.Net.Mail;
 using CaldeVo.Common;
 using CaldeVo.Consumables;
-using CaldeVo.CustomerOrderTables;
-using CaldeVo.WorkOrderTables;
 #endregion
 
 namespace CaldeVo

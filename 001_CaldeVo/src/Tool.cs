@@ -11,7 +11,7 @@ using DXFParser = CaldeVo.Common.DXFParser;
 using myStaticVar = CaldeVo.Common.myStaticVar;
 using SQLFunctions = CaldeVo.Common.SQLFunctions;
 using myConvertor = CaldeVo.Common.myConvertor;
-using myGetImage = MyUtility.myGetImage;
+using myGetImage = CaldeVo.myGetImage;
 using EmaxHandler = CaldeVo.Common.EmaxHandler;
 
 namespace CaldeVo

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using CaldeVo.Common;
-using myGetImage;
 //=============================================================================
 namespace CaldeVo
 
@@ -60,7 +59,7 @@ namespace CaldeVo
 		{
 			 try
 			{
-				this.BackgroundImage = myGetImage.myGetImage.GetImage(@".\TW-Pictures\Common\WM.jpg");;
+				this.BackgroundImage = myGetImage.GetImage(@".\TW-Pictures\Common\WM.jpg");;
 				richTextBox1.Visible = true;
 				richTextBox1.Text =  msg;
 			}

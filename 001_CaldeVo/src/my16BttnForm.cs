@@ -1,8 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using MDt=myGlobal.myMaterial;
-using CV=myGlobal.myConvertor;
+using CV=CaldeVo.Common.myConvertor;
 using F=CaldeVo.Common.myFunctionModel;
 using CaldeVo.Common;
 

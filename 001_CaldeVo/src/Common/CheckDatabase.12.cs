@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
-using CaldeVo.Tool_Table;
 
 namespace CaldeVo.Common
 {

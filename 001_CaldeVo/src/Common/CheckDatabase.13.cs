@@ -9,19 +9,7 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 
 
-using myFileIO;
-using myStd;
-using myGetImage;
-using Constants;
-using myEncrypt;
-using myMSSQLServerFinder;
-using myAccount;
-using myConvertor;
-using EncodingForFree;
-using myFunctionModel;
-using myDictionary;
 
-using SecureTemper;
 
 
 namespace CaldeVo.Common

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Text;
 
-using myConnDB;
-using myFrm;
-using myGlobal;
 
-using myStaticVar=myGlobal.myStaticVar;
-using SF=SQLFunctions;
-using G1=myGlobal.myGlobalVar;
-using CV=myGlobal.myConvertor;
+using myStaticVar=CaldeVo.Common.myStaticVar;
+using SF=CaldeVo.Common.SQLFunctions;
+using CV=CaldeVo.Common.myConvertor;
 using CaldeVo;
 using CaldeVo.Common;
 

@@ -194,6 +194,22 @@ namespace CaldeVo.Common
         }
 
         //指定枚举使用方式 
+        public enum DisplayType
+        {
+            RESOURCEDISPLAYTYPE_GENERIC = 0,
+            RESOURCEDISPLAYTYPE_DOMAIN = 1,
+            RESOURCEDISPLAYTYPE_SERVER = 2,
+            RESOURCEDISPLAYTYPE_SHARE = 3,
+            RESOURCEDISPLAYTYPE_FILE = 4,
+            RESOURCEDISPLAYTYPE_GROUP = 5,
+            RESOURCEDISPLAYTYPE_NETWORK = 6,
+            RESOURCEDISPLAYTYPE_ROOT = 7,
+            RESOURCEDISPLAYTYPE_SHAREADMIN = 8,
+            RESOURCEDISPLAYTYPE_DIRECTORY = 9,
+            RESOURCEDISPLAYTYPE_TREE = 10,
+            RESOURCEDISPLAYTYPE_NDSCONTAINER = 11
+        }
+
         public enum Usage
         {
             RESOURCEUSAGE_CONNECTABLE = 0x00000001,  //resource is connectable

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.IO;
 using System.Data.SqlClient;
-using myRectangle;
 
 namespace CaldeVo.Common
 {

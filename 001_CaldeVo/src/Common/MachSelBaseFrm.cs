@@ -6,8 +6,6 @@ using System.Management;
 using System.Net.NetworkInformation;
 using System.Threading;
 
-using myMiscellanous;
-using myMachineWorkingModel;
 using System.Windows.Forms;
 
 namespace CaldeVo.Common

@@ -6,14 +6,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Media;
 
-using myFrm;
-using myGlobal;
-using myConnDB;
 using F = CaldeVo.Common.myFunctionModel;
-using SF = SQLFunctions;
-using CV = myGlobal.myConvertor;
-using MDt = myGlobal.myMaterial;
-using myStaticVar = myGlobal.myStaticVar;
+using SF = CaldeVo.Common.SQLFunctions;
+using CV = CaldeVo.Common.myConvertor;
+using myStaticVar = CaldeVo.Common.myStaticVar;
 using CaldeVo.Common;
 
 namespace CaldeVo.Common

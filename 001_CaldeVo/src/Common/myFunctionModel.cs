@@ -14,7 +14,6 @@ using System.Drawing;
 using PasscodeGenerator;
 using Microsoft.Win32;
 using OnOffButton;
-using myConvertor;
 namespace CaldeVo.Common
 {
     public static class myFunctionModel
@@ -297,7 +296,7 @@ namespace CaldeVo.Common
 		public static void GoTW4050 (string MachTaper,Label MsgLab, Form callerForm, bool TlDuplicate)
         {
             string cmdTaper = SQLFunctions.CmdSelect("MachTaper", "Taper", "MachTlType", MachTaper);
-            string TlTaper = myConvertor.myConvertor.ToString(SQLFunctions.SelectOneField(cmdTaper, myStaticVar.ConnStrTWMDB));
+            string TlTaper = myConvertor.ToString(SQLFunctions.SelectOneField(cmdTaper, myStaticVar.ConnStrTWMDB));
             if (TlTaper == "40" || TlTaper == "30")
             {
                 string TWType = SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "TWType", "MachTlType", myStaticVar.MachTlTypeChosen), myStaticVar.ConnStrTWMDB).ToString();
@@ -469,7 +468,7 @@ namespace CaldeVo.Common
 			    }
 			    startIndex++;
 		    }
-		    int T = myConvertor.myConvertor.ToInt32 (sb.ToString ());
+		    int T = myConvertor.ToInt32 (sb.ToString ());
 		    return T;
 	    }
 	
@@ -726,7 +725,7 @@ namespace CaldeVo.Common
 
         public static void ZeroToEmpty(TextBoxEx tb)
         {
-            decimal val = myConvertor.myConvertor.ToDecimal(tb.Text);
+            decimal val = myConvertor.ToDecimal(tb.Text);
             if (val == 0)
             {
                 tb.Text = string.Empty;
@@ -779,7 +778,7 @@ namespace CaldeVo.Common
 				{
 					return true;
 				}
-				int temp = myConvertor.myConvertor.ToInt32(tb.Text);
+				int temp = myConvertor.ToInt32(tb.Text);
 				tb.Text = temp.ToString();
 				return true;
 			}
@@ -845,7 +844,7 @@ namespace CaldeVo.Common
         public static string GetPic(string Index)
         {
             string SCommand = SQLFunctions.CmdSelect("ToolPic", "Pic", "ID", Index);
-            return myConvertor.myConvertor.ToString(SQLFunctions.SelectOneField(SCommand, myStaticVar.ConnStrSPDB));
+            return myConvertor.ToString(SQLFunctions.SelectOneField(SCommand, myStaticVar.ConnStrSPDB));
         }
 
         private static string EscapeSql(string value)
@@ -893,7 +892,7 @@ namespace CaldeVo.Common
         public static Parity myConvertToParity(object obj)
         {
             Parity p = Parity.None;
-            switch (myConvertor.myConvertor.ToString(obj))
+            switch (myConvertor.ToString(obj))
             {
                 case "Even":
                     p = Parity.Even;
@@ -916,7 +915,7 @@ namespace CaldeVo.Common
         public static StopBits myConvertToStopBits(object obj)
         {
             StopBits s = StopBits.None;
-            switch (myConvertor.myConvertor.ToString(obj))
+            switch (myConvertor.ToString(obj))
             {
                 case "One":
                     s = StopBits.One;
@@ -936,7 +935,7 @@ namespace CaldeVo.Common
         public static Handshake myConvertToHandshake(object obj)
         {
             Handshake h = Handshake.None;
-            switch (myConvertor.myConvertor.ToString(obj))
+            switch (myConvertor.ToString(obj))
             {
                 case "RequestToSend":
                     h = Handshake.RequestToSend;
@@ -956,7 +955,7 @@ namespace CaldeVo.Common
         public static Encoding myConvertToEncoding(object obj)
         {
             Encoding e = Encoding.Default;
-            switch (myConvertor.myConvertor.ToString(obj))
+            switch (myConvertor.ToString(obj))
             {
                 case "ASCII":
                     e = Encoding.ASCII;
@@ -1057,13 +1056,13 @@ namespace CaldeVo.Common
         public static int GetMachCount(string MachTlType)
         {
 			string cmdCount = SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", MachTlType);
-			return (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(cmdCount, myStaticVar.ConnStrTWMDB)));
+			return (myConvertor.ToInt32(SQLFunctions.SelectOneField(cmdCount, myStaticVar.ConnStrTWMDB)));
         }
 
         public static int GetTaper(string MachTlType, Label taper)
         {
             string cmdTaper = SQLFunctions.CmdSelect("MachTaper", "Taper", "MachTlType", MachTlType);
-            string TlTaper = myConvertor.myConvertor.ToString(SQLFunctions.SelectOneField(cmdTaper, myStaticVar.ConnStrTWMDB));
+            string TlTaper = myConvertor.ToString(SQLFunctions.SelectOneField(cmdTaper, myStaticVar.ConnStrTWMDB));
             if (TlTaper == "40" || TlTaper == "50" || TlTaper == "30")
             {
                 taper.Text = "Taper " + TlTaper;
@@ -1326,18 +1325,18 @@ namespace CaldeVo.Common
         {
             if (dgv[1, currentRow].Value.ToString().ToUpper().StartsWith("C") || dgv[1, currentRow].Value.ToString().StartsWith("BT"))
             {
-                return myConvertor.myConvertor.ToInt32(dgv[5, currentRow].Value);
+                return myConvertor.ToInt32(dgv[5, currentRow].Value);
             }
-            return myConvertor.myConvertor.ToInt32(dgv[1, currentRow].Value);
+            return myConvertor.ToInt32(dgv[1, currentRow].Value);
         }
 
         public static int GetTnInSelTlDgv(DataGridView dgv, int currentRow)
         {
             if (dgv[0, currentRow].Value.ToString().ToUpper().StartsWith("C") || dgv[0, currentRow].Value.ToString().ToUpper().StartsWith("BT"))
             {
-                return myConvertor.myConvertor.ToInt32(dgv[2, currentRow].Value);
+                return myConvertor.ToInt32(dgv[2, currentRow].Value);
             }
-            return myConvertor.myConvertor.ToInt32(dgv[0, currentRow].Value);
+            return myConvertor.ToInt32(dgv[0, currentRow].Value);
         }
 
         public static string GetPnFromTlUseStatus(string InMachUseStatus)
@@ -1377,15 +1376,15 @@ namespace CaldeVo.Common
                         if (dgv[0, currentRow].Value.ToString().ToUpper().StartsWith("C"))
                         {
                             //For Selecting from TC
-                            tn = myConvertor.myConvertor.ToInt32(dgv[2, currentRow].Value);
+                            tn = myConvertor.ToInt32(dgv[2, currentRow].Value);
                             if (tn > 0)
                             {
                                 tb.Text = TWformObject.Instance.tool[tn - 1].TlDes();
                             }
                             else
                             {
-                                string tlNo = myConvertor.myConvertor.ToString(dgv[0, currentRow].Value);
-                                tn = myConvertor.myConvertor.ToInt16(tlNo.Substring(1));
+                                string tlNo = myConvertor.ToString(dgv[0, currentRow].Value);
+                                tn = myConvertor.ToInt16(tlNo.Substring(1));
                                 if (tn > 0)
                                 {
                                     tb.Text = TWformObject.Instance.comTool[tn - 1].TlDes();
@@ -1400,7 +1399,7 @@ namespace CaldeVo.Common
                         else if (dgv[0, currentRow].Value.ToString().ToUpper().StartsWith("BT"))
                         {
                             //For Selecting from BT
-                            tn = myConvertor.myConvertor.ToInt32(dgv[2, currentRow].Value);
+                            tn = myConvertor.ToInt32(dgv[2, currentRow].Value);
                             if (tn > 0)
                             {
                                 tb.Text = TWformObject.Instance.tool[tn - 1].TlDes();
@@ -1412,7 +1411,7 @@ namespace CaldeVo.Common
                         }
                         else
                         {
-                            tn = myConvertor.myConvertor.ToInt32(dgv[0, currentRow].Value);
+                            tn = myConvertor.ToInt32(dgv[0, currentRow].Value);
                             if (tn > 0)
                             {
                                 tb.Text = TWformObject.Instance.tool[tn - 1].TlDes();
@@ -2324,7 +2323,7 @@ namespace CaldeVo.Common
                 string BuyType = ml.GetBuyTypeFromPwd(passCode);
                 string YearKey = ml.GetYearKeyFromPwd(passCode);
                 string SoftVerType = ml.GetSoftVerTypeFromPwd(passCode);
-                if (SoftVerType == "Advanced" && myConvertor.myConvertor.ToBool(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MiscBool", "Value", "Name", "AdvancedVer"), myStaticVar.ConnStrTWMDB)))
+                if (SoftVerType == "Advanced" && myConvertor.ToBool(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MiscBool", "Value", "Name", "AdvancedVer"), myStaticVar.ConnStrTWMDB)))
                 {
                     myStaticVar.AdvancedVer = true;
                 }
@@ -2381,15 +2380,15 @@ namespace CaldeVo.Common
                     {
                         myStaticVar.TimeUnlimited = false;
                     }
-                    myStaticVar.MAmaxPanel = myConvertor.myConvertor.ToInt32(MAPanel);
-                    myStaticVar.MBmaxPanel = myConvertor.myConvertor.ToInt32(MBPanel);
-                    myStaticVar.MDmaxPanel = myConvertor.myConvertor.ToInt32(MDPanel);
-                    myStaticVar.MEmaxPanel = myConvertor.myConvertor.ToInt32(MEPanel);
-                    myStaticVar.MFmaxPanel = myConvertor.myConvertor.ToInt32(MFPanel);
-                    myStaticVar.MGmaxPanel = myConvertor.myConvertor.ToInt32(MGPanel);
-                    myStaticVar.MHmaxPanel = myConvertor.myConvertor.ToInt32(MHPanel);
-                    myStaticVar.MKmaxPanel = myConvertor.myConvertor.ToInt32(MKPanel);
-                    int commTlmaxP = myConvertor.myConvertor.ToInt32(CommonTWPanel);
+                    myStaticVar.MAmaxPanel = myConvertor.ToInt32(MAPanel);
+                    myStaticVar.MBmaxPanel = myConvertor.ToInt32(MBPanel);
+                    myStaticVar.MDmaxPanel = myConvertor.ToInt32(MDPanel);
+                    myStaticVar.MEmaxPanel = myConvertor.ToInt32(MEPanel);
+                    myStaticVar.MFmaxPanel = myConvertor.ToInt32(MFPanel);
+                    myStaticVar.MGmaxPanel = myConvertor.ToInt32(MGPanel);
+                    myStaticVar.MHmaxPanel = myConvertor.ToInt32(MHPanel);
+                    myStaticVar.MKmaxPanel = myConvertor.ToInt32(MKPanel);
+                    int commTlmaxP = myConvertor.ToInt32(CommonTWPanel);
                     if (commTlmaxP > 0)
                     {
                         myStaticVar.CMTlmaxPanel = commTlmaxP;
@@ -2408,14 +2407,14 @@ namespace CaldeVo.Common
                             sbC.AppendLine("SELECT COUNT(*)");
                             sbC.Append("FROM [dbo].[").Append("MachTaper").AppendLine("]");
                             sbC.Append("WHERE [MachTlType] ='").Append("MA").Append("'");
-                            if (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
+                            if (myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
                             {
                                 StringBuilder sb = new StringBuilder();//Update tool wall data to default.Careful changes.
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Panel", myStaticVar.MAmaxPanel, "MachTlType", "MA"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Taper", MATlTaper, "MachTlType", "MA"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "TWType", MAWType, "MachTlType", "MA"));
                                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString());
-                                int MachCount = myConvertor.myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MA"), myStaticVar.ConnStrTWMDB));
+                                int MachCount = myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MA"), myStaticVar.ConnStrTWMDB));
                                 if (MachCount < 4)
                                 {
                                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SQLFunctions.CmdUpdateOneVal("MachTaper", "MachCount", "4", "MachTlType", "MA"));
@@ -2432,14 +2431,14 @@ namespace CaldeVo.Common
                             sbC.AppendLine("SELECT COUNT(*)");
                             sbC.Append("FROM [dbo].[").Append("MachTaper").AppendLine("]");
                             sbC.Append("WHERE [MachTlType] ='").Append("MB").Append("'");
-                            if (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
+                            if (myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
                             {
                                 StringBuilder sb = new StringBuilder();//Update tool wall data to default.Careful changes.
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Panel", myStaticVar.MBmaxPanel, "MachTlType", "MB"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Taper", MBTlTaper, "MachTlType", "MB"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "TWType", MBWType, "MachTlType", "MB"));
                                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString());
-                                int MachCount = myConvertor.myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MB"), myStaticVar.ConnStrTWMDB));
+                                int MachCount = myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MB"), myStaticVar.ConnStrTWMDB));
                                 if (MachCount < 4)
                                 {
                                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SQLFunctions.CmdUpdateOneVal("MachTaper", "MachCount", "4", "MachTlType", "MB"));
@@ -2456,14 +2455,14 @@ namespace CaldeVo.Common
                             sbC.AppendLine("SELECT COUNT(*)");
                             sbC.Append("FROM [dbo].[").Append("MachTaper").AppendLine("]");
                             sbC.Append("WHERE [MachTlType] ='").Append("MD").Append("'");
-                            if (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
+                            if (myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
                             {
                                 StringBuilder sb = new StringBuilder();//Update tool wall data to default.Careful changes.
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Panel", myStaticVar.MDmaxPanel, "MachTlType", "MD"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Taper", MDTlTaper, "MachTlType", "MD"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "TWType", MDWType, "MachTlType", "MD"));
                                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString());
-                                int MachCount = myConvertor.myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MD"), myStaticVar.ConnStrTWMDB));
+                                int MachCount = myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MD"), myStaticVar.ConnStrTWMDB));
                                 if (MachCount < 4)
                                 {
                                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SQLFunctions.CmdUpdateOneVal("MachTaper", "MachCount", "4", "MachTlType", "MD"));
@@ -2480,14 +2479,14 @@ namespace CaldeVo.Common
                             sbC.AppendLine("SELECT COUNT(*)");
                             sbC.Append("FROM [dbo].[").Append("MachTaper").AppendLine("]");
                             sbC.Append("WHERE [MachTlType] ='").Append("ME").Append("'");
-                            if (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
+                            if (myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
                             {
                                 StringBuilder sb = new StringBuilder();//Update tool wall data to default.Careful changes.
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Panel", myStaticVar.MEmaxPanel, "MachTlType", "ME"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Taper", METlTaper, "MachTlType", "ME"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "TWType", MEWType, "MachTlType", "ME"));
                                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString());
-                                int MachCount = myConvertor.myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "ME"), myStaticVar.ConnStrTWMDB));
+                                int MachCount = myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "ME"), myStaticVar.ConnStrTWMDB));
                                 if (MachCount < 4)
                                 {
                                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SQLFunctions.CmdUpdateOneVal("MachTaper", "MachCount", "4", "MachTlType", "ME"));
@@ -2504,14 +2503,14 @@ namespace CaldeVo.Common
                             sbC.AppendLine("SELECT COUNT(*)");
                             sbC.Append("FROM [dbo].[").Append("MachTaper").AppendLine("]");
                             sbC.Append("WHERE [MachTlType] ='").Append("MF").Append("'");
-                            if (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
+                            if (myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
                             {
                                 StringBuilder sb = new StringBuilder();//Update tool wall data to default.Careful changes.
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Panel", myStaticVar.MFmaxPanel, "MachTlType", "MF"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Taper", MFTlTaper, "MachTlType", "MF"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "TWType", MFWType, "MachTlType", "MF"));
                                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString());
-                                int MachCount = myConvertor.myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MF"), myStaticVar.ConnStrTWMDB));
+                                int MachCount = myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MF"), myStaticVar.ConnStrTWMDB));
                                 if (MachCount < 4)
                                 {
                                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SQLFunctions.CmdUpdateOneVal("MachTaper", "MachCount", "4", "MachTlType", "MF"));
@@ -2528,14 +2527,14 @@ namespace CaldeVo.Common
                             sbC.AppendLine("SELECT COUNT(*)");
                             sbC.Append("FROM [dbo].[").Append("MachTaper").AppendLine("]");
                             sbC.Append("WHERE [MachTlType] ='").Append("MG").Append("'");
-                            if (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
+                            if (myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
                             {
                                 StringBuilder sb = new StringBuilder();//Update tool wall data to default.Careful changes.
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Panel", myStaticVar.MGmaxPanel, "MachTlType", "MG"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Taper", MGTlTaper, "MachTlType", "MG"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "TWType", MGWType, "MachTlType", "MG"));
                                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString());
-                                int MachCount = myConvertor.myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MG"), myStaticVar.ConnStrTWMDB));
+                                int MachCount = myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MG"), myStaticVar.ConnStrTWMDB));
                                 if (MachCount < 4)
                                 {
                                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SQLFunctions.CmdUpdateOneVal("MachTaper", "MachCount", "4", "MachTlType", "MG"));
@@ -2552,14 +2551,14 @@ namespace CaldeVo.Common
                             sbC.AppendLine("SELECT COUNT(*)");
                             sbC.Append("FROM [dbo].[").Append("MachTaper").AppendLine("]");
                             sbC.Append("WHERE [MachTlType] ='").Append("MH").Append("'");
-                            if (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
+                            if (myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
                             {
                                 StringBuilder sb = new StringBuilder();//Update tool wall data to default.Careful changes.
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Panel", myStaticVar.MHmaxPanel, "MachTlType", "MH"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Taper", MHTlTaper, "MachTlType", "MH"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "TWType", MHWType, "MachTlType", "MH"));
                                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString());
-                                int MachCount = myConvertor.myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MH"), myStaticVar.ConnStrTWMDB));
+                                int MachCount = myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MH"), myStaticVar.ConnStrTWMDB));
                                 if (MachCount < 4)
                                 {
                                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SQLFunctions.CmdUpdateOneVal("MachTaper", "MachCount", "4", "MachTlType", "MH"));
@@ -2576,14 +2575,14 @@ namespace CaldeVo.Common
                             sbC.AppendLine("SELECT COUNT(*)");
                             sbC.Append("FROM [dbo].[").Append("MachTaper").AppendLine("]");
                             sbC.Append("WHERE [MachTlType] ='").Append("MK").Append("'");
-                            if (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
+                            if (myConvertor.ToInt32(SQLFunctions.SelectOneField(sbC.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
                             {
                                 StringBuilder sb = new StringBuilder();//Update tool wall data to default.Careful changes.
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Panel", myStaticVar.MKmaxPanel, "MachTlType", "MK"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Taper", MKTlTaper, "MachTlType", "MK"));
                                 sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "TWType", MKWType, "MachTlType", "MK"));
                                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString());
-                                int MachCount = myConvertor.myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MK"), myStaticVar.ConnStrTWMDB));
+                                int MachCount = myConvertor.ToInt16(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "MachCount", "MachTlType", "MK"), myStaticVar.ConnStrTWMDB));
                                 if (MachCount < 4)
                                 {
                                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SQLFunctions.CmdUpdateOneVal("MachTaper", "MachCount", "4", "MachTlType", "MK"));
@@ -2598,7 +2597,7 @@ namespace CaldeVo.Common
                         sbComm.AppendLine("SELECT COUNT(*)");
                         sbComm.Append("FROM [dbo].[").Append("MachTaper").AppendLine("]");
                         sbComm.Append("WHERE [MachTlType] ='").Append("CM40").Append("'");
-                        if (myConvertor.myConvertor.ToInt32(SQLFunctions.SelectOneField(sbComm.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
+                        if (myConvertor.ToInt32(SQLFunctions.SelectOneField(sbComm.ToString(), myStaticVar.ConnStrTWMDB)) > 0)
                         {
                             StringBuilder sb = new StringBuilder();//Update tool wall data to default.Careful changes.
                             sb.AppendLine(SQLFunctions.CmdUpdateOneVal("MachTaper", "Panel", myStaticVar.CMTlmaxPanel, "MachTlType", "CM40"));
@@ -2637,7 +2636,7 @@ namespace CaldeVo.Common
 
         public static bool ProfileOn()
         {
-            return myConvertor.myConvertor.ToBool(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MiscBool", "Value", "Name", "TlProfileOn"), myStaticVar.ConnStrTWMDB));
+            return myConvertor.ToBool(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MiscBool", "Value", "Name", "TlProfileOn"), myStaticVar.ConnStrTWMDB));
         }
 
         public static void CopyTlDXFfileName(string oriTlID, string newTlID)
@@ -2853,7 +2852,7 @@ namespace CaldeVo.Common
             StringBuilder cmd_upDateI = new StringBuilder();
             cmd_upDateI.Append("SELECT [Value] FROM [dbo].[").Append("TlImgName").Append("] WHERE [ImageName] = '");
             cmd_upDateI.Append(EscapeSql(fname)).Append("'");
-            string md5VlRlt = myConvertor.myConvertor.ToString(SQLFunctions.SelectOneField(cmd_upDateI.ToString(), connStr));
+            string md5VlRlt = myConvertor.ToString(SQLFunctions.SelectOneField(cmd_upDateI.ToString(), connStr));
             if (md5VlRlt != "")
             {
                 string lastWriteTime = File.GetLastWriteTime(imgPath).ToString("MM/dd/yyyy");

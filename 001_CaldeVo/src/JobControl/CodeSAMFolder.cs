@@ -10,12 +10,6 @@ using CaldeVo.Common;
 
 using CaldeVo.JobControl;
 using CaldeVo.MachineStatus;
-using CaldeVo.OperationSheet;
-using CaldeVo.ServerMon;
-using CaldeVo.DrawingManagement;
-using CaldeVo.Documents;
-using CaldeVo.QualityControl;
-using CaldeVo.Statistics;
 
 namespace CaldeVo.JobControl
 {

@@ -6,9 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using CaldeVo.Common;
-using myGetImage;
-using CaldeVo.User;
-using myRectangle;
 
 
 namespace CaldeVo.JobControl

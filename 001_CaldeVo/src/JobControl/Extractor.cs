@@ -10,7 +10,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using CaldeVo;
 using CaldeVo.Common;
-using CaldeVo.Alarm;
 
 namespace CaldeVo.JobControl
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using MyRectangle;
-using myGetImage;
 using CaldeVo.Common;
 
 namespace CaldeVo.JobControl

@@ -1186,14 +1186,14 @@ namespace CaldeVo.JobControl
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle11 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle12 = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(JbFoldSel));
-            this.dgv1 = new Common.DataGridViewDoubleBuffer();
+            this.dgv1 = new CaldeVo.DataGridViewDoubleBuffer();
             this.MachineLabel = new System.Windows.Forms.Label();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.TlTypepic = new System.Windows.Forms.PictureBox();
             this.PktLab = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.LogoPic = new System.Windows.Forms.PictureBox();
-            this.dgv2 = new CaldeVo.Common.DataGridViewDoubleBuffer();
+            this.dgv2 = new CaldeVo.DataGridViewDoubleBuffer();
             this.JobName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LastFinishedDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Compatible = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -1485,7 +1485,7 @@ namespace CaldeVo.JobControl
 
         }
 
-        private Common.DataGridViewDoubleBuffer dgv1;
+        private CaldeVo.DataGridViewDoubleBuffer dgv1;
         private System.Windows.Forms.Label MachineLabel;
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.PictureBox TlTypepic;

@@ -4,12 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using MyDictionaryFileName;
 using CaldeVo;
 using CaldeVo.Common;
-using CaldeVo.Login;
-using CaldeVo.Machine;
-using CaldeVo.CommonCtrls;
 
 
 namespace CaldeVo.JobControl

@@ -13,7 +13,7 @@ namespace CaldeVo.JobControl
     /// Touch-screen form listing the JobHistory rows of one job folder. Buttons are hit-tested on
     /// RectArray areas of the background image, not real controls.
     /// </summary>
-    public class JobHistory : CaldeVo.Common.my16BttnForm
+    public class JobHistory : CaldeVo.my16BttnForm
     {
         #region Variable Declaration
 

@@ -1,6 +1,6 @@
 namespace CaldeVo.JobControl
 {
-    partial class ViewJbFolderFrm : CaldeVo.Common.my16BttnForm
+    partial class ViewJbFolderFrm : CaldeVo.my16BttnForm
     {
         /// <summary> 
         /// Required designer variable.

@@ -28,7 +28,7 @@ namespace CaldeVo.JobControl
             this.jbSetup = jbSetup;
 
             // MachNo is 1-based, but the machine array is 0-based.
-            machine = CaldeVo.Common.TWformObject.Instance.machine[JobSelect.MachNo - 1];
+            machine = CaldeVo.TWformObject.Instance.machine[JobSelect.MachNo - 1];
         }
 
         #endregion

@@ -6,16 +6,12 @@ using System.Text;
 
 using Microsoft.Win32;
 using System.Management;
-using MyPrinter;
 
 using System.Net.Sockets;
 using System.Xml.Serialization;
 
-using CaldeVo.Command;
 using CaldeVo.Settings;
-using CaldeVo.Network;
 using CaldeVo.Common;
-using CaldeVo.Menu;
 using System.ServiceProcess;
 
 namespace CaldeVo.MachineStatus

@@ -504,7 +504,7 @@ namespace CaldeVo.MachineStatus
             this.LogoPic8 = new System.Windows.Forms.PictureBox();
             this.CustomSpindleTxt = new CaldeVo.Common.TextBoxEx();
             this.CustomHdTypeTxt = new CaldeVo.Common.TextBoxEx();
-            this.doubleBufferPanel1 = new CaldeVo.MachineStatus.DoubleBufferPanel();
+            this.doubleBufferPanel1 = new CaldeVo.DoubleBufferPanel();
             this.ShiftPic = new System.Windows.Forms.PictureBox();
             this.CloseLab = new System.Windows.Forms.Label();
             this.SaveCloseLab = new System.Windows.Forms.Label();

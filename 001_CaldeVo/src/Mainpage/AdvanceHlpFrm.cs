@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using CaldeVo.Function;
 using CaldeVo.Common;
 
 namespace CaldeVo.Mainpage

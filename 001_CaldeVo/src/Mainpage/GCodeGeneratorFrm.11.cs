@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using CaldeVo.Common;
-using CaldeVo.DataOperation;
-using CaldeVo.OperationCommon;
 
 namespace CaldeVo.Mainpage
 {

@@ -3,18 +3,10 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using CaldeVo.Common;
-using CaldeVo.DataSetFiles;
 using System.Management;
 
-using MyUtility;
-using MyBuild;
-using CaldeVo.DataSetFiles.MyDataTableAdapters;
-using CaldeVo.DataSetFiles.MyDataTableAdapters.Fetch_DataTableAdapters;
 
-using CaldeVo.CollectInformation;
-using Sheet;
 
-using CaldeVo.SetUp;
 using System.Data.SqlClient;
 
 using System.Resources;

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MyConvertor;
 using CaldeVo.Common;
-using Communication;
-using MachineData;
-using Excel = Microsoft.Office.Interop.Excel;
-using CaldeVo.Function;
-using CaldeVo.Common.ProgramType;
 using SQLServerFinder;
 
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using MyStringLib;
 namespace CaldeVo.Mainpage
 {
     public partial class GCodeGeneratorFrm : CaldeVo.Common.MyBaseForm

@@ -3,9 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using MyPrinter;
 using CaldeVo.Common;
-using myConvertor;
 
 namespace CaldeVo.Mainpage
 {

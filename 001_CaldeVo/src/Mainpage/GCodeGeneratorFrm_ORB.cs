@@ -4,7 +4,6 @@ using System.Text;
 
 using CaldeVo.Properties;
 
-using UtilityLib;
 
 
 namespace CaldeVo.Mainpage

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using CaldeVo.Common;
-using CaldeVo.CommonData;
 using CaldeVo.ToolStatus;
 
 namespace CaldeVo.Settings

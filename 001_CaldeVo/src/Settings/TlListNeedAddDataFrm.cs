@@ -8,9 +8,7 @@ using System.Text;
 
 using CaldeVo.Common;
 using CaldeVo.ToolStatus;
-using CaldeVo.SingleWashing;
 using System.ComponentModel;
-using CaldeVo.AutoMecanismo.TlSelect;
 #endregion
 
 namespace CaldeVo.Settings

@@ -1068,7 +1068,7 @@ namespace CaldeVo.ToolStatus
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle30 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle31 = new System.Windows.Forms.DataGridViewCellStyle();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
-            this.dgv1 = new CaldeVo.ToolStatus.DataGridViewDoubleBuffer();
+            this.dgv1 = new CaldeVo.DataGridViewDoubleBuffer();
             this.TlID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.TlImage = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.TlName = new System.Windows.Forms.DataGridViewTextBoxColumn();

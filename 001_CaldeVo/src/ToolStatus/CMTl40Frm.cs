@@ -15,14 +15,14 @@ namespace CaldeVo.ToolStatus
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.TWheadpanel = new CaldeVo.Common.DoubleBufferPanel();
-			this.TWRightpanel = new CaldeVo.Common.DoubleBufferPanel();
+			this.TWheadpanel = new CaldeVo.DoubleBufferPanel();
+			this.TWRightpanel = new CaldeVo.DoubleBufferPanel();
 			this.PanelNoLab = new System.Windows.Forms.Label();
 			this.TlNoEndLab = new System.Windows.Forms.Label();
 			this.TlNoStartLab = new System.Windows.Forms.Label();
 			this.SelTlNoLab = new System.Windows.Forms.Label();
-			this.panel1 = new CaldeVo.Common.DoubleBufferPanel();
-			this.holdTlImgPanel = new CaldeVo.Common.DoubleBufferPanel();
+			this.panel1 = new CaldeVo.DoubleBufferPanel();
+			this.holdTlImgPanel = new CaldeVo.DoubleBufferPanel();
 			this.TWlab22 = new System.Windows.Forms.Label();
 			this.TWlab19 = new System.Windows.Forms.Label();
 			this.TWlab16 = new System.Windows.Forms.Label();

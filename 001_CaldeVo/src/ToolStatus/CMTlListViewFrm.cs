@@ -7,8 +7,6 @@ using System.Text;
 
 using Microsoft.Win32;
 using System.Management;
-using SampleWinformApp.ToolTipDecor;
-using MyPaintingTools;
 using CaldeVo.Common;
 
 namespace CaldeVo.ToolStatus

@@ -41,7 +41,7 @@ namespace CaldeVo.ToolStatus
             this.HDTypeLab = new System.Windows.Forms.Label();
             this.HlpPic = new System.Windows.Forms.PictureBox();
             this.serialPort1 = new System.IO.Ports.SerialPort(this.components);
-            this.doubleBufferPanel1 = new CaldeVo.ToolStatus.DoubleBufferPanel();
+            this.doubleBufferPanel1 = new CaldeVo.DoubleBufferPanel();
             this.SaveDrillAglLab = new System.Windows.Forms.Label();
             this.NewValueLen = new CaldeVo.Common.TextBoxEx();
             this.SetPtTypePic = new System.Windows.Forms.PictureBox();

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using CaldeVo.Common;
-using CaldeVo.Holder;
 
 namespace CaldeVo.ToolStatus
 {

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using myGetImage;
 using CaldeVo.Common;
-using myDictionary40;
 namespace CaldeVo.ToolStatus
 {
     public class TStatus : my16BttnForm
@@ -40,7 +38,7 @@ namespace CaldeVo.ToolStatus
         {
             try
             {
-                this.BackgroundImage = (Image)myGetImage.myGetImage.GetImage(@".\TW-Pictures\ToolStatus\Tstat-C.jpg");
+                this.BackgroundImage = (Image)myGetImage.GetImage(@".\TW-Pictures\ToolStatus\Tstat-C.jpg");
             }
             catch (Exception e1)
             {
@@ -53,16 +51,16 @@ namespace CaldeVo.ToolStatus
             {
                 if (((Tool)tool).TlHdAsmby == 1)
                 {
-                    myGetImage.myGetImage.GetTlBackgroundImage(ToolTypePic, myFunctionModel.GetTlImgPath(((Tool)tool).HdPicture), MsgLab);
+                    myGetImage.GetTlBackgroundImage(ToolTypePic, myFunctionModel.GetTlImgPath(((Tool)tool).HdPicture), MsgLab);
                 }
                 else
                 {
-                    myGetImage.myGetImage.GetTlBackgroundImage(ToolTypePic, myFunctionModel.GetTlImgPath(tool.Picture), MsgLab);
+                    myGetImage.GetTlBackgroundImage(ToolTypePic, myFunctionModel.GetTlImgPath(tool.Picture), MsgLab);
                 }
             }
             else
             {
-                myGetImage.myGetImage.GetTlBackgroundImage(ToolTypePic, myFunctionModel.GetTlImgPath(tool.Picture), MsgLab);
+                myGetImage.GetTlBackgroundImage(ToolTypePic, myFunctionModel.GetTlImgPath(tool.Picture), MsgLab);
             }
         }
         private void TStatus_Load(object sender, EventArgs e)

@@ -1,9 +1,7 @@
-using Def;
 using System;
 using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
-using myOnOffButton;
 
 using CaldeVo.Common;
 

@@ -10,7 +10,6 @@ using System.Data.SqlClient;
 using System.Threading;
 using CaldeVo.ToolTransfer;
 using CaldeVo.Common;
-using CaldeVo.ToolScanner;
 
 
 namespace CaldeVo.ToolStatus

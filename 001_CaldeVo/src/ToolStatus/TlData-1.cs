@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO.Ports;
 
-using MyRectangle;
 using CaldeVo.Common;
 
 

@@ -7,9 +7,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Text;
 using CaldeVo.Common;
-using CaldeVo.Datatable;
-using CaldeVo.Printing;
-using CaldeVo.tlMstMgt;
 
 namespace CaldeVo.ToolStatus
 {

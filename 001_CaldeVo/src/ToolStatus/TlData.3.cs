@@ -3,7 +3,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using CaldeVo.JobControl;
-using CaldeVo.Help;
 using CaldeVo.Common;
 
 
@@ -11,49 +10,6 @@ namespace CaldeVo.ToolStatus
 {
     public partial class TlData : PadBaseForm
     {               
-        /// <summary>
-        /// These page numbers double as indexes into RectArray and myRectArray in the click
-        /// handlers, so changing one value also changes which hit area a click maps to.
-        /// </summary>
-        private const int TMASAMPage = 11, CMTlTAPage = 12, BinTlTAPage = 13,
-                          TlAssDiaPage = 14, TlAssLenPage = 15;
-        private string thisClassType;       
-        
-
-        private decimal OldLength, NewLength;
-        private decimal OldDia, NewDia;
-        private int EditPage, CrashPageCaller, MachNo;
-        private decimal crashV;
-        private MyRectangle[] myRectArray;
-        private Tool tool;
-        private bool IsBinAssmb = false, IsCMTlAssmb = false;
-        private CMTool comtool;
-        private Image imgPROFhld3Stk, imgPROFhld4Stk;
-        private bool profileOn;
-        private String SmtTlDataNotOKmsg;
-
-        private enum EditType { Length, Dia, LenDia }             
-        private EditType EditTypeValue;
-        public static string CallClassType;
-        public static int AssgndHdNo = 0;       
-
-        private Label TlName;
-        private RichTextBox ToolDisc;
-        private Label TlStatusLabel;        
-        private Label HdNameLab;
-        private Label HdNoLab;
-        private Label HdStatLab;
-        private OnOffButton.OnOffButton LockTlHdBttn;       
-        private OnOffButton.OnOffButton TlLenBttn;
-        private DoubleBufferPanel ShankTaperPanel;
-        private Label ShankTaperLab;
-        private Button AsmbHdpicBttn;
-        private PictureBox ProfPicBox;
-        private DoubleBufferPanel AdvanOKStk;
-        private DoubleBufferPanel AdvanOkBanner;
-        private DoubleBufferPanel ConsumBannerPanel;
-        private DoubleBufferPanel ConsumOKstk;
-
         /// <summary>
         /// Returns true when the edit moves a value by at least crashV in either direction. The
         /// bound is inclusive: with an old length of 100 and crashV 2, new values 102 and 98 trip

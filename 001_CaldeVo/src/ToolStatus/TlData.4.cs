@@ -2,14 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Text;
 using CaldeVo.Common;
-using AnalogClockControl;
 //一般刀具或刀具備料狀態畫面。
 namespace CaldeVo.ToolStatus
 {
     public partial class TlData : PadBaseForm
     {
-        //留下TlData執行前所呼叫的類別資訊。
-        public static string CallClassType;
 
         private bool BreakCMTlFn()
         {

@@ -4,9 +4,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Text;
 using CaldeVo.Common;
-using CaldeVo.Utilities;
 
-using ControlLibrary;
 
 namespace CaldeVo.ToolStatus
 {

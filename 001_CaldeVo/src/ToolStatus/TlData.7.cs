@@ -1,16 +1,6 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using AnalogClockControl;
 using CaldeVo.Common;
-using static CaldeVo.Config.Cpriv;
-using static CaldeVo.Config.Cstbl;
-using static CaldeVo.DBconfig.CdlgSnKdatatableSL;
-using static CaldeVo.DBconfig.Ctbl;
-using static TWSupport.AssmTools.CToolTrail;
-using static TWSupport.AssmTools.CamassyKeisan;
-using static TWSupport.AssmTools.CsetComponents;
-using static TWSupport.AssmTools.ToolFuncs01;
-using static TWSupport.CtoolSelPrc.ToolSelection;
 
 namespace CaldeVo.ToolStatus
 {

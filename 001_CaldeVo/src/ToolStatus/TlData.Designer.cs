@@ -4,26 +4,10 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Collections.Generic;
 
-using CaldeVo.Maintenances;
-using CaldeVo.ScriptBox;
-using CaldeVo.SPCs;
 using CaldeVo.Common;
-using CaldeVo.ReptData;
-using CaldeVo.HldDatas;
-using CaldeVo.ToolHolds;
 using CaldeVo.ToolStatus;
-using CaldeVo.NCFilters;
-using CaldeVo.ParseNCs;
-using CaldeVo.MachineInfos;
-using CaldeVo.ControlLooks;
 
-using AnalogClockControl;
 using OnOffButton;
-using myDictionary40;
-using myGetImage;
-using MyPrinter;
-using MD5;
-using myConvertor;
 
 namespace CaldeVo.ToolStatus
 {
@@ -68,7 +52,7 @@ namespace CaldeVo.ToolStatus
 			this.LockTlHdBttn = new OnOffButton.OnOffButton();
 			this.TlLenBttn = new OnOffButton.OnOffButton();
 			this.TlDiaBttn = new OnOffButton.OnOffButton();
-			this.dgv = new CaldeVo.ToolStatus.DataGridViewDoubleBuffer();
+			this.dgv = new CaldeVo.DataGridViewDoubleBuffer();
 			this.Panel = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.From = new System.Windows.Forms.DataGridViewImageColumn();
 			this.HolderNo = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CaldeVo.Common;
-using CaldeVo.MachineTool;
 
 
 namespace CaldeVo.ToolStatus

@@ -497,7 +497,7 @@ namespace CaldeVo.ToolStatus
         private void InitializeComponent()
         {
             this.ToolWallNum = new System.Windows.Forms.Label();
-            this.panel1 = new CaldeVo.Common.DoubleBufferPanel();
+            this.panel1 = new CaldeVo.DoubleBufferPanel();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 

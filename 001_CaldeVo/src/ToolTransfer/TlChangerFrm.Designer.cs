@@ -34,7 +34,7 @@ namespace CaldeVo.ToolTransfer
             DataGridViewCellStyle dataGridViewCellStyle13 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle14 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle15 = new DataGridViewCellStyle();
-            this.dgv1 = new CaldeVo.ToolTransfer.DataGridViewDoubleBuffer();
+            this.dgv1 = new CaldeVo.DataGridViewDoubleBuffer();
             this.PocketNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.TlImage = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.TlNum = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -820,7 +820,7 @@ namespace CaldeVo.ZenvaTo
         {
             this.LOBoxEx = new CaldeVo.Common.TextBoxEx();
             this.TclTxtBoxEx = new CaldeVo.Common.TextBoxEx();
-            this.SelPanel = new CaldeVo.ZenvaTo.DoubleBufferPanel();
+            this.SelPanel = new CaldeVo.DoubleBufferPanel();
             this.ROLab = new System.Windows.Forms.Label();
             this.OverLapBoxEx = new CaldeVo.Common.TextBoxEx();
             this.LinearLab = new System.Windows.Forms.Label();
@@ -828,10 +828,10 @@ namespace CaldeVo.ZenvaTo
             this.CircuLab = new System.Windows.Forms.Label();
             this.UpMillLabel1 = new System.Windows.Forms.Label();
             this.ClimbMillLabel1 = new System.Windows.Forms.Label();
-            this.ChamfHolePanel = new CaldeVo.ZenvaTo.DoubleBufferPanel();
+            this.ChamfHolePanel = new CaldeVo.DoubleBufferPanel();
             this.CutPercentBoxEx = new CaldeVo.Common.TextBoxEx();
             this.label1 = new System.Windows.Forms.Label();
-            this.HelpPanel = new CaldeVo.ZenvaTo.DoubleBufferPanel();
+            this.HelpPanel = new CaldeVo.DoubleBufferPanel();
             this.HelpCloseLab = new System.Windows.Forms.Label();
             this.ClimbMillOnOffBttn = new OnOffButton.OnOffButton();
             this.label2 = new System.Windows.Forms.Label();

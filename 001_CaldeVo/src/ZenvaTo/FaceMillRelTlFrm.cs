@@ -5,8 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using CaldeVo.Common;
-using myGlobal;
-using myDrawObject;
 
 namespace CaldeVo.ZenvaTo
 {

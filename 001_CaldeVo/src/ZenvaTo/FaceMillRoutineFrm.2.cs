@@ -2,11 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
-using CaldeVo.JobParameter;
 using CaldeVo.Common;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using CaldeVo.API;
 using CaldeVo.JobControl;
 
 namespace CaldeVo.ZenvaTo

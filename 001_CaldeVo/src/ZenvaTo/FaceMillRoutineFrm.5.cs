@@ -7,8 +7,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using CaldeVo.Common;
-using CaldeVo.ZenvaTo.Common;
-using MyConvertor;
 
 #endregion
 

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using AnalogClockControl;
-using CaldeVo.AppClasses;
 using CaldeVo.Common;
 
 namespace CaldeVo.ZenvaTo
@@ -67,7 +65,7 @@ namespace CaldeVo.ZenvaTo
             this.BinTlAssmSktPic = new System.Windows.Forms.PictureBox();
             this.ActionLab3 = new System.Windows.Forms.Label();
             this.CutPathLab3 = new System.Windows.Forms.Label();
-            this.ShapePanel = new CaldeVo.ZenvaTo.DoubleBufferPanel();
+            this.ShapePanel = new CaldeVo.DoubleBufferPanel();
             this.ZsLab = new System.Windows.Forms.Label();
             this.RectSetStPtLab = new System.Windows.Forms.Label();
             this.RectFixNoLab = new System.Windows.Forms.Label();
@@ -76,7 +74,7 @@ namespace CaldeVo.ZenvaTo
             this.Z1Lab = new System.Windows.Forms.Label();
             this.Z2Lab = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.StartLocPanel = new CaldeVo.ZenvaTo.DoubleBufferPanel();
+            this.StartLocPanel = new CaldeVo.DoubleBufferPanel();
             this.label1 = new System.Windows.Forms.Label();
             this.DirectOnOffBttn = new OnOffButton.OnOffButton();
             this.YOnOffBttn = new OnOffButton.OnOffButton();

@@ -1,4 +1,3 @@
-using MyPrinter;
 using SQLServerFinder;
 using System;
 using System.Collections.Generic;

@@ -3332,7 +3332,7 @@ namespace CaldeVo.ZenvaTo
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.TlSelDesc = new System.Windows.Forms.RichTextBox();
             this.TlInMachDesc = new System.Windows.Forms.RichTextBox();
-            this.dgv2 = new CaldeVo.ZenvaTo.DataGridViewDoubleBuffer();
+            this.dgv2 = new CaldeVo.DataGridViewDoubleBuffer();
             this.ToolNumberCol = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ToolDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.TlAsmblyHdNum = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -3340,7 +3340,7 @@ namespace CaldeVo.ZenvaTo
             this.RequiredPocketCount = new System.Windows.Forms.Label();
             this.MachineNo = new System.Windows.Forms.Label();
             this.EmptyPocketCount = new System.Windows.Forms.Label();
-            this.dgv1 = new CaldeVo.ZenvaTo.DataGridViewDoubleBuffer();
+            this.dgv1 = new CaldeVo.DataGridViewDoubleBuffer();
             this.Pocket = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.TlNum = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Locked = new System.Windows.Forms.DataGridViewTextBoxColumn();

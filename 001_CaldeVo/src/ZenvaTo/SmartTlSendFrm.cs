@@ -11,10 +11,6 @@ using System.Data.SqlClient;
 using CaldeVo.Common;
 using CaldeVo.JobControl;
 using CaldeVo.ToolStatus;
-using CaldeVo.ToolWall;
-using CaldeVo.ToolData;
-using CaldeVo.SecurityView;
-using CaldeVo.TempData;
 
 using OnOffButton;
 

@@ -11,7 +11,7 @@ namespace CaldeVo.ZenvaTo
 	/// Detail screen for one common tool: fields, holder status, profile and readiness stickers,
 	/// and the reason a tool has no data.
 	/// </summary>
-	public class SmtCMTlDataFrm : CaldeVo.Common.my16BttnForm
+	public class SmtCMTlDataFrm : CaldeVo.my16BttnForm
 	{		
 		private System.Windows.Forms.Label TlStatusLabel;
 		private OnOffButton.OnOffButton TlDiaBttn;
