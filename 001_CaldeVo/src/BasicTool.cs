@@ -368,8 +368,8 @@ namespace CaldeVo
                 }
 
                 int GOType;
-                decimal GOVal, LOVal, ROVal;
-                SQLFunctions.GetGOLOROValue(out GOType, out GOVal, out LOVal, out ROVal, tlID);
+                decimal LOVal, ROVal;
+                SQLFunctions.GetGOLOROValue(out GOType, out LOVal, out ROVal, tlID);
                 // A GO type below zero counts as missing. LO and RO count as missing at zero or
                 // below.
                 if (GOType < 0)
@@ -403,7 +403,7 @@ namespace CaldeVo
                     flag = false;
                 }
             }
-            else if (TlName == ZenvaTo.DrillText || TlName == ZenvaTo.IndexableDrillText)
+            else if (TlName == TWToolName.Drill || TlName == TWToolName.IndexableDrill)
             {
                 decimal clFeedVal = myConvertor.ToDecimal(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("DrillCleanFeed"
                                                                         , "ClFeed", "ToolID", tlID), myStaticVar.ConnStrTWMDB));
@@ -565,7 +565,7 @@ namespace CaldeVo
                 float offsetY = (float)Length - parser.AllMsdPointList[count - 1].pt.Y;
                 for (int j = 0; j < count; j++)
                 {
-                    ProfilePoint val;
+                    ProfilePoint val = new ProfilePoint();
                     val.LinePt = parser.AllMsdPointList[j].LinePt;
                     val.pt.X = parser.AllMsdPointList[j].pt.X;
                     float tempY = parser.AllMsdPointList[j].pt.Y + offsetY;

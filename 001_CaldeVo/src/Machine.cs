@@ -860,7 +860,7 @@ namespace CaldeVo
             if (System.IO.File.Exists(ptroot))
             {
                 string context = null;
-                utf.UTF8DecodedFilePathFn(ptroot, ref context);
+                utf.UTF8DecodedFilePathFn(ptroot, out context);
                 int idxBeg = context.IndexOf("HeadBegin");
                 int idxEnd = context.IndexOf("HeadEnd");
                 // The header text starts two characters past the "HeadBegin" marker, which skips a
@@ -896,7 +896,7 @@ namespace CaldeVo
             if (System.IO.File.Exists(ptroot))
             {
                 string context = null;
-                utf.UTF8DecodedFilePathFn(ptroot, ref context);
+                utf.UTF8DecodedFilePathFn(ptroot, out context);
                 int idxBeg = context.IndexOf("EndBegin");
                 int idxEnd = context.IndexOf("EndEnd");
                 // The same marker arithmetic as HeadCode, using "EndBegin"/"EndEnd". The two

@@ -8,7 +8,7 @@ namespace CaldeVo.Common
     /// </summary>
     public static class myConvertor
     {
-        public static Int32 ToInt32(object obj)
+        public static Int32 ToInt32(this object obj)
         {
             Int32 result;
             try
@@ -38,7 +38,7 @@ namespace CaldeVo.Common
             return result;
         }
         
-        public static Int16 ToInt16(object obj)
+        public static Int16 ToInt16(this object obj)
         {
             Int16 result;
             try
@@ -154,7 +154,7 @@ namespace CaldeVo.Common
  	        return result;           
         }
         
-        public static Decimal ToDecimal(object obj)
+        public static Decimal ToDecimal(this object obj)
 	    {
             Decimal result;
             try
@@ -175,7 +175,7 @@ namespace CaldeVo.Common
  	        return result;     
 	    }
 
-        public static Boolean ToBool(object obj)
+        public static Boolean ToBool(this object obj)
         {
             Boolean result;
             try

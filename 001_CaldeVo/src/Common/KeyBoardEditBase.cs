@@ -598,7 +598,7 @@ namespace CaldeVo.Common
         /// Applies one key to a plain text box. Named keys are handled here; anything else is
         /// passed on to be inserted as text.
         /// </summary>
-        private void InputCharacters(TextBoxEx tb, string str)
+        protected static void InputCharacters(TextBoxEx tb, string str)
         {
             // Captured before the switch. Only the End branch uses it.
             int myTxtBoxSelStart = tb.SelectionStart;
@@ -691,7 +691,7 @@ namespace CaldeVo.Common
         /// Rich-text counterpart of the TextBoxEx InputCharacters. The cases must be kept in step
         /// with that method.
         /// </summary>
-        private void InputCharacters(RichTextBoxEx rtb, string str)
+        protected static void InputCharacters(RichTextBoxEx rtb, string str)
         {
             int myTxtBoxSelStart = rtb.SelectionStart;
 

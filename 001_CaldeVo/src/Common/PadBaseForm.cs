@@ -73,7 +73,7 @@ namespace CaldeVo.Common
         {
             // Text-box input needs focus. Grid input needs only the matching editTxtType. Anything
             // else is dropped.
-            if (this.myTxtBox != null && myTxtBox.Focused && this.editTxtType == EditTextType.TextBoxText)
+            if (this.myTxtBox != null && myTxtBox.Focused && this.editTxtType == EditTextType.TextBox)
             {
                 PadBaseForm.InputCharacters(this.myTxtBox, str);
             }
@@ -236,7 +236,7 @@ namespace CaldeVo.Common
         }
         private void BackSpace()
         {
-            if (myTxtBox != null && myTxtBox.Focused && this.editTxtType == EditTextType.TextBoxText)
+            if (myTxtBox != null && myTxtBox.Focused && this.editTxtType == EditTextType.TextBox)
             {
                 PadBaseForm.BackSpaceFn(this.myTxtBox);
             }

@@ -10,6 +10,11 @@ namespace CaldeVo.Common
 {
     public static class SQLFunctions
     {
+        /// <summary>
+        /// Table names; ToString() gives the name.
+        /// </summary>
+        public enum tableName { User }
+
         #region SQL cmd
 
         /// <summary>

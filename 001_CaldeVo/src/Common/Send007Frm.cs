@@ -124,7 +124,7 @@ namespace CaldeVo.Common
         private void EditPageFn()
         {
             string stateMent = SQLFunctions.CmdSelect("Machine", "OffSetInMachine", "CNCID", machine.CNCID);
-            string str = SQLFunctions.SelectOneField(stateMent, myStaticVar.ConnStrTWMDB);
+            string str = myConvertor.ToString(SQLFunctions.SelectOneField(stateMent, myStaticVar.ConnStrTWMDB));
             // When the Machine table says offsets are kept in the machine, no other setting
             // counts. The panel then reports that offset uploading is disabled.
             if(myConvertor.ToBool(str))

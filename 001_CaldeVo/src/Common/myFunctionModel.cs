@@ -713,7 +713,7 @@ namespace CaldeVo.Common
             bt.OffText = Value.ToString(myStaticVar.MyFormat);
         }
 
-        public static void SetDecimalFormat(TextBox tb, decimal Value)
+        public static void SetDecimalFormat(this TextBox tb, decimal Value)
         {
             tb.Text = Value.ToString(myStaticVar.MyFormat);
         }
@@ -723,7 +723,7 @@ namespace CaldeVo.Common
             tb.Text = Value.ToString("#0");
         }
 
-        public static void ZeroToEmpty(TextBoxEx tb)
+        public static void ZeroToEmpty(this TextBoxEx tb)
         {
             decimal val = myConvertor.ToDecimal(tb.Text);
             if (val == 0)
@@ -806,7 +806,7 @@ namespace CaldeVo.Common
             }
         }
 
-        public static bool ChkCommaInputForDecimal(TextBox tb)
+        public static bool ChkCommaInputForDecimal(this TextBox tb)
         {
             try
             {
@@ -1210,7 +1210,7 @@ namespace CaldeVo.Common
         {
             rtb.Select(rtb.Text.Length, 0);
         }
-        public static void SetCursorToEnd(TextBox tbx)
+        public static void SetCursorToEnd(this TextBox tbx)
         {
             tbx.Select(tbx.Text.Length, 1);
         }
@@ -1523,7 +1523,7 @@ namespace CaldeVo.Common
             msg.Text = "";
         }
 
-        public static void GetNSavePic(PictureBox pb)
+        public static void GetNSavePic(this PictureBox pb)
         {
             pb.BackgroundImage = myGetImage.GetImage(@".\TW-Pictures\Common\NSave.jpg");
         }
@@ -2888,7 +2888,7 @@ namespace CaldeVo.Common
             }
         }
 
-        public static bool ChkDotMinusPlusTextBoxEx(string var)
+        public static bool ChkDotMinusPlusTextBoxEx(this string var)
         {
             if (var == "." || var == "-" || var == "+" || var == "-." || var == "+.")
             {

@@ -105,5 +105,18 @@ namespace CaldeVo.Common
     #region Program Version Difference
     public static bool AdvancedVer = false;
     #endregion
+    #region Table, column and value names used in SQL
+    public const string TBL_Machine = "Machine";
+    public const string TBL_Tool = "Tool";
+    public const string TBL_JobHistory = "JobHistory";
+    public const string TBL_MstTlData = "MstTlData";
+    public const string TblNmMachTaper = "MachTaper";
+    public const string ClnmTaper = "Taper";
+    public const string ClnmMachTlType = "MachTlType";
+    public const string TaperPrefix_HSK = "HSK";
+    public const string UseStatusValOK = TWToolStatus.OK;
+    public const string AliasValMaster = "Master";
+    public const string AliasValSlave = "Slave";
+    #endregion
   }
 }

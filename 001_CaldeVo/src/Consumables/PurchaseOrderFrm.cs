@@ -197,7 +197,7 @@ namespace CaldeVo.Consumables
 
         void SaveWorkOrderNo() {
             int RowEffected = 0;
-            SqlCommand cmd = SQLFunctions.CmdUpdateOneVal("MiscString", "Value", WorkOrderNo, "Name", "WorkOrderNo");
+            string cmd = SQLFunctions.CmdUpdateOneVal("MiscString", "Value", WorkOrderNo, "Name", "WorkOrderNo");
             RowEffected = SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, cmd);
 
             // Anything other than exactly one updated row falls through to an insert. When no

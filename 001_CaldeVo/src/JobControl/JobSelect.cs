@@ -167,7 +167,7 @@ namespace CaldeVo.JobControl
         /// </summary>
         private void ChkSetEditStkVis(Label lab, PictureBox pic)
         {
-            if (JbSetup != JbSetupMthd.TWIG.ToString() && lab.Text != "")
+            if (JbSetup != SetupMethod.TWIG.ToString() && lab.Text != "")
             {
                 string path = myStaticVar.SAMJobsPath + "\\" + machine.Controller + "\\" + JobFolderName + "\\Original Files\\" + lab.Text + ".SAM";
                 if (File.Exists(path))
@@ -238,7 +238,7 @@ namespace CaldeVo.JobControl
                 formY = this.Location.Y;
                 if (machine.TWIGsetup)
                 {
-                    JbSetup = JbSetupMthd.TWIG.ToString();
+                    JbSetup = SetupMethod.TWIG.ToString();
                     NotesTextBoxEx.Visible = true;
                 }
                 else
@@ -333,14 +333,14 @@ namespace CaldeVo.JobControl
 
         private void SetSetUpMthdPic()
         {
-            if (JbSetup == JbSetupMthd.TWIG.ToString())
+            if (JbSetup == SetupMethod.TWIG.ToString())
             {
                 SetUpMthdPic.BackgroundImage = imgTWIGstk;
                 JbInWaitPanel.Visible = false;
                 MultiSetupBttn.Visible = false;
             }
             else
-                if (JbSetup == JbSetupMthd.SAM.ToString())
+                if (JbSetup == SetupMethod.SAM.ToString())
                 {
                     SetUpMthdPic.BackgroundImage = imgSAMstk;
                     JbInWaitPanel.Visible = true;
@@ -385,7 +385,7 @@ namespace CaldeVo.JobControl
         {
             try
             {          
-                if (JbSetup == JbSetupMthd.TWIG.ToString())
+                if (JbSetup == SetupMethod.TWIG.ToString())
                 {
                     SetEditStkInvisible();
                     if (myStaticVar.AdvancedVer)
@@ -471,7 +471,7 @@ namespace CaldeVo.JobControl
             }
             ClearJobLabel();
             string jbFolder;
-            if (JbSetup == JbSetupMthd.TWIG.ToString())
+            if (JbSetup == SetupMethod.TWIG.ToString())
             {
                 jbFolder = myStaticVar.SAMJobsPath + "\\TWIG\\" + JobFolderName;
             }
@@ -995,7 +995,7 @@ namespace CaldeVo.JobControl
                 else
                 if (RectArray[(int)SharedRect.HelpRectIndex].IsInside(x, y))
                 {
-                    if (JbSetup == JbSetupMthd.TWIG.ToString()) myFunctionModel.Help("JSel-TWig", this);
+                    if (JbSetup == SetupMethod.TWIG.ToString()) myFunctionModel.Help("JSel-TWig", this);
                     else myFunctionModel.Help(this.GetType().Name, this);
                 }
                 else
@@ -1021,7 +1021,7 @@ namespace CaldeVo.JobControl
                 else
                 if (RectArray[(int)SharedRect.CreateTWigIndex].IsInside(x, y))
                 {
-                    if (JbSetup == JbSetupMthd.TWIG.ToString() && YesNoSmalFrm.Show("CreateTWigFile") == DialogResult.Yes)
+                    if (JbSetup == SetupMethod.TWIG.ToString() && YesNoSmalFrm.Show("CreateTWigFile") == DialogResult.Yes)
                     {
                         SheetSelFrm sft = new SheetSelFrm(JobFolderName, ProgramNumber);
                         ShowDialogForm(sft);
@@ -1205,7 +1205,7 @@ namespace CaldeVo.JobControl
             CurrJbTlChgd.Clear();
             string fileExt;
             string jobFolderPath;
-            if (JbSetup == JbSetupMthd.TWIG.ToString())
+            if (JbSetup == SetupMethod.TWIG.ToString())
             {
                 fileExt = ".TWSE";
                 jobFolderPath = myStaticVar.SAMJobsPath + "\\TWIG\\" + JobFolderName;
@@ -1333,7 +1333,7 @@ namespace CaldeVo.JobControl
                 return;
             }
 
-            if (JbSetup == JbSetupMthd.TWIG.ToString())
+            if (JbSetup == SetupMethod.TWIG.ToString())
             {
                 // The same-tool-in-different-pockets check runs only when no job is set on the
                 // machine yet.
@@ -1367,7 +1367,7 @@ namespace CaldeVo.JobControl
             // state decides.
             if (myConvertor.ToBool(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect(TableName.Machine.ToString(), "RunOn", "CNCID", TWformObject.Instance.machine[MachNo-1].CNCID), myStaticVar.ConnStrTWMDB)))
             {
-                if (JbSetup == JbSetupMthd.TWIG.ToString())
+                if (JbSetup == SetupMethod.TWIG.ToString())
                 {
                     MsgLab.Text = "Machine [" + myStaticVar.MachTlTypeChosen + MachNo + "] is \"ON\" status.";
                 }
@@ -1435,7 +1435,7 @@ namespace CaldeVo.JobControl
         /// </summary>
         private void SetupJobProc()
         {           
-            if (JbSetup == JbSetupMthd.TWIG.ToString())
+            if (JbSetup == SetupMethod.TWIG.ToString())
             {
                 DisableMultisetupJbInWait();
                 ResetAndClearList();
@@ -1486,7 +1486,7 @@ namespace CaldeVo.JobControl
                 }
                 return;
             }
-            else if (JbSetup == JbSetupMthd.SAM.ToString())//SAM teaching setup method
+            else if (JbSetup == SetupMethod.SAM.ToString())//SAM teaching setup method
             {
                 ResetAndClearList();                
                 // The waiting folder is read from the label before scanning, because the scan may
@@ -2587,7 +2587,7 @@ namespace CaldeVo.JobControl
             ProgramNumber = ProgramNumLabel.Text;
             string sqlCmd = SelJobTimeCmd(ProgramNumber);
             SelJbTiOri = myConvertor.ToInt32(SQLFunctions.SelectOneField(sqlCmd, myStaticVar.ConnStrTWMDB));
-            if (JbSetup == JbSetupMthd.TWIG.ToString())
+            if (JbSetup == SetupMethod.TWIG.ToString())
             {
                 if (lb.Text == string.Empty)
                 {
@@ -2659,7 +2659,7 @@ namespace CaldeVo.JobControl
                             myFunctionModel.SetHandCursor(this);
                         }
                         else                        
-                            if (RectArray[(int)SharedRect.CreateTWigIndex].IsInside(x, y)&&JbSetup==JbSetupMthd.TWIG.ToString())
+                            if (RectArray[(int)SharedRect.CreateTWigIndex].IsInside(x, y)&&JbSetup==SetupMethod.TWIG.ToString())
                             {
                                 myFunctionModel.ShowToolTipMsg(toolTip1, this, "Create a TWIG file");
                                 myFunctionModel.SetHandCursor(this);
@@ -3200,7 +3200,7 @@ namespace CaldeVo.JobControl
 
         private void ShowCodeEditor(string name)
         {
-            if (JbSetup == JbSetupMthd.TWIG.ToString())
+            if (JbSetup == SetupMethod.TWIG.ToString())
             {
                 string path = myStaticVar.SAMJobsPath + "\\TWIG\\" + JobFolderName + "\\" + name + ".TWSE";
                 CodeEditor ce = new CodeEditor(path, JobFolderName, name + ".TWSE");
@@ -3336,7 +3336,7 @@ namespace CaldeVo.JobControl
         /// </summary>
         private void GetJbFiles()
         {
-            if (JbSetup == JbSetupMthd.TWIG.ToString())
+            if (JbSetup == SetupMethod.TWIG.ToString())
             {
                 GetJobFilesFn(".TWSE");
             }
@@ -3356,11 +3356,11 @@ namespace CaldeVo.JobControl
             try
             {
                 CleanUpMsg();
-                if (JbSetup == JbSetupMthd.TWIG.ToString()) return;
+                if (JbSetup == SetupMethod.TWIG.ToString()) return;
                 string setupMthd = myConvertor.ToString(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect(TableName.Machine.ToString(), "LockSetupMthd", "CNCID", machine.CNCID), myStaticVar.ConnStrTWMDB));
-                if (setupMthd == JbSetupMthd.Dual.ToString())
+                if (setupMthd == SetupMethod.Dual.ToString())
                 {
-                    if (machine.JobSetupMthd == JbSetupMthd.SAM.ToString())
+                    if (machine.JobSetupMthd == SetupMethod.SAM.ToString())
                     {
                         string sqlCmd = SQLFunctions.CmdUpdateOneVal(TableName.Machine.ToString(),
                             "JobSetupMthd", "Tradition", "CNCID", machine.CNCID);
@@ -3377,17 +3377,17 @@ namespace CaldeVo.JobControl
                         if (machine.JobSetupMthd == "Tradition")
                         {
                             string sqlCmd = SQLFunctions.CmdUpdateOneVal(TableName.Machine.ToString(),
-                                "JobSetupMthd", JbSetupMthd.SAM.ToString(), "CNCID", machine.CNCID);
+                                "JobSetupMthd", SetupMethod.SAM.ToString(), "CNCID", machine.CNCID);
                             if (SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sqlCmd) == 1)
                             {
-                                machine.JobSetupMthd = JbSetupMthd.SAM.ToString();
-                                JbSetup = JbSetupMthd.SAM.ToString();
+                                machine.JobSetupMthd = SetupMethod.SAM.ToString();
+                                JbSetup = SetupMethod.SAM.ToString();
                             }
                         }
                     SetSetUpMthdPic();
                 }
                 else
-                    if (setupMthd == JbSetupMthd.SAM.ToString())
+                    if (setupMthd == SetupMethod.SAM.ToString())
                     {
                         MsgLab.Text = "It's been locked as \"SAM\" setup method. If you want to change, please ask Master to change it from \"Machine Status\" module!";
                     }
@@ -3405,7 +3405,7 @@ namespace CaldeVo.JobControl
 
         private void SetUpMthdPic_MouseMove(object sender, MouseEventArgs e)
         {
-            if (JbSetup == JbSetupMthd.TWIG.ToString()) SetUpMthdPic.Cursor = Cursors.Arrow;
+            if (JbSetup == SetupMethod.TWIG.ToString()) SetUpMthdPic.Cursor = Cursors.Arrow;
             else SetUpMthdPic.Cursor = Cursors.Hand;
         }
 
@@ -3766,7 +3766,7 @@ namespace CaldeVo.JobControl
         {
             try
             {
-                if (JbSetup == JbSetupMthd.TWIG.ToString())
+                if (JbSetup == SetupMethod.TWIG.ToString())
                 {
                     if (ProgramFile == string.Empty) return;
                     JbNotesFrm jnt = new JbNotesFrm(myStaticVar.SAMJobsPath + "\\TWIG\\" + JobFolderName, ProgramFile);

@@ -1100,7 +1100,7 @@ namespace CaldeVo.JobControl
                     dgv2[0, i].Value = tn.ToString();
                     dgv2[2, i].Value = "";
                     Setdgv2Col2ValColor(i, Color.Black, machTl.UseStatus, machTl.Picture);
-                    if (!machTl.UseStatus.Equals(UseStatus.OK))
+                    if (!machTl.UseStatus.Equals(TWToolStatus.OK))
                     {
                         Setdgv2Col2ValColor(i, Color.Red, machTl.UseStatus, machTl.Picture);
                     }
@@ -1225,7 +1225,7 @@ namespace CaldeVo.JobControl
                     dgv2[0, rowNo].Value = tn.ToString();
                     dgv2[2, rowNo].Value = "";
                     Setdgv2Col2ValColor(rowNo, Color.Black, machTl.UseStatus, machTl.Picture);
-                    if (!machTl.UseStatus.Equals(UseStatus.OK))
+                    if (!machTl.UseStatus.Equals(TWToolStatus.OK))
                     {
                         Setdgv2Col2ValColor(rowNo, Color.Red, machTl.UseStatus, machTl.Picture);
                     }
@@ -1825,7 +1825,7 @@ namespace CaldeVo.JobControl
                         cMMsg = cMMsg + "TC" + tn + "; ";
                         cMOdrTl = true;
                     }
-                    else if (TWformObject.Instance.comTool[tn - 1].UseStatus.Equals(UseStatus.Empty))
+                    else if (TWformObject.Instance.comTool[tn - 1].UseStatus.Equals(TWToolStatus.Empty))
                     {
                         cMMsg = cMMsg + "TC" + tn + "; ";
                         cMOdrTl = true;
@@ -1895,7 +1895,7 @@ namespace CaldeVo.JobControl
                     if (tn > 0)
                     {
                         string useStatus = TWformObject.Instance.tool[tn - 1].UseStatus;
-                        if (!useStatus.Equals(UseStatus.OK))
+                        if (!useStatus.Equals(TWToolStatus.OK))
                         {
                             List<int> assocTlNo = new List<int>();
                             assocTlNo = SQLFunctions.GetAllAliasTlOHdFromDB("Tool", "ToolNum", TWformObject.Instance.tool[tn - 1].ToolGroup, "Slave", myStaticVar.MachTlTypeChosen);
@@ -1905,7 +1905,7 @@ namespace CaldeVo.JobControl
                                 do
                                 {
                                     // A slave number of 0 or less is skipped.
-                                    if (assocTlNo[j] > 0 && TWformObject.Instance.tool[assocTlNo[j] - 1].UseStatus == UseStatus.OK)
+                                    if (assocTlNo[j] > 0 && TWformObject.Instance.tool[assocTlNo[j] - 1].UseStatus == TWToolStatus.OK)
                                     {
                                         if (!JbMstrSlvDic.ContainsKey(tn))
                                         {
@@ -2698,7 +2698,7 @@ namespace CaldeVo.JobControl
             {
                 JbTlListStr.Insert(0, chkTn);
                 dgv1[3, row].Value = false;
-                TWformObject.Instance.tool[toolNo - 1].UseStatus = UseStatus.OK;
+                TWformObject.Instance.tool[toolNo - 1].UseStatus = TWToolStatus.OK;
                 ClearToolDataGridView();
                 if (!FirstTradSetup && JobSelect.JbSetup == "Tradition" || JobSelect.JbSetup == "TWIG")
                 {
@@ -3128,7 +3128,7 @@ namespace CaldeVo.JobControl
                         tStrInTrayStatUsed = TWformObject.Instance.tool[machTn - 1].UseStatus;
                     }
                 }
-                if (!tStrInTrayStatUsed.Equals(UseStatus.OK))
+                if (!tStrInTrayStatUsed.Equals(TWToolStatus.OK))
                 {
                     MsgLab.Text = "The tool is not \"OK\" status!";
                 }
@@ -3371,7 +3371,7 @@ namespace CaldeVo.JobControl
                 dgv1[3, row].Value = false;
                 // A job tool taken out is set back to OK so it can be chosen again. NST (30000)
                 // would index past the tool table here.
-                TWformObject.Instance.tool[toolNo - 1].UseStatus = UseStatus.OK;
+                TWformObject.Instance.tool[toolNo - 1].UseStatus = TWToolStatus.OK;
                 ClearToolDataGridView();
                 InputNeededTool();
                 AddRmvAutoEventList.Add(RmvJobTool);
@@ -3439,7 +3439,7 @@ namespace CaldeVo.JobControl
             {
                 JbTlListStr.Insert(0,tnStr);
                 dgv1[3, row].Value = false;
-                TWformObject.Instance.tool[toolNo - 1].UseStatus = UseStatus.OK;
+                TWformObject.Instance.tool[toolNo - 1].UseStatus = TWToolStatus.OK;
                 ClearToolDataGridView();
                 if (!FirstTradSetup && JobSelect.JbSetup == "Tradition" || JobSelect.JbSetup == "TWIG")
                 {
@@ -3884,7 +3884,7 @@ namespace CaldeVo.JobControl
                         {
                             myFunctionModel.ToEditTlData(JobSelect.MachNo, tn, "SAMEdtTlInMach", this);
                         }
-                        else if (strInTray.Equals(UseStatus.OK))
+                        else if (strInTray.Equals(TWToolStatus.OK))
                         {
                             myFunctionModel.ToEditTlData(JobSelect.MachNo, tn, "TTEdtTlSelect", this);
                         }                       
@@ -3955,7 +3955,7 @@ namespace CaldeVo.JobControl
                         if (dgv2[1, e.RowIndex].Value.ToString() == NoHolder)
                         {
                             int tn = myConvertor.ToInt32(dgv2[0, e.RowIndex].Value.ToString().Substring(1));
-                            if (TWformObject.Instance.comTool[tn - 1].UseStatus == UseStatus.OK)
+                            if (TWformObject.Instance.comTool[tn - 1].UseStatus == TWToolStatus.OK)
                             {
                                 TlData rTlData = new TlData(machine.MachNo, tn, true);
                                 this.Hide();
@@ -3973,11 +3973,11 @@ namespace CaldeVo.JobControl
                                 {
                                     dgv2[2, e.RowIndex].Value = machTn;
                                     string useStatus = TWformObject.Instance.tool[machTn - 1].UseStatus;
-                                    if (useStatus == UseStatus.OK)
+                                    if (useStatus == TWToolStatus.OK)
                                     {
                                         Setdgv2Col2ValColor(machTn, e.RowIndex, Color.Black, TWformObject.Instance.tool[machTn - 1].UseStatus, TWformObject.Instance.tool[machTn - 1].Picture);
                                     }
-                                    else if (useStatus == UseStatus.NoData)
+                                    else if (useStatus == TWToolStatus.NoData)
                                     {
                                         Setdgv2Col2ValColor(machTn, e.RowIndex, Color.Red, useStatus, TWformObject.Instance.tool[machTn - 1].Picture);
                                     }
@@ -3998,11 +3998,11 @@ namespace CaldeVo.JobControl
                             }
                             Tool machTl = TWformObject.Instance.tool[machTn-1];
                             string strInTray = machTl.UseStatus;
-                            if (strInTray == UseStatus.OK || strInTray == UseStatus.NoData)
+                            if (strInTray == TWToolStatus.OK || strInTray == TWToolStatus.NoData)
                             {
                                 myFunctionModel.ToEditTlData(JobSelect.MachNo, machTn, "TTEdtTlSelect", this);
                                 string useStatus = TWformObject.Instance.tool[machTn - 1].UseStatus;
-                                if (useStatus == UseStatus.OK)
+                                if (useStatus == TWToolStatus.OK)
                                 {
                                     Setdgv2Col2ValColor(e.RowIndex, Color.Black, TWformObject.Instance.tool[machTn - 1].UseStatus, TWformObject.Instance.tool[machTn - 1].Picture);
                                 }
@@ -4012,7 +4012,7 @@ namespace CaldeVo.JobControl
                                 }
                                 ChangeRowBackColor2();
                             }
-                            else if (strInTray == UseStatus.InTray)
+                            else if (strInTray == TWToolStatus.InTray)
                             {
                                 MsgLab.Text = "The tool is 'In Tray'!";
                             }

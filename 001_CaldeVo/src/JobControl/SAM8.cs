@@ -135,7 +135,7 @@ namespace CaldeVo.JobControl
                             {
                                 // The part height is read from the database by the machine's CNCID
                                 // and converted to decimal before the timekeeping form is built.
-                                string SmtPartHeight = SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("SmtPartHeight", "partHeight", "CNCID", mach.CNCID), myStaticVar.ConnStrTWMDB);
+                                string SmtPartHeight = myConvertor.ToString(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("SmtPartHeight", "partHeight", "CNCID", mach.CNCID), myStaticVar.ConnStrTWMDB));
                                 Decimal jbHeight = myConvertor.ToDecimal(SmtPartHeight);
 
                                 ZenvaTo.SmtTimeKeepFrm smtForm = new ZenvaTo.SmtTimeKeepFrm(mach, jbHeight, true);

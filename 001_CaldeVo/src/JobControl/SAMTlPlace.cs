@@ -87,8 +87,8 @@ namespace CaldeVo.JobControl
                     Tool tl = TWformObject.Instance.tool[ToolNumber - 1];
 
                     // Combined Tool                    
-                    if (tl.TlHdAsmby == (int)EnmTlHdAsmby.ToolHeadAssembly_Combined ||
-                        tl.TlHdAsmby == (int)EnmTlHdAsmby.ToolHeadAssembly_CombinedTlHd)
+                    if (tl.TlHdAsmby == (int)TlHdAsmblyType.CMTlAsmbly ||
+                        tl.TlHdAsmby == (int)TlHdAsmblyType.BTAsmbly)
                     {
                         this.dgv1[(int)WOrdMachTlDataGridViewCol.TNum, PoceketRow].Value = tl.AsgndTlID;
                         this.dgv1[(int)WOrdMachTlDataGridViewCol.TlAsmblyHdNum, PoceketRow].Value = ToolNumber.ToString();
@@ -121,7 +121,7 @@ namespace CaldeVo.JobControl
                 // number. The real tool number is kept in the hidden TAsmID column so it can be
                 // installed. Unlike the machine table, CombinedTlHd is treated here as a standard
                 // tool.
-                if (tl.TlHdAsmby == (int)EnmTlHdAsmby.ToolHeadAssembly_Combined)   // combined tool
+                if (tl.TlHdAsmby == (int)TlHdAsmblyType.CMTlAsmbly)   // combined tool
                 {
                     int CmbToolID = tl.AsgndTn;     // get combined tool no
                     this.dgv2[(int)WOrdToolSelDataGridViewCol.TNum, PoceketRow].Value = "C" + CmbToolID;
@@ -457,7 +457,7 @@ namespace CaldeVo.JobControl
                         Tool itl = TWformObject.Instance.tool[itn - 1];
                         int ior = InstallPcktTlPList[n - 1].pn - 1;    // pocket row
 
-                        if (itl.TlHdAsmby == (int)EnmTlHdAsmby.ToolHeadAssembly_Combined)
+                        if (itl.TlHdAsmby == (int)TlHdAsmblyType.CMTlAsmbly)
                         {
                             int ctn = itl.AsgndTn;  // combined tool no
 
@@ -489,8 +489,8 @@ namespace CaldeVo.JobControl
                         // The combined check matches InputMachData. The picture is always taken
                         // from the tool array, so an NST remove, whose tn is 30000, is outside the
                         // tool array here.
-                        if (rtl.TlHdAsmby == (int)EnmTlHdAsmby.ToolHeadAssembly_Combined ||
-                            rtl.TlHdAsmby == (int)EnmTlHdAsmby.ToolHeadAssembly_CombinedTlHd)
+                        if (rtl.TlHdAsmby == (int)TlHdAsmblyType.CMTlAsmbly ||
+                            rtl.TlHdAsmby == (int)TlHdAsmblyType.BTAsmbly)
                         {
                             this.dgv1[(int)WOrdMachTlDataGridViewCol.TNum, ror].Value = rtl.AsgndTlID;
                         }

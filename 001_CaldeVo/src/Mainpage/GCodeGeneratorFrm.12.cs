@@ -140,7 +140,7 @@ namespace CaldeVo.Mainpage
                 decimal T16TapLStoTipDP;
                 // Fills in the counterbore diameter and depth, the chamfer name, and the tap depth
                 // from modeList. The chamfer default and limit are specific to this cavity size.
-                this.Set_CB_Dia_DP(modeList, DiaChamferDefault, DiaChamferLimit, out cb_dia, out cb_dp, out chamferName, out T16TapLStoTipDP);
+                Set_CB_Dia_DP(modeList, DiaChamferDefault, DiaChamferLimit, out cb_dia, out cb_dp, out chamferName, out T16TapLStoTipDP);
                 StringBuilder msg1 = new StringBuilder();
                 msg1.Append("(45 DEG CHAMFER ").Append(chamferName).Append(" CAVITY) ");
                 StringBuilder msg2 = new StringBuilder();
@@ -373,7 +373,7 @@ namespace CaldeVo.Mainpage
                 decimal cb_dp, cb_dia;
                 string chamferName;
                 decimal T16TapLStoTipDP;
-                this.Set_CB_Dia_DP(modeList, DiaChamferDefault, DiaChamferLimit, out cb_dia, out cb_dp, out chamferName, out T16TapLStoTipDP);
+                Set_CB_Dia_DP(modeList, DiaChamferDefault, DiaChamferLimit, out cb_dia, out cb_dp, out chamferName, out T16TapLStoTipDP);
                 StringBuilder msg1 = new StringBuilder();
                 msg1.Append("(45 DEG CHAMFER ").Append(chamferName).Append(" CAVITY) ");
                 StringBuilder msg2 = new StringBuilder();

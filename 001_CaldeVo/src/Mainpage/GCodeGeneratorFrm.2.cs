@@ -421,7 +421,7 @@ namespace CaldeVo.Mainpage
                 string cbParameter = dgv1[5, i].Value.ToString();
                 decimal remainTh = myConvertor.ToDecimal(dgv1[7, i].Value);                
 
-                this.InsertDrillTl(drillHoleList, dia, x, y, z);
+                InsertDrillTl(drillHoleList, dia, x, y, z);
 
                 // Large holes are opened up in steps. Example: a 1.6 hole gets 0.5, 0.75 and 1.25
                 // pilots at the same x, y and depth, besides the 1.6 drill. Above 2.0, no pilots

@@ -133,7 +133,7 @@ namespace CaldeVo.Mainpage
                 decimal CB_Dia;
                 decimal CB_DP;
                 string OrbType;
-                this.Set_CB_Dia_DP(modeList, SFDia_Dflt, out CB_Dia, out CB_DP, out OrbType);
+                Set_CB_Dia_DP(modeList, SFDia_Dflt, out CB_Dia, out CB_DP, out OrbType);
 
                 StringBuilder cmnt = new StringBuilder();
                 cmnt.Append("(45 DEG CHAMFER ) ").Append(OrbType).Append(" CAVITY) ");
@@ -487,7 +487,7 @@ namespace CaldeVo.Mainpage
                 decimal CB_Dia;
                 decimal CB_DP;
                 string OrbType;
-                this.Set_CB_Dia_DP(modeList, SFDia_Dflt, out CB_Dia, out CB_DP, out OrbType);
+                Set_CB_Dia_DP(modeList, SFDia_Dflt, out CB_Dia, out CB_DP, out OrbType);
 
                 StringBuilder cmnt = new StringBuilder();
                 cmnt.Append("(45 DEG CHAMFER ) ").Append(OrbType).Append(" CAVITY) ");

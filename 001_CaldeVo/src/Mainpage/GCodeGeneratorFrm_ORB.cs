@@ -13,6 +13,8 @@ namespace CaldeVo.Mainpage
 	/// </summary>
 	public partial class GCodeGeneratorFrm
 	{
+		// Default counterbore depth of the ORB cavities (0.03), as the other ORB routines write it.
+		private const decimal CBDP_Default = .03M;
 
 
 	#region Sub for 1-5/16
@@ -49,14 +51,14 @@ namespace CaldeVo.Mainpage
 					sb.Remove( 0, sb.Length );
 					// The M97 call to 2600+index and the subroutine written for 2600+index must
 					// use the same number, or the call has no matching N block.
-					M97ModFn( modeList, "40", "(-16 ORB FORMTOOL) ", 2600 + index, true, true, feedR: 1150 );
+					M97ModFn( modeList, "40", "(-16 ORB FORMTOOL) ", 2600 + index, true, true, 1150 );
 					SAE_16_ORB_Form_Alum_Sub( CB_DP, 2600 + index );
 
 					sb.Remove( 0, sb.Length );
 					sb.AppendLine( "( NEW ISCAR TOOL IS .790 DIA. FOR -16 ORB) " );
 					sb.AppendLine( "( THREADING 12 TPI) " );
 					sb.Append( "( CHANGING I VALUE FOR DIFFERENT DIA.) " );
-					M97ModFn( modeList, "48", sb.ToString(), 2590 + index, true, true, feedR: 7500 );
+					M97ModFn( modeList, "48", sb.ToString(), 2590 + index, true, true, 7500 );
 					SAE_16_ORB_Al_Thread_Sub( CB_DP, 2590 + index );
 
 					// cavity, chamfer
@@ -74,7 +76,7 @@ namespace CaldeVo.Mainpage
 					sb.Append( "( CHANGING I VALUE FOR DIFFERENT DIA.) " );
 					// Steel threads at a lower feedR (4500) than aluminum (7500). The label text
 					// is the same for both materials.
-					M97ModFn( modeList, "48", sb.ToString(), 2590 + index, true, true, feedR: 4500 );
+					M97ModFn( modeList, "48", sb.ToString(), 2590 + index, true, true, 4500 );
 					SAE_16_ORB_Steel_Thread_Sub( CB_DP, 2590 + index ); // ISCAR METRIC, NF.Ph1
 
 					// cavity, chamfer
@@ -99,7 +101,7 @@ namespace CaldeVo.Mainpage
 				sb.Append( "(0.7500 MILLING " ).Append( CB_Dia ).Append( " DIA. COUNTERBORE ) " );
 
 				// ( SUB FOR 0.750 DIA CBORE )
-				M97ModFn( modeList, "56", sb.ToString(), 2540 + index, true, true, feedR: 7500 );
+				M97ModFn( modeList, "56", sb.ToString(), 2540 + index, true, true, 7500 );
 				SAE_16_ORB_Steel_OP1_Sub( CB_DP, CB_Dia, 2540 + index );
 			}
 
@@ -109,7 +111,7 @@ namespace CaldeVo.Mainpage
 			sb.Append( "(45 DEGREE CHAMFER) " );
 
 			// ( SUB FOR 45 DEG CHAMFER )
-			M97ModFn( modeList, "69", sb.ToString(), 2550 + index, true, true, feedR: 4500 );
+			M97ModFn( modeList, "69", sb.ToString(), 2550 + index, true, true, 4500 );
 			SAE_16_ORB_Steel_OP2_Sub( CB_DP, 2550 + index );
 
 			sb.Remove( 0, sb.Length );
@@ -117,7 +119,7 @@ namespace CaldeVo.Mainpage
 			sb.Append( "(15 DEGREE CHAMFER) " );
 
 			// ( SUB FOR 15 DEG CHAMFER )
-			M97ModFn( modeList, "71", sb.ToString(), 2560 + index, true, true, feedR: 4500 );
+			M97ModFn( modeList, "71", sb.ToString(), 2560 + index, true, true, 4500 );
 			SAE_16_ORB_Steel_OP3_Sub( CB_DP, 2560 + index );
 
 			// Skip OP4 if not 3/4-1/2 MILL
@@ -128,7 +130,7 @@ namespace CaldeVo.Mainpage
 				sb.Append( "(0.7500 RE-MILLING " ).Append( CB_Dia ).Append( " DIA. COUNTERBORE) " );
 
 				// ( SUB FOR 0.750 DIA CBORE REMILL )
-				M97ModFn( modeList, "56", sb.ToString(), 2570 + index, true, true, feedR: 7500 );
+				M97ModFn( modeList, "56", sb.ToString(), 2570 + index, true, true, 7500 );
 				SAE_16_ORB_Steel_OP4_Sub( CB_DP, CB_Dia, 2570 + index );
 			}
 
@@ -147,7 +149,7 @@ namespace CaldeVo.Mainpage
 				sb.Append( "(0.7500 MILLING " ).Append( CB_Dia ).Append( " DIA. COUNTERBORE ) " );
 
 				// ( SUB FOR 0.750 DIA CBORE )
-				M97ModFn( modeList, "56", sb.ToString(), 2540 + index, true, true, feedR: 4500 );
+				M97ModFn( modeList, "56", sb.ToString(), 2540 + index, true, true, 4500 );
 				SAE_16_ORB_Steel_OP1_Sub( CB_DP, CB_Dia, 2540 + index );
 			}
 
@@ -159,7 +161,7 @@ namespace CaldeVo.Mainpage
 			sb.Append( "(45 DEGREE CHAMFER) " );
 
 			// ( SUB FOR 45 DEG CHAMFER )
-			M97ModFn( modeList, "69", sb.ToString(), 2550 + index, true, true, feedR: 3500 );
+			M97ModFn( modeList, "69", sb.ToString(), 2550 + index, true, true, 3500 );
 			SAE_16_ORB_Steel_OP2_Sub( CB_DP, 2550 + index );
 
 
@@ -170,7 +172,7 @@ namespace CaldeVo.Mainpage
 			sb.Append( "(15 DEGREE CHAMFER) " );
 
 			// ( SUB FOR 15 DEG CHAMFER )
-			M97ModFn( modeList, "71", sb.ToString(), 2560 + index, true, true, feedR: 3500 );
+			M97ModFn( modeList, "71", sb.ToString(), 2560 + index, true, true, 3500 );
 			SAE_16_ORB_Steel_OP3_Sub( CB_DP, 2560 + index );
 
 
@@ -184,7 +186,7 @@ namespace CaldeVo.Mainpage
 				sb.Append( "(0.7500 RE-MILLING " ).Append( CB_Dia ).Append( " DIA. COUNTERBORE) " );
 
 				// ( SUB FOR 0.750 DIA CBORE REMILL )
-				M97ModFn( modeList, "56", sb.ToString(), 2570 + index, true, true, feedR: 4500 );
+				M97ModFn( modeList, "56", sb.ToString(), 2570 + index, true, true, 4500 );
 				SAE_16_ORB_Steel_OP4_Sub( CB_DP, CB_Dia, 2570 + index );
 			}
 
@@ -565,14 +567,14 @@ namespace CaldeVo.Mainpage
 					sb.AppendLine( "(-20 ORB FORMTOOL [NST])" );
 					sb.Append( "( MUST UPDATE/CHECK NST VALUES [T#, H#, S#, F#] )" );
 					// This header itself asks that the NST values be checked before running.
-					M97ModFn( modeList, "00", sb.ToString(), 2710 + index, true, true, feedR: 1150 );
+					M97ModFn( modeList, "00", sb.ToString(), 2710 + index, true, true, 1150 );
 					SAE_20_ORB_Form_Alum_Sub( CB_DP, 2710 + index );
 
 					sb.Remove( 0, sb.Length );
 					sb.AppendLine( "( NEW ISCAR TOOL IS .790 DIA. FOR -20 ORB) " );
 					sb.AppendLine( "( THREADING 12 TPI) " );
 					sb.Append( "( CHANGING I VALUE FOR DIFFERENT DIA.) " );
-					M97ModFn( modeList, "48", sb.ToString(), 2700 + index, true, true, feedR: 7000 );
+					M97ModFn( modeList, "48", sb.ToString(), 2700 + index, true, true, 7000 );
 					SAE_20_ORB_Al_Thread_Sub( CB_DP, 2700 + index );
 
 					// cavity, chamfer
@@ -588,7 +590,7 @@ namespace CaldeVo.Mainpage
 					sb.AppendLine( "( NEW ISCAR TOOL IS .790 DIA. FOR -20 ORB) " );
 					sb.AppendLine( "( THREADING 12 TPI) " );
 					sb.Append( "( CHANGING I VALUE FOR DIFFERENT DIA.) " );
-					M97ModFn( modeList, "48", sb.ToString(), 2700 + index, true, true, feedR: 4000 );
+					M97ModFn( modeList, "48", sb.ToString(), 2700 + index, true, true, 4000 );
 					SAE_20_ORB_Steel_Thread_Sub( CB_DP, 2700 + index ); // ISCAR METRIC, NF.Ph1
 
 					// cavity, chamfer
@@ -612,7 +614,7 @@ namespace CaldeVo.Mainpage
 				sb.Append( "(0.7500 MILLING " ).Append( CB_Dia ).Append( " DIA. COUNTERBORE ) " );
 
 				// ( SUB FOR 0.750 DIA CBORE )
-				M97ModFn( modeList, "56", sb.ToString(), 2650 + index, true, true, feedR: 7500 );
+				M97ModFn( modeList, "56", sb.ToString(), 2650 + index, true, true, 7500 );
 				SAE_20_ORB_OP1_Sub( CB_DP, CB_Dia, 2650 + index );
 			}
 
@@ -623,7 +625,7 @@ namespace CaldeVo.Mainpage
 			sb.Append( "(45 DEGREE CHAMFER) " );
 
 			// ( SUB FOR 45 DEG CHAMFER )
-			M97ModFn( modeList, "69", sb.ToString(), 2660 + index, true, true, feedR: 4500 );
+			M97ModFn( modeList, "69", sb.ToString(), 2660 + index, true, true, 4500 );
 			SAE_20_ORB_OP2_Sub( CB_DP, 2660 + index );
 
 
@@ -634,7 +636,7 @@ namespace CaldeVo.Mainpage
 			sb.Append( "(15 DEGREE CHAMFER) " );
 
 			// ( SUB FOR 15 DEG CHAMFER )
-			M97ModFn( modeList, "71", sb.ToString(), 2670 + index, true, true, feedR: 4500 );
+			M97ModFn( modeList, "71", sb.ToString(), 2670 + index, true, true, 4500 );
 			SAE_20_ORB_OP3_Sub( CB_DP, 2670 + index );
 
 
@@ -648,7 +650,7 @@ namespace CaldeVo.Mainpage
 				sb.Append( "(0.7500 RE-MILLING " ).Append( CB_Dia ).Append( " DIA. COUNTERBORE) " );
 
 				// ( SUB FOR 0.750 DIA CBORE REMILL )
-				M97ModFn( modeList, "56", sb.ToString(), 2680 + index, true, true, feedR: 7500 );
+				M97ModFn( modeList, "56", sb.ToString(), 2680 + index, true, true, 7500 );
 				SAE_20_ORB_OP4_Sub( CB_DP, CB_Dia, 2680 + index );
 			}
 
@@ -666,7 +668,7 @@ namespace CaldeVo.Mainpage
 				sb.Append( "(0.7500 MILLING " ).Append( CB_Dia ).Append( " DIA. COUNTERBORE ) " );
 
 				// ( SUB FOR 0.750 DIA CBORE )
-				M97ModFn( modeList, "56", sb.ToString(), 2650 + index, true, true, feedR: 4500 );
+				M97ModFn( modeList, "56", sb.ToString(), 2650 + index, true, true, 4500 );
 				SAE_20_ORB_OP1_Sub( CB_DP, CB_Dia, 2650 + index );
 			}
 
@@ -678,7 +680,7 @@ namespace CaldeVo.Mainpage
 			sb.Append( "(45 DEGREE CHAMFER) " );
 
 			// ( SUB FOR 45 DEG CHAMFER )
-			M97ModFn( modeList, "69", sb.ToString(), 2660 + index, true, true, feedR: 2500 );
+			M97ModFn( modeList, "69", sb.ToString(), 2660 + index, true, true, 2500 );
 			SAE_20_ORB_OP2_Sub( CB_DP, 2660 + index );
 
 
@@ -689,7 +691,7 @@ namespace CaldeVo.Mainpage
 			sb.Append( "(15 DEGREE CHAMFER) " );
 
 			// ( SUB FOR 15 DEG CHAMFER )
-			M97ModFn( modeList, "71", sb.ToString(), 2670 + index, true, true, feedR: 3500 );
+			M97ModFn( modeList, "71", sb.ToString(), 2670 + index, true, true, 3500 );
 			SAE_20_ORB_OP3_Sub( CB_DP, 2670 + index );
 
 
@@ -703,7 +705,7 @@ namespace CaldeVo.Mainpage
 				sb.Append( "(0.7500 RE-MILLING " ).Append( CB_Dia ).Append( " DIA. COUNTERBORE) " );
 
 				// ( SUB FOR 0.750 DIA CBORE REMILL )
-				M97ModFn( modeList, "56", sb.ToString(), 2680 + index, true, true, feedR: 4500 );
+				M97ModFn( modeList, "56", sb.ToString(), 2680 + index, true, true, 4500 );
 				SAE_20_ORB_OP4_Sub( CB_DP, CB_Dia, 2680 + index );
 			}
 

@@ -107,7 +107,7 @@ namespace CaldeVo.Settings
                 strBuilder.Append("Save OrderDesk Printer Name [");
                 strBuilder.Append(PrinterName);
                 strBuilder.Append("]");
-                myFunctionModel.SaveEventLog(strBuilder.ToString());
+                myFunctionModel.SaveEventLog(strBuilder.ToString(), "");
             }
             else
             {
@@ -143,12 +143,12 @@ namespace CaldeVo.Settings
                 }
                 else if (RectArray[3].IsInside(CX, CY))
                 {
-                    ReturnFn(typeof(CaldeVo.Common.MasterAccount).Name);
+                    ReturnFn(typeof(MasterAccount).Name);
                 }
                 else if (RectArray[4].IsInside(CX, CY))
                 {    //6:scanner setup
 
-                    TWformObject.Run = typeof(CaldeVo.Common.ScanPrstrCOM).Name;
+                    TWformObject.Run = typeof(ScanPrstrCOM).Name;
                     // CallClassType records this form's class name for the opened form.
                     TransBaseFrm.CallClassType = this.GetType().Name;
                     Close();
@@ -156,7 +156,7 @@ namespace CaldeVo.Settings
                 else if (RectArray[5].IsInside(CX, CY))
                 {  //7:Toolshop setting
 
-                    TWformObject.Run = typeof(CaldeVo.Common.TlSetting).Name;
+                    TWformObject.Run = typeof(TlSetting).Name;
                     Close();
                 }
                 else if (RectArray[6].IsInside(CX, CY))
@@ -213,7 +213,7 @@ namespace CaldeVo.Settings
                 else if (RectArray[11].IsInside(CX, CY))
                 {  //12:　備份/復彟(backup/restore)
                     Common.ExplorerForm.CallClassType = this.GetType().Name;
-                    TWformObject.Run = typeof(CaldeVo.Common.BackupDBFrm).Name;
+                    TWformObject.Run = typeof(BackupDBFrm).Name;
                     Close();
                 }
                 else if (RectArray[12].IsInside(CX, CY))
@@ -541,7 +541,7 @@ namespace CaldeVo.Settings
                 {
                     strBuilder.Append("[Off]");
                 }
-                myFunctionModel.SaveEventLog(strBuilder.ToString());
+                myFunctionModel.SaveEventLog(strBuilder.ToString(), "");
             }
             
         }

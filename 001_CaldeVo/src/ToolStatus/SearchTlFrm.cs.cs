@@ -72,7 +72,7 @@ namespace CaldeVo.ToolStatus
                     if (form is Tolerance)
                     {
                         (form as Tolerance).CallClassType = this.GetType().Name;
-                        ShowDialogForm(form);
+                        ShowDialogForm((Tolerance)form);
                     }
                 }
                 else PadBaseClick(cursorX, cursorY);

@@ -27,6 +27,8 @@ namespace CaldeVo.ToolStatus
 		private MyRectangle TlWallRect = new MyRectangle(250, 16, 391, 63);
 		private MyRectangle[] RectArray;
 		private int TotalPanel;
+		private static int CurrtTwPanel = 1,
+		                   oriMAcurrPage = 1, oriMBcurrPage = 1, oriMDcurrPage = 1, oriMEcurrPage = 1, oriMFcurrPage = 1, oriMGcurrPage = 1, oriMHcurrPage = 1, oriMKcurrPage = 1;
 		private bool TlDuplicate;
 		private Button[] BttnArray = new Button[160];
 		private IContainer components;

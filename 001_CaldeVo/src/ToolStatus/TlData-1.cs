@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.IO.Ports;
 
 using CaldeVo.Common;
+using CaldeVo.ToolTransfer;
 
 
 namespace CaldeVo.ToolStatus
@@ -347,7 +348,7 @@ namespace CaldeVo.ToolStatus
                             if (fileName != "" && myFunctionModel.ChkTlImgFileModifiedFn(fileName))
                             {
                                 myFunctionModel.ProgCorrptedWarn(fileName);
-                                TWformObject.Run = typeof(ExitProgram).Name;
+                                TWformObject.Run = TWformObject.ExitProgram;
                                 // Return at once so no later Load step draws a form that is
                                 // closing. The finally block still calls SetBackGround.
                                 Close(); return; // tool images bad or modified.

@@ -48,6 +48,10 @@ namespace CaldeVo.ToolStatus
         private const int OFF = 0;
         private const int ON = 1;
         /// <summary>
+        /// RectArray indexes, in the order my16BttnForm builds it: 0 Next/Save, 1 Help, 2 Exit, 3 Return.
+        /// </summary>
+        private const int Sav = 0, Hlp = 1, Ext = 2, Ret = 3;
+        /// <summary>
         /// TlNum and MasterTlNum are static, so every instance of this form shares them.
         /// FindNextAvaAliaTl reads TlDataAlias.TlNum to tell the open tool apart from its local
         /// loop variable of the same name.

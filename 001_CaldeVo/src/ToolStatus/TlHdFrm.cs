@@ -432,7 +432,7 @@ namespace CaldeVo.ToolStatus
                             sb.Append("UPDATE [dbo].[");
                             sb.Append("TlHdShankType");
                             sb.Append("] SET [Type] = '");
-                            sb.Append((int)TlHdShank.Shank);
+                            sb.Append((int)ShankType.Straight);
                             sb.Append("',[Value] ='");
                             sb.Append(NewShankDia);
                             sb.AppendLine("'");
@@ -444,7 +444,7 @@ namespace CaldeVo.ToolStatus
                             // whether it exists.
                             if (SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString()) <= 0)
                             {
-                                SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "TlHdShankType", "ToolID", "Type", "Value", tool.ToolID, ((int)TlHdShank.Shank).ToString(), NewShankDia.ToString());
+                                SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "TlHdShankType", "ToolID", "Type", "Value", tool.ToolID, ((int)ShankType.Straight).ToString(), NewShankDia.ToString());
                             }
                         }
                         else
@@ -455,7 +455,7 @@ namespace CaldeVo.ToolStatus
                             sb.Append("UPDATE [dbo].[");
                             sb.Append("HdShankType");
                             sb.Append("] SET [Type] = '");
-                            sb.Append((int)TlHdShank.Shank);
+                            sb.Append((int)ShankType.Straight);
                             sb.Append("',[Value] ='");
                             sb.Append(NewShankDia);
                             sb.AppendLine("'");
@@ -464,7 +464,7 @@ namespace CaldeVo.ToolStatus
                             sb.Append("'");
                             if (SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString()) <= 0)
                             {
-                                SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "HdShankType", "TlHdID", "Type", "Value", MasterTlID, ((int)TlHdShank.Shank).ToString(), NewShankDia.ToString());
+                                SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "HdShankType", "TlHdID", "Type", "Value", MasterTlID, ((int)ShankType.Straight).ToString(), NewShankDia.ToString());
                             }
                         }
                         #endregion save to database
@@ -486,7 +486,7 @@ namespace CaldeVo.ToolStatus
                             sb.Append("UPDATE [dbo].[");
                             sb.Append("TlHdShankType");
                             sb.Append("] SET [Type] = '");
-                            sb.Append((int)TlHdShank.Morse);
+                            sb.Append((int)ShankType.Morse);
                             sb.Append("',[Value] ='");
                             sb.Append(NewMorseTaper);
                             sb.AppendLine("'");
@@ -495,7 +495,7 @@ namespace CaldeVo.ToolStatus
                             sb.Append("'");
                             if (SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString()) <= 0)
                             {
-                                SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "TlHdShankType", "ToolID", "Type", "Value", tool.ToolID, ((int)TlHdShank.Morse).ToString(), NewMorseTaper.ToString());
+                                SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "TlHdShankType", "ToolID", "Type", "Value", tool.ToolID, ((int)ShankType.Morse).ToString(), NewMorseTaper.ToString());
                             }
                         }
                         else
@@ -505,7 +505,7 @@ namespace CaldeVo.ToolStatus
                             sb.Append("UPDATE [dbo].[");
                             sb.Append("HdShankType");
                             sb.Append("] SET [Type] = '");
-                            sb.Append((int)TlHdShank.Morse);
+                            sb.Append((int)ShankType.Morse);
                             sb.Append("',[Value] ='");
                             sb.Append(NewMorseTaper);
                             sb.AppendLine("'");
@@ -514,7 +514,7 @@ namespace CaldeVo.ToolStatus
                             sb.Append("'");
                             if (SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString()) <= 0)
                             {
-                                SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "HdShankType", "TlHdID", "Type", "Value", MasterTlID, ((int)TlHdShank.Morse).ToString(), NewMorseTaper.ToString());
+                                SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "HdShankType", "TlHdID", "Type", "Value", MasterTlID, ((int)ShankType.Morse).ToString(), NewMorseTaper.ToString());
                             }
                         }
                         #endregion save to database
@@ -1334,14 +1334,14 @@ namespace CaldeVo.ToolStatus
             // ShankWarn3 path below.
             if (iTlShktype > 0)
             {
-                if (iTlShktype == (int)TlHdShank.Morse)
+                if (iTlShktype == (int)ShankType.Morse)
                 {
                     typeTl = "Morse Taper";
                     int mt = binTl.TlMorseTaper();
                     if (mt != constMinusOne)
                         valueTl = mt.ToString();
                 }
-                else if (iTlShktype == (int)TlHdShank.Shank)
+                else if (iTlShktype == (int)ShankType.Straight)
                 {
                     typeTl = "Shank Diameter";
                     decimal SkDia = binTl.TlStraightShank();
@@ -1386,7 +1386,7 @@ namespace CaldeVo.ToolStatus
                             return DialogResult.Cancel;
                         }
                     }
-                    else if ((valueTl == valueHd) && (iTlShktype == (int)TlHdShank.Shank))
+                    else if ((valueTl == valueHd) && (iTlShktype == (int)ShankType.Straight))
                     {
                         return DialogResult.Yes;
                     }
@@ -1443,7 +1443,7 @@ namespace CaldeVo.ToolStatus
                             return DialogResult.Cancel;
                         }
                     }
-                    else if ((valueTl == valueHd) && (iTlShktype == (int)TlHdShank.Morse))
+                    else if ((valueTl == valueHd) && (iTlShktype == (int)ShankType.Morse))
                     {
                         return DialogResult.Yes;
                     }
@@ -1484,7 +1484,7 @@ namespace CaldeVo.ToolStatus
             }
             else if (HdName.Text == "Collet Holder" || HdName.Text == "Drill Chuck Holder")
             {
-                if (iTlShktype != (int)TlHdShank.Morse)
+                if (iTlShktype != (int)ShankType.Morse)
                     return DialogResult.Yes;
             }
             #endregion warn if Tl or holder is not compatible
@@ -1527,14 +1527,14 @@ namespace CaldeVo.ToolStatus
             string typeTl = "";
             if (iTlShktype > 0)
             {
-                if (iTlShktype == (int)TlHdShank.Morse)
+                if (iTlShktype == (int)ShankType.Morse)
                 {
                     typeTl = "Morse Taper";
                     int mt = comTl.TlMorseTaper();
                     if (mt != constMinusOne)
                         valueTl = mt.ToString();
                 }
-                else if (iTlShktype == (int)TlHdShank.Shank) //Shank diameter
+                else if (iTlShktype == (int)ShankType.Straight) //Shank diameter
                 {
                     typeTl = "Shank Diameter";
                     decimal SkDia = comTl.TlStraightShank();
@@ -1559,7 +1559,7 @@ namespace CaldeVo.ToolStatus
 
                 if (iTlShktype > 0)
                 {
-                    if ((valueTl == valueHd) && (iTlShktype == (int)TlHdShank.Shank))
+                    if ((valueTl == valueHd) && (iTlShktype == (int)ShankType.Straight))
                     {
                         return DialogResult.Yes;
                     }
@@ -1608,7 +1608,7 @@ namespace CaldeVo.ToolStatus
 
                 if (iTlShktype > 0)
                 {
-                    if ((valueTl == valueHd) && (iTlShktype == (int)TlHdShank.Morse))
+                    if ((valueTl == valueHd) && (iTlShktype == (int)ShankType.Morse))
                     {
                         return DialogResult.Yes;
                     }
@@ -1655,7 +1655,7 @@ namespace CaldeVo.ToolStatus
             }
             else if ((strHdName == "Collet Holder") || (strHdName == "Drill Chuck Holder"))
             {
-                if (iTlShktype != (int)TlHdShank.Morse)
+                if (iTlShktype != (int)ShankType.Morse)
                     return DialogResult.Yes;
             }
 

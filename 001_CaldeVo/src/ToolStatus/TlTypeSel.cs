@@ -204,14 +204,14 @@ namespace CaldeVo.ToolStatus
             string tlPicId;
             BinTool binTool;
             if(TlTypeSel.IsCommonTl){ //23.01.18
-            	int PicID = TWformObject.Instance.comTool[toolNo-1].Picture;
+            	string PicID = TWformObject.Instance.comTool[toolNo-1].Picture;
             	tlPicId = myConvertor.ToString(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("CMTool","TlPicID","ToolID",TWformObject.Instance.comTool[toolNo-1].ToolID),myStaticVar.ConnStrTWMDB));
             }else if(TlTypeSel.IsBinTl){ //23.01.18
                 binTool = new BinTool(TlTypeSel.TWCBTNo);
-            	int PicID = binTool.Picture;
+            	string PicID = binTool.Picture;
                 tlPicId = myConvertor.ToString(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("BinTool","TlPicID","ToolID",binTool.ToolID),myStaticVar.ConnStrTWMDB));
             }else{
-                int PicID = TWformObject.Instance.tool[toolNo-1].Picture;
+                string PicID = TWformObject.Instance.tool[toolNo-1].Picture;
                 int ToolHldAsmby = TWformObject.Instance.tool[toolNo-1].TlHdAsmby;
                 if(ToolHldAsmby == 1)
                     tlPicId = myConvertor.ToString(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("TlHolder","TlPicID","TlHdID",TWformObject.Instance.tool[toolNo-1].ToolID),myStaticVar.ConnStrTWMDB));

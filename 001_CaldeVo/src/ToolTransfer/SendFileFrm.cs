@@ -87,7 +87,7 @@ namespace CaldeVo.ToolTransfer
         protected override void ShowTree()
         {
             string s1 = SQLFunctions.CmdSelect("MiscString", "Value", "Name", TTSendFilePath);
-            DataTable tbl1 = SQLFunctions.SelectOneField(s1, myStaticVar.ConnStrTWMDB);
+            object tbl1 = SQLFunctions.SelectOneField(s1, myStaticVar.ConnStrTWMDB);
             string LastFile = myConvertor.ToString(tbl1);
 
             // A missing row or a saved folder that no longer exists falls back to the root of C:.

@@ -577,7 +577,7 @@ namespace CaldeVo.ZenvaTo
                 // PocketToolPair is a struct, so reusing one variable and adding it to the list
                 // stores a separate copy each time.
                 List<PocketToolPair> PnTnList = new List<PocketToolPair>(); 
-                PocketToolPair pair;
+                PocketToolPair pair = default;
                 pair.pn = myConvertor.ToInt16(strToolPn1);
                 pair.tn = ToolTn1;
                 PnTnList.Add(pair);
@@ -768,7 +768,7 @@ namespace CaldeVo.ZenvaTo
                 machine.GenFaceMillEndCodes(Gcode);
 
                 List<PocketToolPair> PnTnList = new List<PocketToolPair>();
-                PocketToolPair pair;
+                PocketToolPair pair = default;
                 pair.pn = myConvertor.ToInt16(strToolPn1);
                 pair.tn = ToolTn1;
                 PnTnList.Add(pair);
@@ -1057,7 +1057,7 @@ namespace CaldeVo.ZenvaTo
                 machine.GenFaceMillEndCodes(Gcode);
 
                 List<PocketToolPair> PnTnList = new List<PocketToolPair>();
-                PocketToolPair pair;
+                PocketToolPair pair = default;
                 pair.pn = myConvertor.ToInt16(strToolPn1);
                 pair.tn = ToolTn1;
                 PnTnList.Add(pair);
@@ -1103,7 +1103,7 @@ namespace CaldeVo.ZenvaTo
                 machine.GenFaceMillEndCodes(Gcode);
 
                 List<PocketToolPair> PnTnList = new List<PocketToolPair>();
-                PocketToolPair pair;
+                PocketToolPair pair = default;
                 pair.pn = myConvertor.ToInt16(strToolPn1);
                 pair.tn = ToolTn1;
                 PnTnList.Add(pair);

@@ -24,7 +24,7 @@ namespace CaldeVo.ZenvaTo
             {
                 base.CleanUpMsg();
                 FaceMillSetFrm faceMillTlSelFrm;
-                if (base.T2IsCMTlNoHd)
+                if (this.T2IsCMTlNoHd)
                     faceMillTlSelFrm = new FaceMillSetFrm(this.comTool2, true);
                 else
                     faceMillTlSelFrm = new FaceMillSetFrm(this.tool2, true);
@@ -35,13 +35,13 @@ namespace CaldeVo.ZenvaTo
 
                     // Assembly types 2 and 3 keep the percentage under the assigned tool ID, other
                     // tools under their own ID, which matches the key used when saving.
-                    if (base.T2IsCMTlNoHd)
-                        base.ShowDiaPercent(this.comTool2.ToolID, out base.oldDiaPercent2, out base.newDiaPercent2, this.PercDiaBoxEx2);
+                    if (this.T2IsCMTlNoHd)
+                        this.ShowDiaPercent(this.comTool2.ToolID, out this.oldDiaPercent2, out this.newDiaPercent2, this.PercDiaBoxEx2);
                     else if (this.tool2.TlHdAsmby == 2 || this.tool2.TlHdAsmby == 3)
-                        base.ShowDiaPercent(this.tool2.AsgndTlID, out base.oldDiaPercent2, out base.newDiaPercent2, this.PercDiaBoxEx2);
+                        this.ShowDiaPercent(this.tool2.AsgndTlID, out this.oldDiaPercent2, out this.newDiaPercent2, this.PercDiaBoxEx2);
                     else
-                        base.ShowDiaPercent(this.tool2.ToolID, out base.oldDiaPercent2, out base.newDiaPercent2, this.PercDiaBoxEx2);
-                    if (base.T2IsCMTlNoHd)
+                        this.ShowDiaPercent(this.tool2.ToolID, out this.oldDiaPercent2, out this.newDiaPercent2, this.PercDiaBoxEx2);
+                    if (this.T2IsCMTlNoHd)
                         this.ShowSmtTlOkStk(this.comTool2, this.DataMissingLab2);
                     else
                         this.ShowSmtTlOkStk(this.tool2, this.DataMissingLab2);
@@ -61,7 +61,7 @@ namespace CaldeVo.ZenvaTo
                 ChamferMillSetFrm chamferMillSetFrm;
                 // A chamfer slot with head assembly type 2 edits the shared combined tool at the
                 // assigned tool number; AsgndTn is 1-based, so 1 is subtracted for the index.
-                if (base.T3IsCMTlNoHd)
+                if (this.T3IsCMTlNoHd)
                 {
                     chamferMillSetFrm = new ChamferMillSetFrm(this.comTool3, true);
                 }
@@ -97,9 +97,9 @@ namespace CaldeVo.ZenvaTo
                     // Uses the same key choice as tool 2 so the loaded percentage matches the
                     // saved one.
                     if (this.tool1.TlHdAsmby == 2 || this.tool1.TlHdAsmby == 3)
-                        base.ShowDiaPercent(this.tool1.AsgndTlID, out base.oldDiaPercent1, out base.newDiaPercent1, this.PercDiaBoxEx1);
+                        this.ShowDiaPercent(this.tool1.AsgndTlID, out this.oldDiaPercent1, out this.newDiaPercent1, this.PercDiaBoxEx1);
                     else
-                        base.ShowDiaPercent(this.tool1.ToolID, out base.oldDiaPercent1, out base.newDiaPercent1, this.PercDiaBoxEx1);
+                        this.ShowDiaPercent(this.tool1.ToolID, out this.oldDiaPercent1, out this.newDiaPercent1, this.PercDiaBoxEx1);
                 }//if (!Exit)
             }//try
             catch (Exception ex)
@@ -141,7 +141,7 @@ namespace CaldeVo.ZenvaTo
         private void RefreshFdSpdStkFn()
         {
             // A bin assembly has only the first tool, so tools 2 and 3 are skipped.
-            if (base.T1IsBinTlAssm)
+            if (this.T1IsBinTlAssm)
             {
                 RfrshTlFdSpdFn(this.tool1, this.FeedLab1, this.SpeedLab1, out this.Emax1, this.DataMissingLab1);
                 ShowEmaxLabVal();
@@ -151,12 +151,12 @@ namespace CaldeVo.ZenvaTo
             RfrshTlFdSpdFn(this.tool1, this.FeedLab1, this.SpeedLab1, out this.Emax1, this.DataMissingLab1);
             ShowEmaxLabVal();
 
-            if (base.T2IsCMTlNoHd)
+            if (this.T2IsCMTlNoHd)
                 RfrshTlFdSpdFn(this.comTool2, this.FeedLab2, this.SpeedLab2, out this.Emax2, this.DataMissingLab2);
             else
                 RfrshTlFdSpdFn(this.tool2, this.FeedLab2, this.SpeedLab2, out this.Emax2, this.DataMissingLab2);
 
-            if (base.T3IsCMTlNoHd)
+            if (this.T3IsCMTlNoHd)
                 RfrshTlFdSpdFn(this.comTool3, this.FeedLab3, this.SpeedLab3, out this.Emax3, this.DataMissingLab3);
             else
                 RfrshTlFdSpdFn(this.tool3, this.FeedLab3, this.SpeedLab3, out this.Emax3, this.DataMissingLab3);
@@ -266,7 +266,7 @@ namespace CaldeVo.ZenvaTo
             // Path selection for the second tool needs the tool that matches the current mode to
             // exist first.
             String tlIsNull = "Select a tool first!";
-            if (base.T2IsCMTlNoHd)
+            if (this.T2IsCMTlNoHd)
             {
                 if (this.comTool2 == null)
                 {
@@ -379,23 +379,23 @@ namespace CaldeVo.ZenvaTo
                 String toolId = this.tool1.GetAssmbBinCMTlIDorMasterTlID();
                 String tn = this.tool1.Get_tn_MasterTn_Or_SetTnEmptyForAssembly();
 
-                this.SavePercentDia(toolId, tn, ref base.oldDiaPercent1, ref base.newDiaPercent1, this.PercDiaBoxEx1);
+                this.SavePercentDia(toolId, tn, ref this.oldDiaPercent1, ref this.newDiaPercent1, this.PercDiaBoxEx1);
             }
 
             // A bin assembly has no second or third tool, so the tool 2 percentage is not saved.
-            if (base.T1IsBinTlAssm)  //combined tool do not have 2nd parameter
+            if (this.T1IsBinTlAssm)  //combined tool do not have 2nd parameter
                 return false;
 
-            if (base.T2IsCMTlNoHd)   //common combined cutter do not have 2nd parameter
+            if (this.T2IsCMTlNoHd)   //common combined cutter do not have 2nd parameter
             {
                 if (this.comTool2 != null)
-                    this.SavePercentDia(this.comTool2.ToolID, "", ref base.oldDiaPercent2, ref base.newDiaPercent2, this.PercDiaBoxEx2);
+                    this.SavePercentDia(this.comTool2.ToolID, "", ref this.oldDiaPercent2, ref this.newDiaPercent2, this.PercDiaBoxEx2);
                 else
                 {
                     // With no second tool the box is reset to zero and old is set equal to new, so
                     // UpdateSavePic does not see a pending change.
                     this.PercDiaBoxEx2.Text = "0"; //if no comtool2, then init the val
-                    base.oldDiaPercent2 = base.newDiaPercent2;
+                    this.oldDiaPercent2 = this.newDiaPercent2;
                 }
 
             }
@@ -406,12 +406,12 @@ namespace CaldeVo.ZenvaTo
                     String toolId = this.tool2.GetAssmbBinCMTlIDorMasterTlID();
                     String tn = this.tool2.Get_tn_MasterTn_Or_SetTnEmptyForAssembly();
 
-                    this.SavePercentDia(toolId, tn, ref base.oldDiaPercent2, ref base.newDiaPercent2, this.PercDiaBoxEx2);
+                    this.SavePercentDia(toolId, tn, ref this.oldDiaPercent2, ref this.newDiaPercent2, this.PercDiaBoxEx2);
                 }//  if (this.tool2 != null) 
                 else
                 {
                     this.PercDiaBoxEx2.Text = "0"; //this is default value, if the user does not use the Diameter Percent, then init the val
-                    base.oldDiaPercent2 = base.newDiaPercent2;
+                    this.oldDiaPercent2 = this.newDiaPercent2;
                 }
             }
             return true;
@@ -530,9 +530,9 @@ namespace CaldeVo.ZenvaTo
             Decimal z1LL = 0;
             Decimal z2 = 0;
 
-            if (base.T1IsBinTlAssm)
+            if (this.T1IsBinTlAssm)
                 z2 = 0;
-            else if (!base.T2ActF)
+            else if (!this.T2ActF)
                 z2 = 0;
             else
                 z2 = myConvertor.ToDecimal(this.Z2Lab.Text);
@@ -609,7 +609,7 @@ namespace CaldeVo.ZenvaTo
                 Directory.CreateDirectory("C:\\SAM\\Routines\\Face MILL\\");
 
             String strFile;
-            if (base.T1IsCMTlAssm || base.T1IsBinTlAssm)
+            if (this.T1IsCMTlAssm || this.T1IsBinTlAssm)
                 strFile = "C:\\SAM\\Routines\\Face MILL\\" + tool1.AsgndTlID + ".txt";
             else
                 strFile = "C:\\SAM\\Routines\\Face MILL\\" + tool1.ToolID + ".txt";
@@ -637,8 +637,8 @@ namespace CaldeVo.ZenvaTo
             // The roughing tool is always written as active with the value 1, while N2 and N3
             // write their bool flags.
             strbld.Append("N1:").Append(this.TlNoLab1.Text).Append(",").Append("1").Append(",").Append(this.ActionLab1.Text).AppendLine(";");
-            strbld.Append("N2:").Append(this.TlNoLab2.Text).Append(",").Append(base.T2ActF).Append(",").Append(this.ActionLab2.Text).AppendLine(";");
-            strbld.Append("N3:").Append(this.TlNoLab3.Text).Append(",").Append(base.T3ActF).Append(",").Append(this.ActionLab3.Text).Append(",").Append(this.ZBoxEx3.Text).AppendLine(";");
+            strbld.Append("N2:").Append(this.TlNoLab2.Text).Append(",").Append(this.T2ActF).Append(",").Append(this.ActionLab2.Text).AppendLine(";");
+            strbld.Append("N3:").Append(this.TlNoLab3.Text).Append(",").Append(this.T3ActF).Append(",").Append(this.ActionLab3.Text).Append(",").Append(this.ZBoxEx3.Text).AppendLine(";");
             strbld.Append("N4:").Append(this.RoughH).Append(",").Append(this.FinishH).Append(",")
                 .Append(this.X1).Append(",").Append(this.Y1).Append(",").Append(this.X2).Append(",").Append(this.Y2).Append(",")
                 .Append(this.PartDia).Append(",")
@@ -917,7 +917,7 @@ namespace CaldeVo.ZenvaTo
         /// </summary>
         private Boolean CheckLastCutLessThanEmax(Decimal val)
         {
-            if (base.T2ActF)
+            if (this.T2ActF)
             {
                 if (this.Emax2 <= 0)
                     throw new Exception("The \"Emax\" must be larger than zero!");
@@ -947,7 +947,7 @@ namespace CaldeVo.ZenvaTo
 
             // Convert.ToDecimal on label text throws on an empty or non-numeric label; the
             // TextChanged callers catch it and show the message.
-            if (base.T2ActF)
+            if (this.T2ActF)
                 caT = Convert.ToDecimal(this.Z1Lab.Text)
                             - Convert.ToDecimal(this.FirstCutLab.Text);
             else
@@ -1239,8 +1239,8 @@ namespace CaldeVo.ZenvaTo
         /// </summary>
         private void UpdateSavePic()
         {
-            if (base.oldDiaPercent1 != base.newDiaPercent1
-                || base.oldDiaPercent2 != base.newDiaPercent2
+            if (this.oldDiaPercent1 != this.newDiaPercent1
+                || this.oldDiaPercent2 != this.newDiaPercent2
                 || this.oriRoutineContent != this.routineContent
                 || this.oriRoughH != this.RoughH || this.oriFinishH != this.FinishH
                 || this.oriX1 != this.X1 || this.oriY1 != this.Y1 || this.oriX2 != this.X2 || this.oriY2 != this.Y2

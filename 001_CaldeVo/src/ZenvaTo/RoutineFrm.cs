@@ -2125,7 +2125,7 @@ namespace CaldeVo.ZenvaTo
             {
                 // feed 
                 string cmd = SQLFunctions.CmdSelect("DrillCleanFeed", "ClFeed", "ToolID", toolID);
-                string tmp = SQLFunctions.SelectOneField(cmd, myStaticVar.ConnStrTWMDB);
+                string tmp = SQLFunctions.SelectOneField(cmd, myStaticVar.ConnStrTWMDB).ToString();
                 dgv1[Feed.Name, row].Value = myConvertor.ToDecimal(tmp);
             }
             else
@@ -3251,7 +3251,7 @@ namespace CaldeVo.ZenvaTo
         /// </summary>
         public enum LinkLockEnum
         {
-           Locked,Linked, ZW
+           Locked,Linked, ZW, Separated
         }
         
         private enum SqEnum

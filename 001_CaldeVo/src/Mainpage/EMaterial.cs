@@ -1,0 +1,10 @@
+namespace CaldeVo.Mainpage
+{
+    /// <summary>
+    /// Item indexes of GCodeGeneratorFrm.materialCombox.
+    /// </summary>
+    public enum EMaterial
+    {
+        Aluminum
+    }
+}
