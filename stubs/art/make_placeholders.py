@@ -15,7 +15,7 @@ the same source file joins to a variable ("C:\\SAM\\Service Pack\\MachineLogo\\"
 + name); with none there, to the folder myFunctionModel.GetTlImgPath uses.
 A folder that is only the target of a File.Copy/File.Move is not filled.
 
-.jpg files are real baseline JPEGs, .png real PNGs (python3 stdlib only).
+.jpg files are real baseline JPEGs, .png real PNGs, .wav a short silence (python3 stdlib only).
 Pictures a form uses as its own background (this.BackgroundImage, or a
 variable named *bkg*/*background*, or a name ending -C, -B, -Hlp) are 1024x768; the others 64x64, so that
 one drawn unscaled covers little. Files already present are kept unless
@@ -27,7 +27,7 @@ import struct
 import sys
 import zlib
 
-IMG_EXT = ('.jpg', '.jpeg', '.png', '.bmp', '.gif', '.ico')
+IMG_EXT = ('.jpg', '.jpeg', '.png', '.bmp', '.gif', '.ico', '.wav')
 BIG = (1024, 768)
 SMALL = (64, 64)
 
@@ -128,8 +128,17 @@ def gif_bytes(w, h):
             b'\x2c' + struct.pack('<HHHHB', 0, 0, w, h, 0) + b'\x02' + blocks + b'\x3b')
 
 
+def wav_bytes():
+    # A tenth of a second of silence: 8 kHz, 8-bit mono PCM.
+    data = b'\x80' * 800
+    return (b'RIFF' + struct.pack('<I', 36 + len(data)) + b'WAVEfmt ' +
+            struct.pack('<IHHIIHH', 16, 1, 1, 8000, 8000, 1, 8) + b'data' + struct.pack('<I', len(data)) + data)
+
+
 def image_bytes(name, w, h):
     ext = os.path.splitext(name)[1].lower()
+    if ext == '.wav':
+        return wav_bytes()
     if ext in ('.jpg', '.jpeg'):
         return jpeg_bytes(w, h)
     if ext == '.png':
@@ -292,7 +301,7 @@ def scan(src):
             name = p.rsplit('/', 1)[-1]
             if name.startswith('.') or p.startswith('/'):
                 continue                       # ".jpg", "\SECMLOGcust.jpg": no folder
-            if '/' in p:
+            if '/' in p or value.startswith('.\\'):
                 add(p, is_background(stmt) or bool(PAGE_NAME.search(name)))
             else:
                 bare.append(p)

@@ -3,19 +3,18 @@
 # A small TDS 7.4 server on 127.0.0.1 for the SqlClient in Mono's System.Data: PRELOGIN without
 # encryption, LOGIN7 (the Integrated Security SSPI blob is accepted without a challenge), SQL
 # batches and RPC sp_executesql. The database comes from LOGIN7's AttachDbFilename: its file base
-# name (TWMdb, TWTlPicsdb, UserOwnImgDB, OldSPImageDB) picks <data>/<name>.sqlite, built from
+# name (TWMdb, TWTlPicsdb, UserOwnImgDB, OldSPImageDB) picks <data>/<name>.mdf (a SQLite file), built from
 # 001_CaldeVo/Database/<name>.sql when missing; no file means master. tsql.py does the T-SQL.
 #   python3 stubs/sqlserver/tds_server.py --data <folder> [--port 1433] [--scripts <dir>] [--trace]
 import argparse
 import datetime as dt
 import decimal
 import os
-import socket
 import socketserver
 import struct
 import sys
-import threading
 
+sys.dont_write_bytecode = True       # no __pycache__ in the repository
 sys.path.insert(0, os.path.dirname(os.path.abspath(__file__)))
 import tsql  # noqa: E402
 from tsql import SqlError, T  # noqa: E402
@@ -160,13 +159,12 @@ def read_param(r):
     if ty in fixed:
         ln, tn = fixed[ty]
         return name, decode(tn, r.take(ln) if ln else None, 0), T(tn)
-    if ty in (0x26, 0x68, 0x6D, 0x6F, 0x6E, 0x24):
+    if ty in (0x26, 0x68, 0x6D, 0x6F):
         maxlen = r.u('B')
         ln = r.u('B')
         data = r.take(ln) if ln else None
         tn = {0x26: {1: 'tinyint', 2: 'smallint', 4: 'int', 8: 'bigint'}.get(maxlen, 'int'), 0x68: 'bit',
-              0x6D: 'float', 0x6F: 'smalldatetime' if maxlen == 4 else 'datetime', 0x6E: 'money',
-              0x24: 'uniqueidentifier'}[ty]
+              0x6D: 'float', 0x6F: 'smalldatetime' if maxlen == 4 else 'datetime'}[ty]
         return name, decode(tn, data, 0), tsql.mk_type(tn)
     if ty in (0x6A, 0x6C):
         r.u('B')
@@ -188,15 +186,6 @@ def read_param(r):
         wide = ty in (0xE7, 0xEF)
         s = None if data is None else data.decode('utf-16-le' if wide else 'cp1252')
         return name, s, T('nvarchar' if wide else 'varchar', -1 if maxlen == 0xFFFF else maxlen // (2 if wide else 1))
-    if ty in (0x28, 0x2A):      # date, datetime2
-        scale = r.u('B') if ty == 0x2A else 0
-        ln = r.u('B')
-        data = r.take(ln) if ln else None
-        if data is None:
-            return name, None, T('datetime')
-        days = int.from_bytes(data[-3:], 'little')
-        t = int.from_bytes(data[:-3], 'little') / 10 ** scale if ty == 0x2A else 0
-        return name, dt.datetime(1, 1, 1) + dt.timedelta(days=days, seconds=t), T('datetime')
     raise SqlError('Parameter type 0x%02X is not supported by the stand-in.' % ty, 8016)
 
 
@@ -211,18 +200,12 @@ def decode(tn, data, scale):
         return struct.unpack('<d' if len(data) == 8 else '<f', data)[0]
     if tn == 'decimal':
         return decimal.Decimal(int.from_bytes(data[1:], 'little') * (1 if data[0] else -1)).scaleb(-scale)
-    if tn == 'money':
-        v = struct.unpack('<q', data[4:] + data[:4])[0] if len(data) == 8 else struct.unpack('<i', data)[0]
-        return decimal.Decimal(v).scaleb(-4)
     if tn in ('datetime', 'smalldatetime'):
         if len(data) == 4:
             d, m = struct.unpack('<HH', data)
             return dt.datetime(1900, 1, 1) + dt.timedelta(days=d, minutes=m)
         d, ticks = struct.unpack('<iI', data)
         return dt.datetime(1900, 1, 1) + dt.timedelta(days=d, milliseconds=round(ticks * 10 / 3))
-    if tn == 'uniqueidentifier':
-        import uuid
-        return str(uuid.UUID(bytes_le=data)).upper()
     return data
 
 
@@ -313,7 +296,8 @@ class Handler(socketserver.BaseRequestHandler):
         out = []
         try:
             db, con = tsql.open_db(name if base else 'master', OPTS.data, OPTS.scripts)
-        except SqlError as e:
+        except Exception as e:
+            e = e if isinstance(e, SqlError) else SqlError('Cannot open database (stand-in: %r).' % e, 4060)
             trace('login %r failed: %s' % (attach or database, e))
             self.send(error_token(e) + done(0xFD, 0x02, 0, 0))
             return False
@@ -406,6 +390,12 @@ def main():
     if OPTS.trace:
         tsql.TRACE = trace
     os.makedirs(OPTS.data, exist_ok=True)
+    # The shipped databases are on hand from the start, as the installed server has them.
+    for f in sorted(os.listdir(OPTS.scripts)):
+        name, ext = os.path.splitext(f)
+        path = os.path.join(OPTS.data, name + '.mdf')
+        if ext.lower() == '.sql' and not os.path.exists(path):
+            tsql.build(name, path, OPTS.scripts)
     srv = Server(('127.0.0.1', OPTS.port), Handler)
     print('SQL Server stand-in listening on 127.0.0.1:%d (data %s)' % (OPTS.port, OPTS.data), flush=True)
     try:

@@ -195,7 +195,8 @@ def from_store(v, t):
         return parse_dt(v)
     if n in BINS:
         return v if isinstance(v, bytes) else str(v).encode()
-    return to_store(v, T('nvarchar', -1))
+    v = to_store(v, T('nvarchar', -1))
+    return v.ljust(t.size) if n in ('nchar', 'char') else v
 
 
 # ---------------------------------------------------------------- tokens
@@ -417,10 +418,6 @@ CREATE VIEW IF NOT EXISTS "INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS" AS SELECT
   'dbo' AS CONSTRAINT_SCHEMA, f.name AS CONSTRAINT_NAME, db_name() AS UNIQUE_CONSTRAINT_CATALOG,
   'dbo' AS UNIQUE_CONSTRAINT_SCHEMA, f.col AS UNIQUE_CONSTRAINT_NAME, 'SIMPLE' AS MATCH_OPTION,
   f.upd AS UPDATE_RULE, f.del AS DELETE_RULE FROM __objs f WHERE f.type = 'F';
-CREATE VIEW IF NOT EXISTS "INFORMATION_SCHEMA.TABLE_CONSTRAINTS" AS SELECT db_name() AS CONSTRAINT_CATALOG,
-  'dbo' AS CONSTRAINT_SCHEMA, c.name AS CONSTRAINT_NAME, db_name() AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA,
-  p.name AS TABLE_NAME, CASE c.type WHEN 'PK' THEN 'PRIMARY KEY' WHEN 'UQ' THEN 'UNIQUE' ELSE 'FOREIGN KEY' END
-  AS CONSTRAINT_TYPE FROM __objs c JOIN __objs p ON p.id = c.parent_id WHERE c.type IN ('PK','UQ','F');
 CREATE VIEW IF NOT EXISTS "sys.objects" AS SELECT name, id AS object_id, 1 AS schema_id, type,
   CASE type WHEN 'U' THEN 'USER_TABLE' WHEN 'V' THEN 'VIEW' WHEN 'TR' THEN 'SQL_TRIGGER'
   WHEN 'PK' THEN 'PRIMARY_KEY_CONSTRAINT' WHEN 'UQ' THEN 'UNIQUE_CONSTRAINT' WHEN 'F' THEN 'FOREIGN_KEY_CONSTRAINT'
@@ -430,9 +427,6 @@ CREATE VIEW IF NOT EXISTS "sys.views" AS SELECT * FROM "sys.objects" WHERE type 
 CREATE VIEW IF NOT EXISTS "sys.triggers" AS SELECT name, object_id, 1 AS parent_class, parent_object_id AS parent_id,
   type, type_desc, 0 AS is_disabled, 0 AS is_instead_of_trigger FROM "sys.objects" WHERE type = 'TR';
 CREATE VIEW IF NOT EXISTS "sys.key_constraints" AS SELECT * FROM "sys.objects" WHERE type IN ('PK','UQ');
-CREATE VIEW IF NOT EXISTS "sys.default_constraints" AS SELECT o.name, o.id AS object_id, 1 AS schema_id, o.type,
-  o.parent_id AS parent_object_id, c.ord AS parent_column_id, o.definition FROM __objs o
-  LEFT JOIN __cols c ON c.df_id = o.id WHERE o.type = 'D';
 CREATE VIEW IF NOT EXISTS "sys.foreign_keys" AS SELECT name, id AS object_id, 1 AS schema_id, type,
   parent_id AS parent_object_id, ref_id AS referenced_object_id, 0 AS is_disabled,
   CASE del WHEN 'CASCADE' THEN 1 ELSE 0 END AS delete_referential_action,
@@ -441,6 +435,20 @@ CREATE VIEW IF NOT EXISTS "sys.columns" AS SELECT tbl_id AS object_id, name, ord
   IFNULL(prec, 0) AS precision, IFNULL(scale, 0) AS scale, nullable AS is_nullable, ident AS is_identity,
   IFNULL(df_id, 0) AS default_object_id FROM __cols;
 '''
+
+
+CATALOG_TYPES = {}
+for _spec in '''nvarchar(128): TABLE_CATALOG TABLE_SCHEMA TABLE_NAME COLUMN_NAME DATA_TYPE CHARACTER_SET_NAME COLLATION_NAME
+ CONSTRAINT_CATALOG CONSTRAINT_SCHEMA CONSTRAINT_NAME UNIQUE_CONSTRAINT_CATALOG UNIQUE_CONSTRAINT_SCHEMA
+ UNIQUE_CONSTRAINT_NAME name|nvarchar(4000): COLUMN_DEFAULT|varchar(11): IS_NULLABLE TABLE_TYPE CONSTRAINT_TYPE
+ MATCH_OPTION UPDATE_RULE DELETE_RULE|int: ORDINAL_POSITION CHARACTER_MAXIMUM_LENGTH CHARACTER_OCTET_LENGTH
+ NUMERIC_SCALE object_id parent_object_id schema_id parent_id referenced_object_id column_id default_object_id
+ parent_column_id|tinyint: NUMERIC_PRECISION parent_class delete_referential_action update_referential_action
+ precision scale|smallint: NUMERIC_PRECISION_RADIX DATETIME_PRECISION max_length|char(2): type|nvarchar(60):
+ type_desc|bit: is_ms_shipped is_disabled is_instead_of_trigger is_nullable is_identity|nvarchar(max): definition
+ '''.split('|'):
+    _t, _names = _spec.split(':')
+    CATALOG_TYPES.update((n, parse_type_str(_t)) for n in _names.split())
 
 
 class Database:
@@ -602,7 +610,7 @@ DPARTS = {'yy': 'year', 'yyyy': 'year', 'year': 'year', 'qq': 'quarter', 'quarte
           'm': 'month', 'month': 'month', 'dy': 'day', 'y': 'day', 'dayofyear': 'day', 'dd': 'day', 'd': 'day',
           'day': 'day', 'wk': 'week', 'ww': 'week', 'week': 'week', 'hh': 'hour', 'hour': 'hour', 'mi': 'minute',
           'n': 'minute', 'minute': 'minute', 'ss': 'second', 's': 'second', 'second': 'second',
-          'ms': 'millisecond', 'millisecond': 'millisecond', 'dw': 'weekday', 'weekday': 'weekday'}
+          'ms': 'millisecond', 'millisecond': 'millisecond'}
 
 
 def f_datediff(part, a, b):
@@ -615,7 +623,7 @@ def f_datediff(part, a, b):
         return (b.year - a.year) * 4 + (b.month - 1) // 3 - (a.month - 1) // 3
     if p == 'month':
         return (b.year - a.year) * 12 + b.month - a.month
-    if p in ('day', 'weekday'):
+    if p == 'day':
         return (b.date() - a.date()).days
     if p == 'week':
         return ((b.date() - a.date()).days + (a.weekday() + 1) % 7) // 7
@@ -636,20 +644,9 @@ def f_dateadd(part, n, d):
         import calendar
         d = d.replace(year=y, month=m, day=min(d.day, calendar.monthrange(y, m)[1]))
     else:
-        d = d + dt.timedelta(seconds=n * {'day': 86400, 'weekday': 86400, 'week': 604800, 'hour': 3600,
+        d = d + dt.timedelta(seconds=n * {'day': 86400, 'week': 604800, 'hour': 3600,
                                            'minute': 60, 'second': 1, 'millisecond': 0.001}[p])
     return dt_text(d)
-
-
-def f_datepart(part, d):
-    if d is None:
-        return None
-    p, d = DPARTS[part.lower()], parse_dt(d)
-    if p == 'day' and part.lower() in ('dy', 'y', 'dayofyear'):
-        return d.timetuple().tm_yday
-    return {'year': d.year, 'quarter': (d.month - 1) // 3 + 1, 'month': d.month, 'day': d.day,
-            'week': int(d.strftime('%U')) + 1, 'hour': d.hour, 'minute': d.minute, 'second': d.second,
-            'millisecond': d.microsecond // 1000, 'weekday': (d.weekday() + 1) % 7 + 1}[p]
 
 
 def f_convert(typ, v, style=None):
@@ -685,9 +682,6 @@ def register(con, db):
     con.create_function('GETDATE', 0, lambda: dt_text(dt.datetime.now()))
     con.create_function('DATEDIFF', 3, f_datediff)
     con.create_function('DATEADD', 3, f_dateadd)
-    con.create_function('DATEPART', 2, f_datepart)
-    for n in ('YEAR', 'MONTH', 'DAY'):
-        con.create_function(n, 1, lambda d, n=n: f_datepart(n, d))
     con.create_function('CONVERT', 2, f_convert)
     con.create_function('CONVERT', 3, f_convert)
     con.create_function('__cv', 2, lambda v, t: to_store(v, parse_type_str(t)))
@@ -697,9 +691,6 @@ def register(con, db):
         to_store(s, T('nvarchar', -1))[-int(n):] if int(n) > 0 else ''))
     con.create_function('CHARINDEX', 2, lambda a, b: None if a is None or b is None else
                         str(b).lower().find(str(a).lower()) + 1)
-    con.create_function('CHARINDEX', 3, lambda a, b, s: None if a is None or b is None else
-                        str(b).lower().find(str(a).lower(), max(int(s) - 1, 0)) + 1)
-    con.create_function('ISNUMERIC', 1, lambda s: int(bool(re.fullmatch(r'\s*[-+]?(\d+\.?\d*|\.\d+)\s*', str(s)))))
     con.create_function('OBJECT_ID', 1, lambda n: db.object_id(n))
     con.create_function('OBJECT_ID', 2, lambda n, t: db.object_id(n, t))
     con.create_function('OBJECT_NAME', 1, lambda i: db.names.get(i))
@@ -895,8 +886,7 @@ def expr_type(toks, ctx):
             return parse_type_str(' '.join(x.v for x in toks[2 + j + 1:-1])) if j >= 0 else None
         if f in ('GETDATE', 'DATEADD', 'CURRENT_TIMESTAMP', 'SYSDATETIME'):
             return T('datetime')
-        if f in ('DATEDIFF', 'DATEPART', 'LEN', 'CHARINDEX', 'YEAR', 'MONTH', 'DAY', 'OBJECT_ID',
-                 'COL_LENGTH', 'ISNUMERIC'):
+        if f in ('DATEDIFF', 'LEN', 'CHARINDEX', 'OBJECT_ID', 'COL_LENGTH'):
             return T('int')
         if f in STRING_FUNCS:
             return T('nvarchar', a0.size if a0 is not None and a0.name in CHARS and f in (
@@ -1015,10 +1005,10 @@ def rewrite(toks, ctx):
     while i < len(toks):
         t = toks[i]
         nx = at(toks, i + 1)
-        if t.k == 'w' and nx is not None and nx.v == '(' and nx.k == 'o':
+        if t.k == 'w' and nx is not None and nx.v == '(' and nx.k == 'o' and t.u not in KEYWORDS:
             f = t.v.upper()
             e = match_paren(toks, i + 1)
-            if f in ('DATEDIFF', 'DATEADD', 'DATEPART', 'DATENAME'):
+            if f in ('DATEDIFF', 'DATEADD'):
                 out += [Tok('w', f), Tok('o', '('), Tok('s', toks[i + 2].v)]
                 i += 3
                 continue
@@ -1105,6 +1095,17 @@ def render(toks):
     return ' '.join(out)
 
 
+def bindable(v):
+    """A parameter value as SQLite takes it (decimals keep their scale as text, as SQL Server converts them)."""
+    if isinstance(v, bool):
+        return int(v)
+    if isinstance(v, decimal.Decimal):
+        return str(v)
+    if isinstance(v, (dt.datetime, dt.date)):
+        return dt_text(parse_dt(v))
+    return v
+
+
 def and_(a, b):
     par = lambda x: [Tok('o', '(')] + x + [Tok('o', ')')]
     return par(a) + [Tok('w', 'AND')] + par(b) if a and b else a or b
@@ -1151,6 +1152,10 @@ class Session:
             except sqlite3.Error as e:
                 self.rollback()
                 raise sql_error(e)
+            except (IndexError, KeyError, ValueError, StopIteration, AttributeError) as e:
+                self.rollback()     # a construct the translator does not know: the batch is refused
+                raise SqlError('Incorrect syntax: the stand-in cannot translate this batch (%s: %s).'
+                               % (type(e).__name__, e), 102, 15)
             except BaseException:
                 self.rollback()
                 raise
@@ -1166,7 +1171,7 @@ class Session:
     def bind(self):
         d = dict(self.params)
         d.update(self.vars)
-        return {k[1:]: v for k, v in d.items()}
+        return {k[1:]: bindable(v) for k, v in d.items()}
 
     def ctx(self, toks, subst=None):
         c = Ctx(self.db, dict(self.ptypes, **self.vtypes), subst)
@@ -1261,6 +1266,9 @@ class Session:
                     vals = [from_store(v, t) for v in vals]
                 except (SqlError, ValueError, TypeError, decimal.InvalidOperation):
                     t = None
+            if t is None and any(v.startswith(('INFORMATION_SCHEMA.', 'sys.')) for v in ctx.aliases.values()):
+                t = CATALOG_TYPES.get(names[k])
+                vals = [from_store(v, t) for v in vals] if t else vals
             if t is None:
                 t, vals = infer(vals)
             if t.name in CHARS and t.size > 0 and any(v is not None and len(v) > t.size for v in vals):
@@ -1303,7 +1311,7 @@ class Session:
                                                   else ctx.aliases.values())]
                 c = next((x.col(cr[1][-1]) for x in d if x is not None and x.col(cr[1][-1])), None)
                 name = c.name if c else None
-            elif name is None and not cr:
+            elif name is None:
                 name = ''
             cols.append((name, expr_type(it, ctx)))
         return cols
@@ -1774,7 +1782,7 @@ def parse_constraint(toks, table):
         j = next(k for k in range(i, len(toks)) if toks[k].v == '(')
         e = match_paren(toks, j)
         cols = [p[0].v for p in split_top(toks[j + 1:e])]
-        r = find_top(toks, lambda t: kw(t, 'REFERENCES'), e)
+        r = find_top(toks, lambda t: kw(t, 'REFERENCES'), e + 1)
         ref = toks[r + 1].v
         j = r + 2
         rcols = cols
@@ -1869,7 +1877,8 @@ def open_db(name, data_dir, scripts_dir):
             db.load(con)
             return db, con
         key = name.lower()
-        path = os.path.join(data_dir, name + '.sqlite')
+        os.makedirs(data_dir, exist_ok=True)
+        path = os.path.join(data_dir, name + '.mdf')
         db = _DBS.get(key)
         if db is None or not os.path.exists(path):
             if not os.path.exists(path):

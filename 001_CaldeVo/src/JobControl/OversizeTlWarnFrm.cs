@@ -49,8 +49,10 @@ namespace CaldeVo.JobControl
         protected override void SetBackGroundPic()
         {
             base.SetBackGroundPic();
-            string pic = kind == "OversizedTl" ? "OvrSz-Stk.jpg" : "TooLong-Stk.jpg";
-            this.BackgroundImage = myGetImage.GetImage(@".\TW-Pictures\SAM\" + pic);
+            if (kind == "OversizedTl")
+                this.BackgroundImage = myGetImage.GetImage(@".\TW-Pictures\SAM\OvrSz-Stk.jpg");
+            else
+                this.BackgroundImage = myGetImage.GetImage(@".\TW-Pictures\SAM\TooLong-Stk.jpg");
         }
 
         protected override void Rect1ClickFN()
