@@ -27,6 +27,8 @@ import struct
 import sys
 import zlib
 
+# The vendor logos ActivationCode checks for the vendors its list names (ActivationCode.cs:198,313).
+VENDOR_LOGOS = ('TW-Pictures/Common/Apollo.jpg', 'TW-Pictures/Common/Pelberia.jpg')
 IMG_EXT = ('.jpg', '.jpeg', '.png', '.bmp', '.gif', '.ico', '.wav')
 BIG = (1024, 768)
 SMALL = (64, 64)
@@ -331,6 +333,8 @@ def main(argv):
     if run is None and not listing:
         sys.exit(__doc__)
     wanted = scan(src)
+    for name in VENDOR_LOGOS:
+        wanted.setdefault(name, SMALL)
     made = kept = 0
     cache = {}
     for rel, (w, h) in sorted(wanted.items()):
