@@ -1,7 +1,7 @@
 -- CaldeVo tool-picture database (TWTlPicsdb.mdf), in its plainest working form: the tables the
 -- program reads. It ships no rows. Batches are separated by GO.
 CREATE TABLE [dbo].[ToolPic](
-[ID] [int] NOT NULL,
+[ID] [nvarchar](50) NOT NULL,
 [ToolName] [nvarchar](50) NULL,
 [ToolType] [nvarchar](50) NULL,
 [Pic] [nvarchar](50) NULL,

@@ -1267,7 +1267,7 @@ namespace CaldeVo
         public string HdExtProfileName()
         {
             string profName = string.Empty;
-            if (this.TlHdAsmby == 3 || this.TlHdAsmby == 2)
+            if (this.TlHdAsmby != 0)
                 profName = myConvertor.ToString(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("HolderExtProfile", "PfName", "TlHdID", ToolID), CaldeVo.Common.myStaticVar.ConnStrTWMDB));
             else
                 profName = myConvertor.ToString(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("ToolExtProfile", "PfName", "ToolID", ToolID), CaldeVo.Common.myStaticVar.ConnStrTWMDB));
@@ -1548,8 +1548,7 @@ namespace CaldeVo
                 obj = SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("HdShankType", "Value", "TlHdID", MasterTlID), CaldeVo.Common.myStaticVar.ConnStrTWMDB);
             if (obj == DBNull.Value || obj == null)
             {
-                // -0.1 means no value is stored, since a real shank size is positive.
-                return -0.1M;
+                return -1;
             }
             return myConvertor.ToDecimal(obj);
         }

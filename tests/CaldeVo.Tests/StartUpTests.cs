@@ -67,7 +67,8 @@ namespace CaldeVo.Tests
         [Fact]
         public void LicenceCheckRefusesACode()
         {
-            bool activated = myStaticVar.SAMActivated;
+            // A refused code resets the licence state (version, panels, activation): put all back.
+            Action state = TestKit.KeepStatics(typeof(myStaticVar));
             try
             {
                 myStaticVar.SAMActivated = false;
@@ -78,7 +79,7 @@ namespace CaldeVo.Tests
             }
             finally
             {
-                myStaticVar.SAMActivated = activated;
+                state();
             }
         }
 

@@ -280,7 +280,7 @@ namespace CaldeVo.Common
         /// Parameterised counterpart of UpdateTables. The parameter objects are attached to this
         /// command, so they cannot be reused in another command.
         /// </summary>
-        private static int UpdateTablesWithParams(string connStr, string cmdText, params SqlParameter[] parameters)
+        public static int UpdateTablesWithParams(string connStr, string cmdText, params SqlParameter[] parameters)
         {
             int rowsUpdated = 0;
             try

@@ -108,17 +108,6 @@ namespace CaldeVo.Consumables
             AutoOrderLab.BackColor = EnableOrder == "On" ? Color.Khaki : Color.White;
         }
 
-        private static int Execute(string cmdText, params SqlParameter[] parameters)
-        {
-            using (SqlConnection conn = new SqlConnection(myStaticVar.ConnStrTWMDB))
-            {
-                SqlCommand cmd = conn.CreateCommand();
-                cmd.CommandText = cmdText;
-                cmd.Parameters.AddRange(parameters);
-                conn.Open();
-                return cmd.ExecuteNonQuery();
-            }
-        }
         #endregion
 
         #region Actions
@@ -139,7 +128,7 @@ namespace CaldeVo.Consumables
                 MsgLab.Text = "This part has been added to the Cart!";
                 return;
             }
-            if (Execute("INSERT INTO [dbo].[OrderPart]([OrderID],[PartNum],[Quantity],[OrderDate],[Status],[User]) VALUES(@OrderID,@PartNum,@Quantity,@OrderDate,@Status,@User)",
+            if (SQLFunctions.UpdateTablesWithParams(myStaticVar.ConnStrTWMDB, "INSERT INTO [dbo].[OrderPart]([OrderID],[PartNum],[Quantity],[OrderDate],[Status],[User]) VALUES(@OrderID,@PartNum,@Quantity,@OrderDate,@Status,@User)",
                     new SqlParameter("@OrderID", DateTime.Now.Ticks.ToString()), new SqlParameter("@PartNum", partNumber),
                     new SqlParameter("@Quantity", qty), new SqlParameter("@OrderDate", DateTime.Now),
                     new SqlParameter("@Status", "Order"), new SqlParameter("@User", TWformObject.Instance.user.Name ?? "")) != 1)
@@ -157,7 +146,7 @@ namespace CaldeVo.Consumables
             {
                 CleanUpMsg();
                 string onOff = EnableOrder == "On" ? "Off" : "On";
-                if (Execute("UPDATE [dbo].[ToolCarb] SET [EnableOrder]=@EnableOrder WHERE [PartNum]=@PartNum",
+                if (SQLFunctions.UpdateTablesWithParams(myStaticVar.ConnStrTWMDB, "UPDATE [dbo].[ToolCarb] SET [EnableOrder]=@EnableOrder WHERE [PartNum]=@PartNum",
                         new SqlParameter("@EnableOrder", onOff), new SqlParameter("@PartNum", partNumber)) != 1)
                     throw new Exception("Failed to save data!");
                 myFunctionModel.SaveEventLog("Set AutoOrder be [" + onOff + "] for ToolCarb [" + partNumber + "]", "");
@@ -189,7 +178,7 @@ namespace CaldeVo.Consumables
                 ShowDialogForm(new OrderByVendor());
                 if (VendorID > 0 && VendorID != partVendorID)
                 {
-                    if (Execute("UPDATE [dbo].[ToolCarb] SET [VendorID]=@VendorID WHERE [PartNum]=@PartNum",
+                    if (SQLFunctions.UpdateTablesWithParams(myStaticVar.ConnStrTWMDB, "UPDATE [dbo].[ToolCarb] SET [VendorID]=@VendorID WHERE [PartNum]=@PartNum",
                             new SqlParameter("@VendorID", VendorID), new SqlParameter("@PartNum", partNumber)) != 1)
                         throw new Exception("Failed to save data!");
                     myFunctionModel.SaveEventLog("Set vendor [" + VendorName + "] for ToolCarb [" + partNumber + "]", "");

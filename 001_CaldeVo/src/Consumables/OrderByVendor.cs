@@ -449,7 +449,7 @@ namespace CaldeVo.Consumables
                             SQLFunctions.SelectOneField(sqlCmd1, myStaticVar.ConnStrTWMDB));
                         if (vendName != "")
                         {
-                            GotoPartCreation();
+                            GotoPartCreation(VendorID);
                         }
                         break;
 
@@ -480,10 +480,8 @@ namespace CaldeVo.Consumables
             }
         }
 
-        private void GotoPartCreation()
+        private void GotoPartCreation(int VendorID)
         {
-            // The static VendorID, the last highlighted slot, is passed on here, not the slot that
-            // was just clicked.
             PartNumCreat.VendorID = VendorID;
 
             PartNumCreat partCreatFrm = new PartNumCreat();
@@ -610,7 +608,7 @@ namespace CaldeVo.Consumables
             // gets the order or shipment list.
             if (CallClassType == typeof(ConsumAssign).Name || CallClassType == typeof(IndexableForm).Name)
             {
-                GotoPartCreation();
+                GotoPartCreation(ID);
             }
             else if (CallClassType == typeof(AutoOrderFrm).Name)
             {

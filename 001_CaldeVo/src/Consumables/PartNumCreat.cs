@@ -188,12 +188,12 @@ namespace CaldeVo.Consumables
             string manuf = TxtBox[ManufIdx].Text.Trim();
             // The lists show the maker through the Manufacture table, so a new name is added there.
             if (manuf != "" && !SQLFunctions.ChkTrueFalse(SQLFunctions.CmdSelect("Manufacture", "ManufacturerName", "ManufacturerName", manuf)))
-                Execute("INSERT INTO [dbo].[Manufacture]([ManufacturerName]) VALUES(@Manuf)", new SqlParameter("@Manuf", manuf));
+                SQLFunctions.UpdateTablesWithParams(myStaticVar.ConnStrTWMDB, "INSERT INTO [dbo].[Manufacture]([ManufacturerName]) VALUES(@Manuf)", new SqlParameter("@Manuf", manuf));
 
             string cmdText = IsEdit
                 ? "UPDATE [dbo].[ToolCarb] SET [ManufacturerName]=@Manuf,[Bin]=@Bin,[Remarks]=@Remarks,[OnHand]=@OnHand,[MinInventory]=@Min,[MaxOrder]=@Max,[Price]=@Price,[EnableOrder]=@EnableOrder WHERE [PartNum]=@PartNum"
                 : "INSERT INTO [dbo].[ToolCarb]([PartNum],[Type],[VendorID],[ManufacturerName],[Bin],[Remarks],[OnHand],[MinInventory],[MaxOrder],[Price],[EnableOrder]) VALUES(@PartNum,@Type,@VendorID,@Manuf,@Bin,@Remarks,@OnHand,@Min,@Max,@Price,@EnableOrder)";
-            if (Execute(cmdText, new SqlParameter("@PartNum", partNum), new SqlParameter("@Type", Category ?? ""),
+            if (SQLFunctions.UpdateTablesWithParams(myStaticVar.ConnStrTWMDB, cmdText, new SqlParameter("@PartNum", partNum), new SqlParameter("@Type", Category ?? ""),
                     new SqlParameter("@VendorID", PartVendorID), new SqlParameter("@Manuf", manuf),
                     new SqlParameter("@Bin", TxtBox[BinIdx].Text.Trim()), new SqlParameter("@Remarks", TxtBox[RemarkIdx].Text.Trim()),
                     new SqlParameter("@OnHand", onHand), new SqlParameter("@Min", min), new SqlParameter("@Max", max),
@@ -206,17 +206,6 @@ namespace CaldeVo.Consumables
             return true;
         }
 
-        private static int Execute(string cmdText, params SqlParameter[] parameters)
-        {
-            using (SqlConnection conn = new SqlConnection(myStaticVar.ConnStrTWMDB))
-            {
-                SqlCommand cmd = conn.CreateCommand();
-                cmd.CommandText = cmdText;
-                cmd.Parameters.AddRange(parameters);
-                conn.Open();
-                return cmd.ExecuteNonQuery();
-            }
-        }
         #endregion
 
         #region Events

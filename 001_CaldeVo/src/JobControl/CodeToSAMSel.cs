@@ -112,7 +112,7 @@ namespace CaldeVo.JobControl
             {
                 // Only the file name is shown. Full paths are rebuilt from CdFolderPath when a
                 // file is read.
-                strTemp = s.Substring(s.LastIndexOf(@"\") + 1);
+                strTemp = System.IO.Path.GetFileName(s);
                 dgv1[0, j].Value = strTemp;
                 j += 1;
             }

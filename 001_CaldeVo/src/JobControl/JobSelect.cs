@@ -492,7 +492,7 @@ namespace CaldeVo.JobControl
                     // The file name without folder and extension is shown; "C:\J\PART-2.SAM" shows
                     // "PART-2" in slot 2.
                     int start = p.Length - lengthState;
-                    int s=p.LastIndexOf("\\");
+                    int s=p.LastIndexOf(Path.GetFileName(p))-1;
                     int len = p.Substring(s + 1).Length -  fileExtension.Length;
                     string completeEnding = p.Substring(start, lengthState);
                     string fileName = p.Substring(s + 1, len);

@@ -179,7 +179,7 @@ namespace CaldeVo.JobControl
                     // ("-1.SAM"), so "C:\J\P100-3.SAM" gives "-3.SAM". Only suffixes -1 to -6
                     // match a case, and anything else is ignored.
                     int start = fname.Length - length;
-                    int s_index = fname.LastIndexOf("\\");
+                    int s_index = fname.LastIndexOf(Path.GetFileName(fname)) - 1;
                     // The program name is the file name with the extension removed: "P100-3.SAM"
                     // is 10 characters minus 4, giving "P100-3", which keeps the "-3" part.
                     int trim = fname.Substring(s_index + 1).Length - fileExtension.Length;

@@ -641,7 +641,6 @@ namespace CaldeVo.Mainpage
                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, mySql.ToString());
             }
 
-            SQLFunctions.Delete("CSFeedSpeedInch", "ToolID", "1");
             // Feed and speed go to the table that matches the current unit choice.
             string feedspeedTable = "CSFeedSpeedInch";
             if (!UnitIsInch)

@@ -713,7 +713,7 @@ namespace CaldeVo.Mainpage
                     string dataStr = myFunctionModel.GetFileContent(dataListFilePath);
                     // From here on, the path keeps only the folder of the data file and drops the
                     // file name.
-                    dataListFilePath = dataListFilePath.Substring(0, dataListFilePath.LastIndexOf("\\"));
+                    dataListFilePath = System.IO.Path.GetDirectoryName(dataListFilePath);
                     // Accepts Windows, Unix and old Mac line endings. Blank lines are dropped by
                     // RemoveEmptyEntries.
                     string[] sp = { "\r\n", "\n", "\r" };

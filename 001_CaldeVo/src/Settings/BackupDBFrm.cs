@@ -164,7 +164,6 @@ namespace CaldeVo.Settings
                         if (MessageBox.Show("Would you like to backup SAM folder?", "Warning Message", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {
                             SavePath("BackupRestorePath");
-                            SaveMasterPwdToTxtFile();
 
                             treeView1.Enabled = false;
 
@@ -481,6 +480,8 @@ namespace CaldeVo.Settings
                     {
                         CopyFiles(worker, e, @"C:\SAM", JobFullPath + @"\SAM");
                     }
+                    // After the copy, which first empties the target SAM folder.
+                    SaveMasterPwdToTxtFile();
                     
                 }
                 finally

@@ -139,9 +139,9 @@ namespace CaldeVo.Settings
             // A result of 0 means no row was updated, for example when the user name does not
             // exist. Throwing here stops Save, and the click handler shows the message.
             if (SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL) == 0) throw new Exception("Failed to save data!");
-            // The in-memory user object is updated only when the comparison matches. Otherwise
-            // only the database changes.
-            if (TWformObject.Instance.user.UserType != userName) return;
+            // The in-memory user object is updated only for the logged-in user. Otherwise only
+            // the database changes.
+            if (TWformObject.Instance.user.Name != userName) return;
 
             // Maps a column name to the matching property on the in-memory user. ProgramUpload is
             // stored in JobControl. An unknown name updates nothing in memory.

@@ -130,9 +130,12 @@ namespace CaldeVo.ToolStatus
                         cmd.CommandText = "INSERT INTO [dbo].[HdProfName] ([PfName]) VALUES (@PfName)";
                         cmd.ExecuteNonQuery();
                     }
-                    cmd.CommandText = "DELETE FROM [dbo].[TlHdProfile] WHERE [TlHdID] = @TlHdID";
+                    // A plain tool keeps its holder profile in TlProfile, as InputToolData reads it.
+                    string table = holder.TlHdAsmby == 0 ? "[TlProfile]" : "[TlHdProfile]";
+                    string key = holder.TlHdAsmby == 0 ? "[ToolID]" : "[TlHdID]";
+                    cmd.CommandText = "DELETE FROM [dbo]." + table + " WHERE " + key + " = @TlHdID";
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "INSERT INTO [dbo].[TlHdProfile] ([TlHdID],[PfName]) VALUES (@TlHdID, @PfName)";
+                    cmd.CommandText = "INSERT INTO [dbo]." + table + " (" + key + ",[PfName]) VALUES (@TlHdID, @PfName)";
                     cmd.ExecuteNonQuery();
                 }
                 holder.HdProfile = name;

@@ -605,7 +605,7 @@ namespace CaldeVo.ToolTransfer
                         ednst.ShowDialog(this);
                         Show();
                         ednst.Dispose();
-                        NSTRowData(nst, row);
+                        NSTRowData(ednst.myNst, row);
                     }
                     else if (dvRow > 0)
                     {

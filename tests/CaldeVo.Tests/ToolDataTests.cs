@@ -1,0 +1,400 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CaldeVo.Common;
+using CaldeVo.ToolStatus;
+using Xunit;
+using static CaldeVo.Tests.TestKit;
+
+namespace CaldeVo.Tests
+{
+    // C1-C10: tools, holders, CM/Bin tools, their data, profiles and consumables.
+    [Collection("Program")]
+    public class ToolDataTests : IDisposable
+    {
+        private readonly ProgramFixture fx;
+        public ToolDataTests(ProgramFixture fx)
+        {
+            this.fx = fx;
+            // The pages hand on through static fields (chosen tool, caller, action, Run).
+            foreach (Type t in new[] { typeof(myStaticVar), typeof(TWformObject), typeof(TlTypeSel), typeof(TlData), typeof(TlDataAlias), typeof(CMTlDataFrm) })
+                undo.Add(KeepStatics(t));
+            // The tool pages turn the cross-thread check off for good.
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            undo.Add(() => Control.CheckForIllegalCrossThreadCalls = check);
+        }
+
+        // C1: a master tool created in an empty slot through TlTypeSel → PicL1Frm → PicL2Frm → PicL4Frm.
+        [Fact]
+        public void C1_CreateMasterToolThroughThePicturePages()
+        {
+            const int tn = 301;
+            string act = myStaticVar.SelTlTypeAct;
+            AddToolPic("1", "Cat1.jpg", "", "", "");
+            AddToolPic("1_1", "Cat11.jpg", "", "", "");
+            AddToolPic("1_1_1", "Drill1.jpg", "Test drill", "Drill", "");
+            TWformObject.Run = "";
+            try
+            {
+                myStaticVar.SelTlTypeAct = "CreatMstTl";
+                TlTypeSel.CallClassType = "TW40";
+                TlTypeSel sel = new TlTypeSel(tn.ToString(), tn);
+                Dialogs d = new Dialogs();
+                d.On<PicL1Frm>(f => ProgramFixture.Touch(f, f.RectArray[4]));
+                d.On<PicL2Frm>(f => ProgramFixture.Touch(f, f.RectArray[4]));
+                d.On<PicL4Frm>(f => ProgramFixture.Touch(f, f.RectArray[0]));
+                sel.Show();
+                d.Run(() => ProgramFixture.Touch(sel, sel.RectArray[4]));
+                Assert.Equal("TlData", TWformObject.Run);
+                Assert.Equal("Test drill", Field("SELECT [Name] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
+                Assert.Equal("MA" + tn, Field("SELECT [ToolGroup] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
+                Assert.Equal("1_1_1", Field("SELECT [TlPicID] FROM [MstTlData] WHERE [ToolID]=@p0", "MA" + tn));
+                Assert.Equal("Test drill", TWformObject.Instance.tool[tn - 1].TlName);
+                sel.Dispose();
+            }
+            finally
+            {
+                myStaticVar.SelTlTypeAct = act;
+                TWformObject.Run = "";
+                DropTool(tn);
+            }
+        }
+
+        // C2: an alias tool made from a master through TWPanelFn.CreateAliasTlOHd and PicL4Frm (alias mode).
+        [Fact]
+        public void C2_CreateAliasFromMaster()
+        {
+            const int master = 302, slave = 303;
+            string act = myStaticVar.SelTlTypeAct;
+            TWformObject.Run = "";
+            try
+            {
+                MakeAlias(master, slave);
+                Assert.Equal("TlDataAlias", TWformObject.Run);
+                Assert.Equal("Slave", Field("SELECT [Alias] FROM [Tool] WHERE [ToolID]=@p0", "MA" + slave));
+                Assert.Equal("MA" + master, Field("SELECT [ToolGroup] FROM [Tool] WHERE [ToolID]=@p0", "MA" + slave));
+                Assert.Equal(80m, decimal.Parse(Field("SELECT [LenNoHd] FROM [Tool] WHERE [ToolID]=@p0", "MA" + slave), System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(master, TWformObject.Instance.tool[slave - 1].MasterTn);
+            }
+            finally
+            {
+                myStaticVar.SelTlTypeAct = act;
+                TWformObject.Run = "";
+                DropTool(slave);
+                DropTool(master);
+            }
+        }
+
+        // C3: length and diameter typed on TlData and saved.
+        [Fact]
+        public void C3_EditMasterLengthAndDiameter()
+        {
+            const int tn = 304;
+            try
+            {
+                MakeMaster(tn);
+                TlData page = OpenTlData(tn);
+                SetLenDia(page, "55.5", "12.7");
+                ProgramFixture.Touch(page, page.RectArray[0]);
+                Assert.Equal(55.5m, decimal.Parse(Field("SELECT [Length] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn), System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(12.7m, decimal.Parse(Field("SELECT [Dia] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn), System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(55.5m, TWformObject.Instance.tool[tn - 1].Length);
+                page.Close();
+                page.Dispose();
+            }
+            finally
+            {
+                DropTool(tn);
+            }
+        }
+
+        // C3 rules: zero is refused, and a change beyond the crash tolerance goes to the crash page unsaved.
+        [Fact]
+        public void C3_ZeroAndCrashSizeChangesAreNotSaved()
+        {
+            const int tn = 305;
+            try
+            {
+                MakeMaster(tn);
+                TlData page = OpenTlData(tn);
+                SetLenDia(page, "0", "12");
+                ProgramFixture.Touch(page, page.RectArray[0]);
+                Assert.Equal("Not allowed to set tool length or diameter be zero!", Msg(page));
+                SetLenDia(page, "50", "12");
+                ProgramFixture.Touch(page, page.RectArray[0]);
+                page.Close(); page.Dispose();
+
+                page = OpenTlData(tn);
+                SetLenDia(page, "51", "12");   // 1 mm more than before, tolerance 0.5
+                ProgramFixture.Touch(page, page.RectArray[0]);
+                Assert.Equal(7, (int)typeof(TlData).GetField("EditPage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page));
+                Assert.Equal(50m, decimal.Parse(Field("SELECT [Length] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn), System.Globalization.CultureInfo.InvariantCulture));
+                page.Close(); page.Dispose();
+            }
+            finally
+            {
+                DropTool(tn);
+            }
+        }
+
+        // C10: quick order of a tool's consumable puts its max-order quantity in the cart, once.
+        [Fact]
+        public void C10_QuickOrderPutsTheConsumableInTheCart()
+        {
+            bool consum = myStaticVar.ConsumEnabled;
+            AddPart("T3-QO-1", 2, 5, 10);
+            try
+            {
+                myStaticVar.ConsumEnabled = true;
+                using (ConsumableInfo page = new ConsumableInfo(TWformObject.Instance.tool[0], EditTlType.TWTool, "T3-QO-1"))
+                {
+                    page.Show();
+                    ProgramFixture.Touch(page, page.RectArray[2]);
+                    Assert.Equal("An order request has been sent to \"Order List\"!", Msg(page));
+                    Assert.Equal("10", Field("SELECT [Quantity] FROM [OrderPart] WHERE [PartNum]=@p0", "T3-QO-1"));
+                    ProgramFixture.Touch(page, page.RectArray[2]);
+                    Assert.Equal("This part has been added to the Cart!", Msg(page));
+                    Assert.Equal("1", Field("SELECT COUNT(*) FROM [OrderPart] WHERE [PartNum]=@p0", "T3-QO-1"));
+                }
+            }
+            finally
+            {
+                myStaticVar.ConsumEnabled = consum;
+                DropPart("T3-QO-1");
+            }
+        }
+
+        // C10 rules: refused with the module off, and when on hand plus still on order exceeds the minimum.
+        [Fact]
+        public void C10_QuickOrderRefusals()
+        {
+            bool consum = myStaticVar.ConsumEnabled;
+            AddPart("T3-QO-2", 3, 6, 10);
+            Exec("INSERT INTO [Shipment]([ShipmentID],[QtyReceived],[QtyOrdered],[PartNum],[OrderDate]) VALUES('T3-S1',8,12,@p0,GETDATE())", "T3-QO-2");
+            try
+            {
+                using (ConsumableInfo page = new ConsumableInfo(TWformObject.Instance.tool[0], EditTlType.TWTool, "T3-QO-2"))
+                {
+                    page.Show();
+                    myStaticVar.ConsumEnabled = false;
+                    ProgramFixture.Touch(page, page.RectArray[2]);
+                    Assert.Equal("\"Consumables\" module is disabled!", Msg(page));
+                    myStaticVar.ConsumEnabled = true;
+                    ProgramFixture.Touch(page, page.RectArray[2]);   // 3 + (12 - 8) > 6
+                    Assert.StartsWith("This part has been ordered!", Msg(page));
+                    Assert.Equal("0", Field("SELECT COUNT(*) FROM [OrderPart] WHERE [PartNum]=@p0", "T3-QO-2"));
+                    Exec("UPDATE [ToolCarb] SET [MinInventory]=7 WHERE [PartNum]=@p0", "T3-QO-2");
+                    ProgramFixture.Touch(page, page.RectArray[2]);   // 3 + 4 = 7: not more than the minimum
+                    Assert.Equal("1", Field("SELECT COUNT(*) FROM [OrderPart] WHERE [PartNum]=@p0", "T3-QO-2"));
+                }
+            }
+            finally
+            {
+                myStaticVar.ConsumEnabled = consum;
+                DropPart("T3-QO-2");
+            }
+        }
+
+        // C5 (with C1 for a CM tool): a common tool made on the picture page, then its diameter saved on CMTlDataFrm.
+        [Fact]
+        public void C5_CreateCommonToolAndEditItsDiameter()
+        {
+            const int cn = 301;
+            int chosen = myStaticVar.CMTlNumChosen;
+            string act = myStaticVar.SelTlTypeAct;
+            AddToolPic("1_1_1", "Drill1.jpg", "Test drill", "Drill", "");
+            try
+            {
+                myStaticVar.CMTlNumChosen = cn;
+                myStaticVar.SelTlTypeAct = "CreatCMTl";
+                TlTypeSel.IsCommonTl = true;
+                using (PicL4Frm f = new PicL4Frm("C" + cn, cn, "1_1_1", 0))
+                {
+                    f.Show();
+                    ProgramFixture.Touch(f, f.RectArray[0]);
+                    Assert.True(f.SelectAct, Msg(f));
+                }
+                TlTypeSel.IsCommonTl = false;
+                Assert.Equal("Test drill", Field("SELECT [Name] FROM [CMTool] WHERE [ToolID]=@p0", "C" + cn));
+
+                CMTlDataFrm.CallClassType = "CMTlListViewFrm";
+                using (CMTlDataFrm page = new CMTlDataFrm())
+                {
+                    page.Show();
+                    Call(page, "TlDia_Click", null, EventArgs.Empty);
+                    ((TextBox)Get(page, "NewValueDia")).Text = "6.35";
+                    ProgramFixture.Touch(page, page.RectArray[0]);
+                    Assert.Equal("", Msg(page));
+                }
+                Assert.Equal(6.35m, decimal.Parse(Field("SELECT [Dia] FROM [CMTool] WHERE [ToolID]=@p0", "C" + cn), System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(6.35m, TWformObject.Instance.comTool[cn - 1].Dia);
+            }
+            finally
+            {
+                TlTypeSel.IsCommonTl = false;
+                myStaticVar.CMTlNumChosen = chosen;
+                myStaticVar.SelTlTypeAct = act;
+                foreach (string table in new[] { "CMTool", "CMTlCarbDetail", "CMTBanner" })
+                    try { Exec("DELETE FROM [" + table + "] WHERE [ToolID]=@p0", "C" + cn); } catch (SqlException) { }
+                TWformObject.Instance.comTool[cn - 1] = new CMTool();
+                TWformObject.Instance.comTool[cn - 1].CopyDataFromCMTool(TWformObject.Instance.EmptyCMTool);
+            }
+        }
+
+        // C4: an alias tool's own length typed on TlDataAlias and saved; its master keeps its length.
+        [Fact]
+        public void C4_EditAliasLength()
+        {
+            const int master = 306, slave = 307;
+            TWformObject.Run = "";
+            try
+            {
+                MakeAlias(master, slave);
+                myStaticVar.TlNumChosen = slave;
+                TlDataAlias.CallClassType = "TW40";
+                using (TlDataAlias page = new TlDataAlias())
+                {
+                    page.Show();
+                    Call(page, "TlLength_Click", null, EventArgs.Empty);
+                    ((TextBox)Get(page, "NewValueLen")).Text = "79.8";
+                    ProgramFixture.Touch(page, page.RectArray[0]);
+                    Assert.Equal("", Msg(page));
+                }
+                Assert.Equal(79.8m, decimal.Parse(Field("SELECT [Length] FROM [Tool] WHERE [ToolID]=@p0", "MA" + slave), System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(80m, decimal.Parse(Field("SELECT [Length] FROM [Tool] WHERE [ToolID]=@p0", "MA" + master), System.Globalization.CultureInfo.InvariantCulture));
+            }
+            finally
+            {
+                TWformObject.Run = "";
+                DropTool(slave);
+                DropTool(master);
+            }
+        }
+
+        #region Helpers
+        /// <summary>A master with data ("OK") and an alias of it made by TWPanelFn.CreateAliasTlOHd (as C2).</summary>
+        private static void MakeAlias(int master, int slave)
+        {
+            string act = myStaticVar.SelTlTypeAct;
+            MakeMaster(master);
+            Tool m = TWformObject.Instance.tool[master - 1];
+            m.Dia = 10; m.Length = 80; m.UseStatus = "OK";
+            Exec("UPDATE [Tool] SET [Dia]=10,[Length]=80,[LenNoHd]=80,[UseStatus]='OK' WHERE [ToolID]=@p0", "MA" + master);
+            Label msg = new Label();
+            using (Form host = new Form())
+            using (System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort())
+            {
+                Dialogs d = new Dialogs();
+                d.On<PicL4Frm>(f => ProgramFixture.Touch(f, f.RectArray[0]));
+                d.Run(() => TWPanelFn.CreateAliasTlOHd(master, slave, TWformObject.Instance.tool, host, port, msg, "TW40"));
+            }
+            myStaticVar.SelTlTypeAct = act;
+            Assert.Equal("", msg.Text);
+        }
+
+        private static void AddPart(string part, int onHand, int min, int max)
+        {
+            DropPart(part);
+            Exec("INSERT INTO [ToolCarb]([PartNum],[Type],[Bin],[OnHand],[MinInventory],[MaxOrder],[EnableOrder]) VALUES(@p0,'Drill','B1',@p1,@p2,@p3,'Yes')",
+                part, onHand, min, max);
+        }
+
+        private static void DropPart(string part)
+        {
+            foreach (string table in new[] { "OrderPart", "Shipment", "ToolCarb" })
+                Exec("DELETE FROM [" + table + "] WHERE [PartNum]=@p0", part);
+        }
+
+        /// <summary>A master tool made in an empty slot by the picture page's own save (as C1 ends).</summary>
+        private static void MakeMaster(int tn)
+        {
+            AddToolPic("1_1_1", "Drill1.jpg", "Test drill", "Drill", "");
+            string act = myStaticVar.SelTlTypeAct;
+            myStaticVar.SelTlTypeAct = "CreatMstTl";
+            try
+            {
+                using (PicL4Frm f = new PicL4Frm(tn.ToString(), tn, "1_1_1", 0))
+                {
+                    f.Show();
+                    ProgramFixture.Touch(f, f.RectArray[0]);
+                    Assert.True(f.SelectAct, Msg(f));
+                }
+            }
+            finally { myStaticVar.SelTlTypeAct = act; }
+            Assert.Equal("Master", Field("SELECT [Alias] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
+        }
+
+        private static TlData OpenTlData(int tn)
+        {
+            myStaticVar.TlNumChosen = tn;
+            TlData.CallClassType = "TW40";
+            TlData page = new TlData();
+            page.Show();
+            return page;
+        }
+
+        /// <summary>Length, then Dia touched (the page for both), the values typed in their boxes.</summary>
+        private static void SetLenDia(TlData page, string len, string dia)
+        {
+            Call(page, "TlLength_Click", null, EventArgs.Empty);
+            Call(page, "TlDia_Click", null, EventArgs.Empty);
+            ((TextBox)Get(page, "NewValueLen")).Text = len;
+            ((TextBox)Get(page, "NewValueDia")).Text = dia;
+        }
+
+        /// <summary>What AddToolPic changed, put back after each test.</summary>
+        private static readonly List<Action> undo = new List<Action>();
+
+        public void Dispose()
+        {
+            for (int i = undo.Count - 1; i >= 0; i--) undo[i]();
+            undo.Clear();
+        }
+
+        private static void AddToolPic(string id, string pic, string name, string type, string consum)
+        {
+            string dir = Path.Combine(Directory.GetCurrentDirectory(), "TW-Pictures", "Tool Pictures"), file = Path.Combine(dir, pic);
+            bool had = File.Exists(file);
+            List<object[]> rows = new List<object[]>();
+            using (SqlConnection c = new SqlConnection(myStaticVar.ConnStrSPDB))
+            using (SqlCommand cmd = new SqlCommand("SELECT [ID],[Pic],[ToolName],[ToolType],[ConsumType],[Banner],[CompanyLogo] FROM [ToolPic] WHERE [ID]=@p0", c))
+            {
+                cmd.Parameters.AddWithValue("@p0", id);
+                c.Open();
+                using (SqlDataReader r = cmd.ExecuteReader())
+                    while (r.Read()) { object[] v = new object[7]; r.GetValues(v); rows.Add(v); }
+            }
+            undo.Add(() =>
+            {
+                ExecOn(myStaticVar.ConnStrSPDB, "DELETE FROM [ToolPic] WHERE [ID]=@p0", id);
+                foreach (object[] v in rows)
+                    ExecOn(myStaticVar.ConnStrSPDB, "INSERT INTO [ToolPic]([ID],[Pic],[ToolName],[ToolType],[ConsumType],[Banner],[CompanyLogo]) VALUES(@p0,@p1,@p2,@p3,@p4,@p5,@p6)", v);
+                if (!had) File.Delete(file);
+            });
+            ExecOn(myStaticVar.ConnStrSPDB, "DELETE FROM [ToolPic] WHERE [ID]=@p0", id);
+            ExecOn(myStaticVar.ConnStrSPDB, "INSERT INTO [ToolPic]([ID],[Pic],[ToolName],[ToolType],[ConsumType],[Banner],[CompanyLogo]) VALUES(@p0,@p1,@p2,@p3,@p4,'','')",
+                id, pic, name, type, consum);
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(Directory.GetCurrentDirectory(), "TW-Pictures", "ToolStatus", "Generic.jpg"), file, true);
+        }
+
+        private static string Field(string sql, params object[] args)
+        {
+            object o = One(sql, args);
+            return o == null || o is DBNull ? null : Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>Empties a wall slot again: its rows and its in-memory tool.</summary>
+        private static void DropTool(int tn)
+        {
+            foreach (string table in new[] { "Tool", "MstTlData", "CompBanner", "ToolCarbDetail", "TlAssembly", "WearOffset", "TlHolder" })
+                try { Exec("DELETE FROM [" + table + "] WHERE [ToolID]=@p0", "MA" + tn); } catch (SqlException) { }
+            TWformObject.Instance.tool[tn - 1] = new Tool();
+            TWformObject.Instance.tool[tn - 1].CopyDataFromTool(TWformObject.Instance.EmptyTool);
+        }
+        #endregion
+    }
+}
