@@ -83,27 +83,6 @@ namespace CaldeVo.Tests
             return f => { if (!(f is T)) return false; f.BeginInvoke((MethodInvoker)(() => act((T)f))); return true; };
         }
 
-        /// <summary>A step that answers a file dialog's form with the given full path.</summary>
-        private static Func<Form, bool> File(FileDialog dlg, string path)
-        {
-            dlg.InitialDirectory = Path.GetDirectoryName(path); // not the last folder of an earlier run
-            return f =>
-            {
-                if (f != Get<Form>(dlg, "form")) return false;
-                f.BeginInvoke((MethodInvoker)(() =>
-                {
-                    Get<ComboBox>(dlg, "fileNameComboBox").Text = path;
-                    Get<Button>(dlg, "openSaveButton").PerformClick();
-                }));
-                return true;
-            };
-        }
-
-        private static Func<Form, bool> CloseBox()
-        {
-            return f => { if (f.GetType().Name != "MessageBoxForm") return false; f.BeginInvoke((MethodInvoker)f.Close); return true; };
-        }
-
         private static object Invoke(object o, string method, params object[] args)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -137,31 +116,6 @@ namespace CaldeVo.Tests
         #endregion
 
         #region G: G-code generator
-        private const string DrillID = "MA9031";
-
-        private GCodeGeneratorFrm Generator()
-        {
-            Exec("INSERT INTO Tool (ToolID, ToolNum, Name, Dia, MachTlType, Alias) VALUES (@p0, 9031, 'Drill', 0.4321, 'MA', 'Master')", DrillID);
-            Exec("INSERT INTO MachingData (ToolID, PMaterialID, Feed, Speed) VALUES (@p0, 1, 12.5, 3000)", DrillID);
-            GCodeGeneratorFrm form = new GCodeGeneratorFrm();
-            form.Show();
-            Get<ComboBox>(form, "machCombox").Text = "HAAS";
-            Get<ComboBox>(form, "materialCombox").Text = "Alum 6061T6";
-            Get<ComboBox>(form, "planeCombox").Text = "P1";
-            Get<ComboBox>(form, "WCScombox").Text = "G54";
-            Get<TextBox>(form, "NameTBEx").Text = "BLOCK";
-            Get<TextBox>(form, "XtxtBoxEx").Text = "4";
-            Get<TextBox>(form, "YtxtBoxEx").Text = "2";
-            Get<TextBox>(form, "ZtxtBoxEx").Text = "1";
-            DataGridView dgv = Get<DataGridView>(form, "dgv1");
-            dgv.Rows.Add("1", "0.4321", "1", "0.5", "0.75", "------");
-            return form;
-        }
-
-        private static void RemoveDrill() { Exec("DELETE FROM MachingData WHERE ToolID = @p0", DrillID); Exec("DELETE FROM Tool WHERE ToolID = @p0", DrillID); }
-
-
-
 
         // G6: a metric CS tap is saved with its feed/speed for both materials and its pitch; the
         // inch tables of other tools are left alone.

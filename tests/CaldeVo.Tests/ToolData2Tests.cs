@@ -14,10 +14,14 @@ namespace CaldeVo.Tests
 {
     // C6-C9: holders and assemblies, tool and extension profiles, consumables on a tool.
     [Collection("Program")]
-    public class ToolData2Tests
+    public class ToolData2Tests : IDisposable
     {
         private readonly ProgramFixture fx;
+        // The pages hand values on through statics (TlNumChosen, CallClassType, …): put them back after each test.
+        private readonly Action[] statics = Array.ConvertAll(new[] { typeof(myStaticVar), typeof(TlHdFrm), typeof(TlData), typeof(TWListViewFrm),
+            typeof(TW40), typeof(TWPanelFn), typeof(ShankWarn5Frm), typeof(TWformObject) }, TestKit.KeepStatics);
         public ToolData2Tests(ProgramFixture fx) { this.fx = fx; }
+        public void Dispose() { foreach (Action a in statics) a(); }
 
         // C6: a common tool picked on the CM list is assigned to a holder on TlHdFrm: an assembly.
         [Fact]
@@ -392,8 +396,12 @@ namespace CaldeVo.Tests
         /// <summary>Empties a wall slot again: its rows and its in-memory tool.</summary>
         private static void DropTool(int tn)
         {
-            foreach (string table in new[] { "TlAssembly", "HolderExtProfile", "TlHdProfile", "TlHdBanner", "TlHolder", "TlProfile", "ToolExtProfile", "Tool", "MstTlData", "CompBanner", "ToolCarbDetail", "WearOffset" })
-                try { Exec("DELETE FROM [" + table + "] WHERE [" + (table.StartsWith("TlHd") || table.StartsWith("Holder") || table == "TlAssembly" ? "TlHdID" : "ToolID") + "]=@p0", "MA" + tn); } catch (SqlException) { }
+            // The rows that refer to the tool go first, so that the tool itself can go.
+            foreach (string table in new[] { "TlAssembly", "HolderExtProfile", "TlHdProfile", "TlHdBanner", "CMTlLockHd", "HdShankType", "TlHdShankType", "TlHolder",
+                "TlProfile", "ToolExtProfile", "MstTlData", "CompBanner", "ToolCarbDetail", "WearOffset", "MachingData", "TapPitch", "ToolFlute",
+                "TlCarbideDetail2", "TlCarbideDetail3", "TlShankType", "TlEmaxLen", "TlWorkLen", "TlLife", "ConsumChgDate", "Tool" })
+                foreach (string column in new[] { "TlHdID", "ToolID" })
+                    try { Exec("DELETE FROM [" + table + "] WHERE [" + column + "]=@p0", "MA" + tn); } catch (SqlException) { }
             TWformObject.Instance.tool[tn - 1] = new Tool();
             TWformObject.Instance.tool[tn - 1].CopyDataFromTool(TWformObject.Instance.EmptyTool);
         }
