@@ -1449,6 +1449,16 @@ namespace CaldeVo
             {
                 myFunctionModel.TraceLineMsg("Exception: failed to get 'ToolLife' value!");
             }
+            try
+            {
+                myStaticVar.UnitType = myConvertor.ToString(SQLFunctions.SelectOneField(
+                                        SQLFunctions.CmdSelect("MiscString", "Value",
+                                                               "Name", "UnitType"), myStaticVar.ConnStrTWMDB));
+            }
+            catch
+            {
+                myFunctionModel.TraceLineMsg("Exception: failed to get 'UnitType' value!");
+            }
 
 
 

@@ -108,6 +108,57 @@ namespace CaldeVo.Tests
             finally { RemoveTool(5); }
         }
 
+        // B2: the main page hands the wall over through Run as the form loop runs it; a touched master
+        // tool opens TlData, an alias TlDataAlias, a holder TlHdFrm, an empty slot (Master) the create
+        // pages, and the wall's search its search centre.
+        [Fact]
+        public void B2_MainPageWallOpensTheTouchedTool()
+        {
+            string run = TWformObject.Run, view = myStaticVar.TWView;
+            AddTool(6, "Drill 6", 0.25m, 4m);
+            AddTool(7, "Drill 6 alias", 0.25m, 4.1m, "OK", "Slave", "MA6");
+            Exec("INSERT INTO [TlHolder]([TlHdID],[TlNum],[Name],[MachTlType],[UseStatus],[TlAssembly],[Alias],[ToolGroup]) VALUES('MA8',8,'Collet','MA','OK',1,'Master','MA8')");
+            SQLFunctions.InputTlHdData("MA");
+            try
+            {
+                myStaticVar.TWView = "IconView";
+                TWformObject.Run = "MainForm";
+                using (MyBaseForm m = Next()) { m.Show(); Touch(m, 4); }
+                Assert.Equal("TW40", TWformObject.Run);
+                string[] pages = { "TlData", "TlDataAlias", "TlHdFrm", "TlTypeSel" };
+                for (int tn = 6; tn <= 9; tn++)
+                {
+                    TWformObject.Run = "TW40";
+                    using (new Dialogs().On<WarnForm>(w => Touch(w, 1)).On<YesNoSmalFrm>(Yes))
+                    using (MyBaseForm w = Next())
+                    {
+                        w.Show();
+                        Get<Button[]>(w, "BttnArray")[tn - 1].PerformClick();
+                        Until(() => TWformObject.Run != "TW40");
+                    }
+                    Assert.Equal(pages[tn - 6], TWformObject.Run);
+                    using (MyBaseForm p = Next())
+                    {
+                        p.Show();
+                        Assert.Equal(tn.ToString(), Get<Label>(p, tn == 9 ? "ToolWallNum" : "TlWallNum").Text);
+                    }
+                }
+                TWformObject.Run = "TW40";
+                using (MyBaseForm w = Next())
+                {
+                    w.Show();
+                    TouchPanel(w, "TWheadpanel_Click", Rect(w, "RectArray", 3));
+                }
+                Assert.Equal("TlSrchCenter", TWformObject.Run);
+            }
+            finally
+            {
+                TWformObject.Run = run; myStaticVar.TWView = view;
+                Exec("DELETE FROM [TlHolder] WHERE [TlHdID]='MA8'");
+                RemoveTool(8); RemoveTool(7); RemoveTool(6);
+            }
+        }
+
         // B2: a barcode "A<n>" opens the tool page of slot n of the A wall; other walls and bad codes are refused.
         [Fact]
         public void B2_BarcodeOpensTheToolPage()
@@ -575,7 +626,8 @@ namespace CaldeVo.Tests
             }
         }
 
-        // C13: a tool page opens a reference table over itself and a tool-size chart that hands back the size touched.
+        // C13: a tool page opens a reference table over itself; after a restart with Imperial stored,
+        // its size chart hands back the size touched.
         [Fact]
         public void C13_ReferenceTableAndToolSizes()
         {
@@ -592,13 +644,30 @@ namespace CaldeVo.Tests
                 Assert.True(shown);
                 Assert.True(host.Visible);
             }
-            using (TlSizeFrm f = new TlSizeFrm("Drill", "12", null))
+            Action unit = Keep("MiscString", "UnitType");
+            string run = TWformObject.Run, was = myStaticVar.UnitType;
+            try
             {
-                f.Show();
-                ProgramFixture.Touch(f, Get<MyRectangle[]>(f, "RectArray")[24]); // 24/64"
-                Assert.Equal(0.375m, f.Dia);
-                Assert.StartsWith("3/8\" (", f.Description);
-                Assert.EndsWith(") Drill" + Environment.NewLine, f.Description);
+                SetValue("MiscString", "UnitType", "inch");
+                ProgramFixture.LoadAsProgramRun(fx.App);
+                AddTool(12, "Drill", 0.25m, 3m);
+                myStaticVar.TlNumChosen = 12;
+                TWformObject.Run = "TlData";
+                using (MyBaseForm page = Next())
+                {
+                    page.Show();
+                    Call(Get<Control>(page, "TlDiaBttn"), "OnClick", EventArgs.Empty);
+                    new Dialogs().On<TlSizeFrm>(f => { Touch(f, 24); Touch(f, 0); }) // 24/64"
+                        .Run(() => Call(Get<Control>(page, "ToolTypePic"), "OnClick", EventArgs.Empty));
+                    Assert.Equal("", Msg(page));
+                    Assert.Equal("0.375", Get<Control>(page, "NewValueDia").Text);
+                }
+            }
+            finally
+            {
+                unit();
+                TWformObject.Run = run; myStaticVar.UnitType = was;
+                RemoveTool(12);
             }
         }
     }

@@ -53,14 +53,37 @@ namespace CaldeVo.Mainpage
         }
 
         /// <summary>
-        /// Tool status: opens the tool wall in the default view (icon/real wall, Kern panel or list)
-        /// on top of form. Also used by TlPlacement.
+        /// Tool status: hands over through Run to the tool wall in the default view, chosen as
+        /// GoToToolWallViewOrListView/GoTW4050 choose it (list view, else by the taper: TW40 or the
+        /// Kern panel, TW50), and closes form. Also used by TlPlacement, which leaves through its
+        /// ExitReturn (the tools in its tray go back to the wall first).
         /// </summary>
         public static void TlStatusFn(Form form, Label MsgLab)
         {
             if (NoRight(true, TWformObject.Instance.user.ToolManagement, "Tool Management", MsgLab)) return;
-            bool showTW = false;
-            myFunctionModel.GoToToolWallViewOrListView(ref showTW, false, MsgLab, (MyBaseForm)form);
+            string run = typeof(TWListViewFrm).Name;
+            if (myStaticVar.TWView != "TWListView")
+            {
+                string taper = myConvertor.ToString(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "Taper", "MachTlType", myStaticVar.MachTlTypeChosen), myStaticVar.ConnStrTWMDB));
+                if (taper == "50" || taper == "HSK63" || taper == "HSK100")
+                    run = typeof(TW50).Name;
+                else if (taper != "40" && taper != "30")
+                {
+                    MsgLab.Text = "Please create tool wall module first!";
+                    return;
+                }
+                else if (myConvertor.ToString(SQLFunctions.SelectOneField(SQLFunctions.CmdSelect("MachTaper", "TWType", "MachTlType", myStaticVar.MachTlTypeChosen), myStaticVar.ConnStrTWMDB)) == "Kern")
+                    run = typeof(KernPanelFrm).Name;
+                else
+                    run = typeof(TW40).Name;
+            }
+            if (form is TlPlacement)
+                ((TlPlacement)form).ExitReturn(run);
+            else
+            {
+                TWformObject.Run = run;
+                form.Close();
+            }
         }
         #endregion
 
@@ -94,7 +117,10 @@ namespace CaldeVo.Mainpage
                 myFunctionModel.GetCursoXY(out x, out y, e, MsgLab);
                 CleanUpMsg();
                 User user = TWformObject.Instance.user;
-                if (RectArray[1].IsInside(x, y))
+                // A locked system (SetMainFrm m4) opens only Settings, where it is unlocked.
+                if (myStaticVar.SystemLocked && !RectArray[11].IsInside(x, y))
+                    MsgLab.Text = "The system is locked by " + user.Name + "!";
+                else if (RectArray[1].IsInside(x, y))
                     myFunctionModel.Help(GetType().Name, this);
                 else if (RectArray[2].IsInside(x, y))
                     ExitProg();
