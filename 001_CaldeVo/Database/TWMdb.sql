@@ -1453,6 +1453,10 @@ INSERT INTO [dbo].[MiscBool] ([Name],[Value]) VALUES ('ActCompName', 0), ('ActMa
  ('SystemLocked', 0)
 INSERT INTO [dbo].[MiscString] ([Name],[Value]) VALUES ('ConsumTemp', ''), ('BackupRestorePath', ''), ('CodeToSamPath', ''),
  ('TTSendFilePath', '')
+-- The statistics page (StatisticFrm) reads these before anything but TlSetting's first load inserts them;
+-- the defaults are the ones TlSetting inserts.
+INSERT INTO [dbo].[MiscString] ([Name],[Value]) VALUES ('SleepTlDftDay', '365'), ('ShortOfTlCount', '3'),
+ ('ShortOfTlDftDay', '365')
 INSERT INTO [dbo].[Tolerance] ([Name],[Value]) VALUES ('ToolTolerance', 0.0050), ('CrashTolerance', 0.5000)
 INSERT INTO [dbo].[OrderDesk] ([Name],[SetDefault],[Value]) VALUES ('Email', 0, ''), ('Printer', 0, '')
 INSERT INTO [dbo].[DiaRadOffset] ([ID],[DiaRadius],[GlobalUserCtr],[UploadOn]) VALUES (1, 0, 0, 0)

@@ -14,6 +14,9 @@ A bare file name ("Mas1.jpg", "Dr_1.jpg", ...) goes to the image folder(s)
 the same source file joins to a variable ("C:\\SAM\\Service Pack\\MachineLogo\\"
 + name); with none there, to the folder myFunctionModel.GetTlImgPath uses.
 A folder that is only the target of a File.Copy/File.Move is not filled.
+The tool picture catalogue (table ToolPic in 001_CaldeVo/Database/TWTlPicsdb.sql) names
+pictures too: a page's (ID "0", or an ID that other IDs extend) goes to TW-Pictures/Tool
+Pictures, a tool's to the folder GetTlImgPath uses.
 
 .jpg files are real baseline JPEGs, .png real PNGs, .wav a short silence (python3 stdlib only).
 Pictures a form uses as its own background (this.BackgroundImage, or a
@@ -29,6 +32,8 @@ import zlib
 
 # The vendor logos ActivationCode checks for the vendors its list names (ActivationCode.cs:198,313).
 VENDOR_LOGOS = ('TW-Pictures/Common/Apollo.jpg', 'TW-Pictures/Common/Pelberia.jpg')
+# Where TlTypeSel, PicL1Frm and PicL2Frm read a ToolPic page's background.
+TOOL_PAGES = 'TW-Pictures/Tool Pictures/'
 IMG_EXT = ('.jpg', '.jpeg', '.png', '.bmp', '.gif', '.ico', '.wav')
 BIG = (1024, 768)
 SMALL = (64, 64)
@@ -311,7 +316,20 @@ def scan(src):
         for name in bare:
             for folder in folders:
                 add(folder + name, False)
-    return wanted
+    return wanted, tlimg
+
+
+def catalogue(script):
+    """ID -> Pic of the ToolPic rows the database script inserts."""
+    with open(script, encoding='utf-8') as f:
+        text = f.read()
+    pics = {}
+    for m in re.finditer(r'INSERT INTO \[dbo\]\.\[ToolPic\] \(([^)]*)\) VALUES(.*?)(?=\nINSERT|\nGO)', text, re.S):
+        cols = re.findall(r'\[(\w+)\]', m.group(1))
+        for row in re.findall(r'\(([^()]*)\)', m.group(2)):
+            vals = dict(zip(cols, (v.replace("''", "'") for v in re.findall(r"'((?:[^']|'')*)'", row))))
+            pics[vals['ID']] = vals.get('Pic', '')
+    return pics
 
 
 def main(argv):
@@ -332,9 +350,16 @@ def main(argv):
             sys.exit(__doc__)
     if run is None and not listing:
         sys.exit(__doc__)
-    wanted = scan(src)
+    wanted, tlimg = scan(src)
     for name in VENDOR_LOGOS:
         wanted.setdefault(name, SMALL)
+    pics = catalogue(os.path.join(here, '..', '..', '001_CaldeVo', 'Database', 'TWTlPicsdb.sql'))
+    for pid, pic in pics.items():
+        if pid == '0' or any(other.startswith(pid + '_') for other in pics):
+            wanted[TOOL_PAGES + pic] = BIG
+        elif pic:
+            for folder in tlimg:
+                wanted.setdefault(folder + pic, SMALL)
     made = kept = 0
     cache = {}
     for rel, (w, h) in sorted(wanted.items()):

@@ -32,7 +32,7 @@ namespace CaldeVo.Tests
             try
             {
                 if (cm40) Assert.True(SQLFunctions.InsertMachTaper("MachTaper", "CM40", "CM40", 1, 4, "Standard"));
-                MakeHolder(hn, "Collet Holder");
+                MakeHolder(hn, "16_1_1", "Collet Holder");
                 Exec("INSERT INTO [CMTool]([ToolID],[ToolNum],[CMType],[Name],[Dia],[Len],[UseStatus],[Description],[Picture],[ToolType],[Qty],[AssignTlHd]) " +
                      "VALUES(@p0,@p1,'CM40','T6 drill',0.5,2,'OK','','Dr_1.jpg','Drilling',1,0)", "C" + cn, cn);
                 SQLFunctions.InputCMTlData();
@@ -66,7 +66,7 @@ namespace CaldeVo.Tests
             Action restore = SetMiscBool("TlProfileOn", true);
             try
             {
-                MakeHolder(hn, "Lock Holder");
+                MakeHolder(hn, "16_1_4", "Lock Holder");
                 TlHdFrm page = OpenHolder(hn);
                 MyRectangle assign = ((MyRectangle[])Get(page, "myRectArray"))[0];
                 ProgramFixture.Touch(page, assign);
@@ -137,7 +137,7 @@ namespace CaldeVo.Tests
             string hdFile = null, ext = null;
             try
             {
-                MakeHolder(hn, "Lock Holder");
+                MakeHolder(hn, "16_1_4", "Lock Holder");
                 Tool holder = TWformObject.Instance.tool[hn - 1];
                 hdFile = WriteHolderProfile();
                 using (HdProfSelFrm sel = new HdProfSelFrm(holder))
@@ -242,17 +242,16 @@ namespace CaldeVo.Tests
             return file;
         }
 
-        private static void MakeHolder(int tn, string name)
+        /// <summary>A holder made from the shipped catalogue's holder picture picId.</summary>
+        private static void MakeHolder(int tn, string picId, string name)
         {
-            AddToolPic("9_1_1", "Hd9.jpg", name, "Holder");
             TlTypeSel.CreateTlHolder = true;
-            MakeFromPic(tn, "9_1_1");
+            MakeFromPic(tn, picId);
             Assert.Equal(name, TWformObject.Instance.tool[tn - 1].HdName);
         }
 
         private static void MakeMaster(int tn)
         {
-            AddToolPic("1_1_1", "Drill1.jpg", "Test drill", "Drill");
             MakeFromPic(tn, "1_1_1");
             Assert.Equal("Master", Field("SELECT [Alias] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
         }
@@ -354,16 +353,6 @@ namespace CaldeVo.Tests
                 Assert.Null(stuck);
                 Assert.Empty(steps);
             }
-        }
-
-        private static void AddToolPic(string id, string pic, string name, string type)
-        {
-            ExecOn(myStaticVar.ConnStrSPDB, "DELETE FROM [ToolPic] WHERE [ID]=@p0", id);
-            ExecOn(myStaticVar.ConnStrSPDB, "INSERT INTO [ToolPic]([ID],[Pic],[ToolName],[ToolType],[ConsumType],[Banner],[CompanyLogo]) VALUES(@p0,@p1,@p2,@p3,'','','')",
-                id, pic, name, type);
-            string dir = Path.Combine(Directory.GetCurrentDirectory(), "TW-Pictures", "Tool Pictures");
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(Directory.GetCurrentDirectory(), "TW-Pictures", "ToolStatus", "Generic.jpg"), Path.Combine(dir, pic), true);
         }
 
         private static int Exec(string sql, params object[] args) { return ExecOn(myStaticVar.ConnStrTWMDB, sql, args); }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using CaldeVo.Common;
@@ -20,44 +19,52 @@ namespace CaldeVo.Tests
         {
             this.fx = fx;
             // The pages hand on through static fields (chosen tool, caller, action, Run).
-            foreach (Type t in new[] { typeof(myStaticVar), typeof(TWformObject), typeof(TlTypeSel), typeof(TlData), typeof(TlDataAlias), typeof(CMTlDataFrm) })
+            foreach (Type t in new[] { typeof(myStaticVar), typeof(TWformObject), typeof(TlTypeSel), typeof(TlData), typeof(TlDataAlias), typeof(CMTlDataFrm),
+                typeof(BinTlListViewFrm), typeof(CMTlListViewFrm) })
                 undo.Add(KeepStatics(t));
             // The tool pages turn the cross-thread check off for good.
             bool check = Control.CheckForIllegalCrossThreadCalls;
             undo.Add(() => Control.CheckForIllegalCrossThreadCalls = check);
         }
 
-        // C1: a master tool created in an empty slot through TlTypeSel → PicL1Frm → PicL2Frm → PicL4Frm.
+        // C1: a master tool created in an empty slot of the wall through TlTypeSel → PicL1Frm → PicL2Frm →
+        // PicL4Frm on the shipped catalogue (1 milling → 1_1 → 1_1_1); the create action is then done,
+        // so the bin-tool list takes a tap on its Create row again.
         [Fact]
         public void C1_CreateMasterToolThroughThePicturePages()
         {
             const int tn = 301;
-            string act = myStaticVar.SelTlTypeAct;
-            AddToolPic("1", "Cat1.jpg", "", "", "");
-            AddToolPic("1_1", "Cat11.jpg", "", "", "");
-            AddToolPic("1_1_1", "Drill1.jpg", "Test drill", "Drill", "");
             TWformObject.Run = "";
             try
             {
-                myStaticVar.SelTlTypeAct = "CreatMstTl";
-                TlTypeSel.CallClassType = "TW40";
-                TlTypeSel sel = new TlTypeSel(tn.ToString(), tn);
-                Dialogs d = new Dialogs();
-                d.On<PicL1Frm>(f => ProgramFixture.Touch(f, f.RectArray[4]));
-                d.On<PicL2Frm>(f => ProgramFixture.Touch(f, f.RectArray[4]));
-                d.On<PicL4Frm>(f => ProgramFixture.Touch(f, f.RectArray[0]));
-                sel.Show();
-                d.Run(() => ProgramFixture.Touch(sel, sel.RectArray[4]));
+                using (Form wall = new Form())
+                using (System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort())
+                    new Dialogs().On<WarnForm>(f => Touch(f, 1)).On<YesNoSmalFrm>(Yes)
+                        .Run(() => TWPanelFn.MasterAliasTl(tn, TWformObject.Instance.tool[tn - 1], wall, port, new Label(), "TW40"));
+                Assert.Equal("TlTypeSel", TWformObject.Run);
+                using (TlTypeSel sel = new TlTypeSel())
+                {
+                    sel.Show();
+                    new Dialogs().On<PicL1Frm>(f => Touch(f, 4)).On<PicL2Frm>(f => Touch(f, 4)).On<PicL4Frm>(f => Touch(f, 0))
+                        .Run(() => Touch(sel, 4));
+                }
                 Assert.Equal("TlData", TWformObject.Run);
-                Assert.Equal("Test drill", Field("SELECT [Name] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
+                Assert.Equal("End Mill Finishing", Field("SELECT [Name] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
+                Assert.Equal("Milling", Field("SELECT [ToolType] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
                 Assert.Equal("MA" + tn, Field("SELECT [ToolGroup] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
                 Assert.Equal("1_1_1", Field("SELECT [TlPicID] FROM [MstTlData] WHERE [ToolID]=@p0", "MA" + tn));
-                Assert.Equal("Test drill", TWformObject.Instance.tool[tn - 1].TlName);
-                sel.Dispose();
+                Assert.Equal("End Mill Finishing", TWformObject.Instance.tool[tn - 1].TlName);
+                using (BinTlListViewFrm list = new BinTlListViewFrm())
+                {
+                    list.Show();
+                    DataGridView dgv = Get<DataGridView>(list, "dgv1");
+                    dgv.CurrentCell = dgv[9, dgv.RowCount - 1];
+                    Call(list, "dgv1_CellClick", dgv, new DataGridViewCellEventArgs(9, dgv.RowCount - 1));
+                    Assert.Equal("TlTypeSel", TWformObject.Run);
+                }
             }
             finally
             {
-                myStaticVar.SelTlTypeAct = act;
                 TWformObject.Run = "";
                 DropTool(tn);
             }
@@ -198,29 +205,33 @@ namespace CaldeVo.Tests
             }
         }
 
-        // C5 (with C1 for a CM tool): a common tool made on the picture page, then its diameter saved on CMTlDataFrm.
+        // C5 (with C1 for a CM tool): a common tool made from the Create row of the CM list through the
+        // picture pages (3 drilling → 3_1 → 3_1_1), then its diameter saved on CMTlDataFrm.
         [Fact]
         public void C5_CreateCommonToolAndEditItsDiameter()
         {
-            const int cn = 301;
-            int chosen = myStaticVar.CMTlNumChosen;
-            string act = myStaticVar.SelTlTypeAct;
-            AddToolPic("1_1_1", "Drill1.jpg", "Test drill", "Drill", "");
+            int cn = 0;
             try
             {
-                myStaticVar.CMTlNumChosen = cn;
-                myStaticVar.SelTlTypeAct = "CreatCMTl";
-                TlTypeSel.IsCommonTl = true;
-                using (PicL4Frm f = new PicL4Frm("C" + cn, cn, "1_1_1", 0))
+                using (CMTlListViewFrm list = new CMTlListViewFrm())
                 {
-                    f.Show();
-                    ProgramFixture.Touch(f, f.RectArray[0]);
-                    Assert.True(f.SelectAct, Msg(f));
+                    list.Show();
+                    DataGridView dgv = Get<DataGridView>(list, "dgv1");
+                    int row = 0;
+                    while (Convert.ToString(dgv[9, row].Value) != "Create") row++;
+                    cn = Convert.ToInt32(dgv[0, row].Value);
+                    dgv.CurrentCell = dgv[9, row];
+                    new Dialogs().On<WarnForm>(f => Touch(f, 1)).Run(() => Call(list, "dgv1_CellClick", dgv, new DataGridViewCellEventArgs(9, row)));
                 }
-                TlTypeSel.IsCommonTl = false;
-                Assert.Equal("Test drill", Field("SELECT [Name] FROM [CMTool] WHERE [ToolID]=@p0", "C" + cn));
+                using (TlTypeSel sel = new TlTypeSel())
+                {
+                    sel.Show();
+                    new Dialogs().On<PicL1Frm>(f => Touch(f, 4)).On<PicL2Frm>(f => Touch(f, 4)).On<PicL4Frm>(f => Touch(f, 0))
+                        .Run(() => Touch(sel, 5));
+                }
+                Assert.Equal("CMTlDataFrm", TWformObject.Run);
+                Assert.Equal("Drill", Field("SELECT [Name] FROM [CMTool] WHERE [ToolID]=@p0", "C" + cn));
 
-                CMTlDataFrm.CallClassType = "CMTlListViewFrm";
                 using (CMTlDataFrm page = new CMTlDataFrm())
                 {
                     page.Show();
@@ -234,13 +245,13 @@ namespace CaldeVo.Tests
             }
             finally
             {
-                TlTypeSel.IsCommonTl = false;
-                myStaticVar.CMTlNumChosen = chosen;
-                myStaticVar.SelTlTypeAct = act;
                 foreach (string table in new[] { "CMTool", "CMTlCarbDetail", "CMTBanner" })
                     try { Exec("DELETE FROM [" + table + "] WHERE [ToolID]=@p0", "C" + cn); } catch (SqlException) { }
-                TWformObject.Instance.comTool[cn - 1] = new CMTool();
-                TWformObject.Instance.comTool[cn - 1].CopyDataFromCMTool(TWformObject.Instance.EmptyCMTool);
+                if (cn > 0)
+                {
+                    TWformObject.Instance.comTool[cn - 1] = new CMTool();
+                    TWformObject.Instance.comTool[cn - 1].CopyDataFromCMTool(TWformObject.Instance.EmptyCMTool);
+                }
             }
         }
 
@@ -311,7 +322,6 @@ namespace CaldeVo.Tests
         /// <summary>A master tool made in an empty slot by the picture page's own save (as C1 ends).</summary>
         private static void MakeMaster(int tn)
         {
-            AddToolPic("1_1_1", "Drill1.jpg", "Test drill", "Drill", "");
             string act = myStaticVar.SelTlTypeAct;
             myStaticVar.SelTlTypeAct = "CreatMstTl";
             try
@@ -345,40 +355,13 @@ namespace CaldeVo.Tests
             ((TextBox)Get(page, "NewValueDia")).Text = dia;
         }
 
-        /// <summary>What AddToolPic changed, put back after each test.</summary>
+        /// <summary>The statics each test changes, put back after it.</summary>
         private static readonly List<Action> undo = new List<Action>();
 
         public void Dispose()
         {
             for (int i = undo.Count - 1; i >= 0; i--) undo[i]();
             undo.Clear();
-        }
-
-        private static void AddToolPic(string id, string pic, string name, string type, string consum)
-        {
-            string dir = Path.Combine(Directory.GetCurrentDirectory(), "TW-Pictures", "Tool Pictures"), file = Path.Combine(dir, pic);
-            bool had = File.Exists(file);
-            List<object[]> rows = new List<object[]>();
-            using (SqlConnection c = new SqlConnection(myStaticVar.ConnStrSPDB))
-            using (SqlCommand cmd = new SqlCommand("SELECT [ID],[Pic],[ToolName],[ToolType],[ConsumType],[Banner],[CompanyLogo] FROM [ToolPic] WHERE [ID]=@p0", c))
-            {
-                cmd.Parameters.AddWithValue("@p0", id);
-                c.Open();
-                using (SqlDataReader r = cmd.ExecuteReader())
-                    while (r.Read()) { object[] v = new object[7]; r.GetValues(v); rows.Add(v); }
-            }
-            undo.Add(() =>
-            {
-                ExecOn(myStaticVar.ConnStrSPDB, "DELETE FROM [ToolPic] WHERE [ID]=@p0", id);
-                foreach (object[] v in rows)
-                    ExecOn(myStaticVar.ConnStrSPDB, "INSERT INTO [ToolPic]([ID],[Pic],[ToolName],[ToolType],[ConsumType],[Banner],[CompanyLogo]) VALUES(@p0,@p1,@p2,@p3,@p4,@p5,@p6)", v);
-                if (!had) File.Delete(file);
-            });
-            ExecOn(myStaticVar.ConnStrSPDB, "DELETE FROM [ToolPic] WHERE [ID]=@p0", id);
-            ExecOn(myStaticVar.ConnStrSPDB, "INSERT INTO [ToolPic]([ID],[Pic],[ToolName],[ToolType],[ConsumType],[Banner],[CompanyLogo]) VALUES(@p0,@p1,@p2,@p3,@p4,'','')",
-                id, pic, name, type, consum);
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(Directory.GetCurrentDirectory(), "TW-Pictures", "ToolStatus", "Generic.jpg"), file, true);
         }
 
         private static string Field(string sql, params object[] args)

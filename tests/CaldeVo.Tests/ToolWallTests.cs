@@ -67,14 +67,6 @@ namespace CaldeVo.Tests
             TWformObject.Instance.comTool[tn - 1].CopyDataFromCMTool(TWformObject.Instance.EmptyCMTool);
         }
 
-        /// <summary>Sets a MiscString row for the test and returns the step that puts it back.</summary>
-        private static Action SetMisc(string name, string value)
-        {
-            Action undo = Keep("MiscString", name);
-            SetValue("MiscString", name, value);
-            return undo;
-        }
-
         /// <summary>A grid cell click as the DataGridView raises it.</summary>
         private static void CellClick(Form f, string grid, string handler, int col, int row)
         {
@@ -256,12 +248,13 @@ namespace CaldeVo.Tests
             finally { RemoveTool(21); RemoveTool(22); RemoveTool(23); }
         }
 
-        // B5: statistics list the tools reported short often enough within the period, the sleepers, and drop old reports.
+        // B5: with the shipped settings (3 reports within 365 days either side; asleep after 365 days) the
+        // statistics list the tools reported short often enough within the period, the sleepers, and drop
+        // reports older than five years.
         [Fact]
         public void B5_StatisticsListShortOfAndSleeperTools()
         {
             StatisticFrm.ActionType act = StatisticFrm.actType;
-            Action[] undo = { SetMisc("ShortOfTlCount", "3"), SetMisc("ShortOfTlDftDay", "10"), SetMisc("SleepTlDftDay", "365") };
             AddTool(31, "Often short", 0.5m, 3m);
             AddTool(32, "Short now and then", 0.5m, 3m);
             AddTool(33, "Sleeper", 0.5m, 3m);
@@ -270,7 +263,7 @@ namespace CaldeVo.Tests
                 DateTime today = DateTime.Today;
                 foreach (int d in new[] { 1, 5, 9 })
                     Exec("INSERT INTO [ShortOfTl]([ToolID],[CNCID],[JobFolder],[Date]) VALUES('MA31','MA1','J',@p0)", today.AddDays(-d));
-                foreach (int d in new[] { 1, 40, 80, 2200 })
+                foreach (int d in new[] { 1, 400, 800, 2200 })
                     Exec("INSERT INTO [ShortOfTl]([ToolID],[CNCID],[JobFolder],[Date]) VALUES('MA32','MA1','J',@p0)", today.AddDays(-d));
                 Exec("UPDATE [Tool] SET [TlChgDate]=@p0 WHERE [ToolID] IN ('MA31','MA32')", today);
                 Exec("UPDATE [Tool] SET [TlChgDate]=@p0 WHERE [ToolID]='MA33'", today.AddDays(-400));
@@ -294,7 +287,6 @@ namespace CaldeVo.Tests
             {
                 StatisticFrm.actType = act;
                 Exec("DELETE FROM [ShortOfTl] WHERE [ToolID] IN ('MA31','MA32')");
-                foreach (Action a in undo) a();
                 RemoveTool(31); RemoveTool(32); RemoveTool(33);
             }
         }
@@ -389,11 +381,14 @@ namespace CaldeVo.Tests
             }
         }
 
-        // B8: the bin-tool list keeps its BT0 placeholder, lists the bin tools with a Create row, and sets a tool's quantity.
+        // B8: the bin-tool list keeps its BT0 placeholder; its Create row makes a bin tool through the picture
+        // pages on the shipped catalogue (5 threading → 5_1 → 5_1_3 tap), which the list then shows, and the
+        // tool's quantity is set.
         [Fact]
-        public void B8_BinToolListSetsQuantity()
+        public void B8_BinToolCreatedFromTheListAndItsQuantitySet()
         {
-            Exec("INSERT INTO [BinTool]([ToolID],[ToolNum],[Name],[Dia],[Len],[UseStatus],[Picture],[ToolType],[Qty],[AssignTlHd]) VALUES('BT2',2,'Bin drill',0.5,2,'OK','Dr_1.jpg','Drilling',5,0)");
+            Action[] statics = Array.ConvertAll(new[] { typeof(myStaticVar), typeof(TWformObject), typeof(TlTypeSel), typeof(BinTlListViewFrm), typeof(BinTlDataFrm) }, KeepStatics);
+            int bt = 0;
             try
             {
                 using (BinTlListViewFrm f = new BinTlListViewFrm())
@@ -402,22 +397,41 @@ namespace CaldeVo.Tests
                     Assert.Equal("", Msg(f));
                     Assert.Equal(1, Convert.ToInt32(One("SELECT COUNT(*) FROM [BinTool] WHERE [ToolID]='BT0' AND [ToolNum]=0")));
                     DataGridView dgv = Get<DataGridView>(f, "dgv1");
+                    Assert.Equal("Create", Convert.ToString(dgv[9, dgv.RowCount - 1].Value));
+                    bt = Convert.ToInt32(dgv[0, dgv.RowCount - 1].Value);
+                    CellClick(f, "dgv1", "dgv1_CellClick", 9, dgv.RowCount - 1);
+                }
+                Assert.Equal(typeof(TlTypeSel).Name, TWformObject.Run);
+                using (TlTypeSel sel = new TlTypeSel())
+                {
+                    sel.Show();
+                    new Dialogs().On<PicL1Frm>(p => Touch(p, 4)).On<PicL2Frm>(p => Touch(p, 5)).On<PicL4Frm>(p => Touch(p, 0))
+                        .Run(() => Touch(sel, 6));
+                }
+                Assert.Equal(typeof(BinTlDataFrm).Name, TWformObject.Run);
+                using (BinTlListViewFrm f = new BinTlListViewFrm())
+                {
+                    f.Show();
+                    DataGridView dgv = Get<DataGridView>(f, "dgv1");
                     int row = -1;
                     for (int i = 0; i < dgv.RowCount; i++)
-                        if (Convert.ToInt32(dgv[0, i].Value) == 2) row = i;
-                    Assert.Equal("Bin drill", dgv[2, row].Value);
-                    Assert.Equal("Create", Convert.ToString(dgv[9, dgv.RowCount - 1].Value));
+                        if (Convert.ToInt32(dgv[0, i].Value) == bt) row = i;
+                    Assert.Equal("Tap", dgv[2, row].Value);
                     using (new Dialogs().On<BinQtyInputFrm>(d =>
                     {
                         MyRectangle[] r = Get<MyRectangle[]>(d, "myRectArray");
                         ProgramFixture.Touch(d, r[1]); ProgramFixture.Touch(d, r[1]); ProgramFixture.Touch(d, r[0]);
                     }))
                         CellClick(f, "dgv1", "dgv1_CellClick", 3, row);
-                    Assert.Equal(7, Convert.ToInt32(One("SELECT [Qty] FROM [BinTool] WHERE [ToolID]='BT2'")));
-                    Assert.Equal("7", Convert.ToString(dgv[3, row].Value));
+                    Assert.Equal(3, Convert.ToInt32(One("SELECT [Qty] FROM [BinTool] WHERE [ToolID]=@p0", "BT" + bt)));
+                    Assert.Equal("3", Convert.ToString(dgv[3, row].Value));
                 }
             }
-            finally { Exec("DELETE FROM [BinTool] WHERE [ToolID]='BT2'"); }
+            finally
+            {
+                foreach (Action a in statics) a();
+                Exec("DELETE FROM [BinTool] WHERE [ToolID]=@p0", "BT" + bt);
+            }
         }
 
         // B9: the report lists the tools not returned, with the machine they came from; this wall's tools first with their names.

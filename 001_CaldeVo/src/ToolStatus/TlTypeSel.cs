@@ -101,6 +101,10 @@ namespace CaldeVo.ToolStatus
 				return;
             }
             if(PicL1FrmObj.TlPicSelect){
+            	// The picture page has created the tool, so the create action is done; left set, it
+            	// would keep the bin-tool list in its picking mode (BinTlListViewFrm.ChkReturnTrue).
+            	if(myStaticVar.SelTlTypeAct == "CreatMstTl" || myStaticVar.SelTlTypeAct == "CreatCMTl")
+            		myStaticVar.SelTlTypeAct = "";
             	if(myStaticVar.SelTlTypeAct == "CreateBinTl" || IsBinTl){
             		// The mode flag is cleared as soon as it is acted on, so a later pass through
             		// this method does not reuse it.
