@@ -195,12 +195,14 @@ namespace CaldeVo.Tests
         }
 
         // J5: an order quantity is raised and saved, then the order is issued: the purchase order
-        // file is written and the order moves to the shipments with the next work order number.
+        // file is written and printed (the order desk prints on the printer stand-in's queue) and
+        // the order moves to the shipments with the next work order number.
         [Fact]
         public void J5_OrderForVendorBecomesShipment()
         {
             string run = TWformObject.Run, vend = OrderListForm.Vendor, caller = OrderListForm.CallClassType;
-            Action workOrder = Keep("MiscString", "WorkOrderNo"), vendor = KeepRow("Vendor", "VendorID", 5);
+            Action workOrder = Keep("MiscString", "WorkOrderNo"), vendor = KeepRow("Vendor", "VendorID", 5), printer = KeepRow("OrderDesk", "Name", "Printer");
+            Exec("UPDATE [OrderDesk] SET [SetDefault]=1, [Value]='CaldeVo-PDF' WHERE [Name]='Printer'");
             Exec("UPDATE [Vendor] SET [Name]='J5 Vend' WHERE [VendorID]=5");
             AddPart("J5-1", "Reamer", 5, 0, 2, 4);
             Exec("INSERT INTO [OrderPart]([OrderID],[PartNum],[Quantity],[OrderDate],[Status],[Urgent],[User]) VALUES('J5-O1','J5-1',4,'2024-01-02','Order',0,'Master')");
@@ -213,16 +215,14 @@ namespace CaldeVo.Tests
                 Touch(f, 4);
                 Touch(f, 0);
                 Assert.Equal(5, myConvertor.ToInt32(One("SELECT [Quantity] FROM [OrderPart] WHERE [OrderID]='J5-O1'")));
-                using (Dialogs d = new Dialogs().On<PurchaseOrderFrm>(p => Touch(p, 0)))
-                {
-                    TouchMy(f, 0);
-                    Assert.True(d.Left == 0, string.Join(" | ", d.Seen));
-                }
+                string[] printed = Printed(() => new Dialogs().On<PurchaseOrderFrm>(p => Touch(p, 0)).Run(() => TouchMy(f, 0)));
                 Assert.Equal("", myConvertor.ToString(One("SELECT [OrderID] FROM [OrderPart] WHERE [OrderID]='J5-O1'")));
                 Assert.Equal(5, myConvertor.ToInt32(One("SELECT [QtyOrdered] FROM [Shipment] WHERE [PartNum]='J5-1' AND [Vendor]='J5 Vend'")));
                 int wo = myConvertor.ToInt32(One("SELECT [WorkOrderNum] FROM [Shipment] WHERE [PartNum]='J5-1'"));
                 Assert.Equal(wo.ToString(), myConvertor.ToString(One("SELECT [Value] FROM [MiscString] WHERE [Name]='WorkOrderNo'")));
-                Assert.Contains("J5-1", System.IO.File.ReadAllText(System.IO.Path.Combine(fx.RunFolder, "C:", "SAM", "Files", "PurchaseOrder.SAM")));
+                string order = System.IO.File.ReadAllText(System.IO.Path.Combine(fx.RunFolder, "C:", "SAM", "Files", "PurchaseOrder.SAM"));
+                Assert.Contains("J5-1", order);
+                Assert.Equal(Lines(order), printed);
                 Assert.Equal(typeof(ShipmentFrm).Name, TWformObject.Run);
             }
             finally
@@ -233,6 +233,7 @@ namespace CaldeVo.Tests
                 workOrder();
                 DropParts("J5-%");
                 vendor();
+                printer();
             }
         }
 

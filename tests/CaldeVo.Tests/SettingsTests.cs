@@ -46,27 +46,26 @@ namespace CaldeVo.Tests
             }
         }
 
-        // K2: the tool list is written to C:\SAM\Files\ToolList.txt and handed to the print page.
+        // K2: the tool list is written to C:\SAM\Files\ToolList.txt and printed from the print page.
         [Fact]
         public void K2_PrintToolListWritesTheList()
         {
             string file = Path.Combine(fx.RunFolder, "C:", "SAM", "Files", "ToolList.txt");
             if (File.Exists(file)) File.Delete(file);
+            Action printer = Keep("OrderDesk", "Printer");
+            SetValue("OrderDesk", "Printer", "CaldeVo-PDF");
             SetMainFrm f = new SetMainFrm();
             try
             {
                 f.Show();
-                using (Dialogs d = new Dialogs().On<PrintFrm>(p => p.Close()))
-                {
-                    Touch(f, 17);
-                    Assert.True(d.Left == 0, string.Join(" | ", d.Seen) + Msg(f));
-                }
-                Assert.True(File.Exists(file));
-                Assert.NotEqual("", File.ReadAllText(file).Trim());
+                string[] printed = Printed(() => new Dialogs().On<PrintFrm>(p => { Touch(p, 0); p.Close(); }).Run(() => Touch(f, 17)));
+                Assert.True(Lines(File.ReadAllText(file)).Length > 1);
+                Assert.Equal(Lines(File.ReadAllText(file)), printed);
             }
             finally
             {
                 f.Dispose();
+                printer();
             }
         }
 

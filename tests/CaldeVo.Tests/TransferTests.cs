@@ -293,29 +293,36 @@ namespace CaldeVo.Tests
             Assert.Equal(@"C:\USB", One("SELECT [Value] FROM [MiscString] WHERE [Name]='ExportPath'"));
         }
 
-        // L1: Print on the 007 screen writes the setup sheet file and opens it for printing; with no printer set up it says so.
+        // L1: Print on the 007 screen writes the setup sheet file and opens it for printing; with no
+        // printer set up it says so, with the printer stand-in's queue the sheet is printed.
         [Fact]
         public void PrintMakesTheSetupSheetFile()
         {
+            Action printer = Keep("OrderDesk", "Printer");
             using (Shop shop = new Shop(4, false, "COM1"))
             {
-                Send007Frm.InstlRmvTlInfo = "INSTALL TOOLS: TW3 -> T2";
+                Send007Frm.InstlRmvTlInfo = "INSTALL TOOLS: TW3 -> T2\r\nREMOVE TOOLS: T5 -> TW7";
                 Send007Frm.F007Content = Send007Frm.F007LenDROffset = "%";
                 string shown = null, msg = null;
+                string[] printed;
                 using (TT007Frm f = new TT007Frm(1))
                 {
                     f.Show();
-                    new Dialogs().On<PrintFrm>(p =>
+                    printed = Printed(() => new Dialogs().On<PrintFrm>(p =>
                     {
                         shown = Get<RichTextBox>(p, "richTextBox1").Text;
                         ProgramFixture.Touch(p, Get<MyRectangle[]>(p, "RectArray")[0]);
                         msg = Msg(p);
+                        SetValue("OrderDesk", "Printer", "CaldeVo-PDF");
+                        ProgramFixture.Touch(p, Get<MyRectangle[]>(p, "RectArray")[0]);
                         p.Close();
-                    }).Run(() => ProgramFixture.Touch(f, Get<MyRectangle[]>(f, "RectArray")[19]));
+                    }).Run(() => ProgramFixture.Touch(f, Get<MyRectangle[]>(f, "RectArray")[19])));
                 }
-                Assert.Equal("INSTALL TOOLS: TW3 -> T2", File.ReadAllText(Path.Combine(fx.RunFolder, "C:/SAM/Files/PrintSetup_MA1.SAM")));
-                Assert.Equal("INSTALL TOOLS: TW3 -> T2", shown);
+                printer();
+                Assert.Equal(Send007Frm.InstlRmvTlInfo, File.ReadAllText(Path.Combine(fx.RunFolder, "C:/SAM/Files/PrintSetup_MA1.SAM")));
+                Assert.Equal(new[] { "INSTALL TOOLS: TW3 -> T2", "REMOVE TOOLS: T5 -> TW7" }, Lines(shown));
                 Assert.Contains("\"Printer\" has not been setup", msg);
+                Assert.Equal(Lines(shown), printed);
             }
         }
 

@@ -12,7 +12,7 @@ namespace CaldeVo.Common
     {
         private readonly string printerName;
         private readonly string filePath;
-        private readonly Font printFont = new Font("Courier New", 10);
+        private readonly Font printFont = new Font("Courier New", 10, FontStyle.Regular, GraphicsUnit.World);
         private StringReader reader;
 
         public MyPrinter(string printerName, string filePath)
@@ -35,13 +35,19 @@ namespace CaldeVo.Common
 
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
+            // Drawn in points, the margins converted from hundredths of an inch and the font 10
+            // units of them: the same page on Windows, and the one way Mono's libgdiplus puts
+            // printed text where it measures it (in hundredths of an inch it draws the text about
+            // 1.4 times too far out and too wide, past the paper's edges).
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            RectangleF margin = new RectangleF(e.MarginBounds.Left * 0.72f, e.MarginBounds.Top * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
             float lineHeight = printFont.GetHeight(e.Graphics);
-            int linesPerPage = (int)(e.MarginBounds.Height / lineHeight);
-            float y = e.MarginBounds.Top;
+            int linesPerPage = (int)(margin.Height / lineHeight);
+            float y = margin.Top;
             string line;
             for (int count = 0; count < linesPerPage && (line = reader.ReadLine()) != null; count++)
             {
-                e.Graphics.DrawString(line, printFont, Brushes.Black, e.MarginBounds.Left, y);
+                e.Graphics.DrawString(line, printFont, Brushes.Black, margin.Left, y);
                 y += lineHeight;
             }
             e.HasMorePages = reader.Peek() != -1;

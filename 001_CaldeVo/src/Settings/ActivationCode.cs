@@ -477,10 +477,11 @@ namespace CaldeVo.Settings
 
                     myFunctionModel.SaveFiles(FilePathStr, content.ToString());
                     string strPath;
-                    strPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+                    strPath = Environment.GetEnvironmentVariable("ProgramFiles");
                     // The export is opened in WordPad from the Program Files folder of the running
-                    // process.
-                    System.Diagnostics.Process.Start(strPath + "\\Windows NT\\Accessories\\WORDPAD.EXE", FilePathStr);
+                    // process, as Windows names it in %ProgramFiles% (Mono's GetFolderPath has none).
+                    // The file name goes in quotes: Mono splits the arguments as a shell does.
+                    System.Diagnostics.Process.Start(strPath + "\\Windows NT\\Accessories\\WORDPAD.EXE", "\"" + FilePathStr + "\"");
                 }
                 //enter code框区域
                 else if (myRectArray[0].IsInside(CursorX, CursorY))
