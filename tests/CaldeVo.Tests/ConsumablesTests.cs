@@ -37,19 +37,23 @@ namespace CaldeVo.Tests
         }
         #endregion
 
-        // J1: create a part through Create → GuideMessage → OrderByVendor (vendor) → PartNumCreat,
-        // edit it, and delete it.
+        // J1: the catalogue is listed when the screen opens (its Activated); a part is created
+        // through Create → GuideMessage → OrderByVendor (vendor) → PartNumCreat, then the listed
+        // part is edited and deleted, the list reloading as the screen comes back.
         [Fact]
         public void J1_CreateEditDeleteConsumable()
         {
             Action vendor = KeepRow("Vendor", "VendorID", 2);
             Exec("UPDATE [Vendor] SET [Name]='ToolsRUs' WHERE [VendorID]=2");
+            AddPart("J1-DR-0", "Drill", 2, 3, 0, 0);
             IndexableForm f = new IndexableForm("Drill");
+            DataGridView g = Get<DataGridView>(f, "dgv1");
             try
             {
                 f.Show();
+                Assert.True(Until(() => Column(g, 0).Contains("J1-DR-0")), string.Join(",", Column(g, 0)));
                 using (Dialogs d = new Dialogs()
-                    .On<GuideMessage>(g => ProgramFixture.Touch(g, ((MyRectangle[])Get(g, "RectArray"))[1]))
+                    .On<GuideMessage>(m => ProgramFixture.Touch(m, ((MyRectangle[])Get(m, "RectArray"))[1]))
                     .On<OrderByVendor>(v => Call(v, "Vendor2_Click", Get(v, "Vendor2"), EventArgs.Empty))
                     .On<PartNumCreat>(p =>
                     {
@@ -65,22 +69,23 @@ namespace CaldeVo.Tests
                 Assert.Equal("Drill", One("SELECT [Type] FROM [ToolCarb] WHERE [PartNum]='J1-DR-1'"));
                 Assert.Equal(2, myConvertor.ToInt32(One("SELECT [VendorID] FROM [ToolCarb] WHERE [PartNum]='J1-DR-1'")));
                 Assert.Equal(7, myConvertor.ToInt32(One("SELECT [OnHand] FROM [ToolCarb] WHERE [PartNum]='J1-DR-1'")));
+                Assert.Equal(new[] { "J1-DR-0", "J1-DR-1" }, Column(g, 0));
 
-                Call(f, "RefreshData");
                 using (Dialogs d = new Dialogs().On<PartNumCreat>(p => { SetText(p, "TxtBox", 2, "Z9"); Touch(p, 0); }))
                 {
                     Touch(f, 19);
                     Assert.True(d.Left == 0, string.Join(" | ", d.Seen));
                 }
-                Assert.Equal("Z9", One("SELECT [Bin] FROM [ToolCarb] WHERE [PartNum]='J1-DR-1'"));
+                Assert.Equal("Z9", One("SELECT [Bin] FROM [ToolCarb] WHERE [PartNum]='J1-DR-0'"));
+                Assert.Equal("Z9", g[3, 0].Value);
 
-                Call(f, "RefreshData");
                 using (Dialogs d = new Dialogs().On<YesNoForm>(Yes))
                 {
                     Touch(f, 12);
                     Assert.True(d.Left == 0, string.Join(" | ", d.Seen));
                 }
-                Assert.Equal("", myConvertor.ToString(One("SELECT [PartNum] FROM [ToolCarb] WHERE [PartNum]='J1-DR-1'")));
+                Assert.Equal("", myConvertor.ToString(One("SELECT [PartNum] FROM [ToolCarb] WHERE [PartNum]='J1-DR-0'")));
+                Assert.Equal(new[] { "J1-DR-1" }, Column(g, 0));
             }
             finally
             {

@@ -45,12 +45,6 @@ namespace CaldeVo.Tests
             TWformObject.Instance.tool[tn - 1].CopyDataFromTool(TWformObject.Instance.EmptyTool);
         }
 
-        /// <summary>A touch on a panel whose Click handler tests the form's touch areas.</summary>
-        private static void TouchPanel(Form f, string handler, MyRectangle r)
-        {
-            Call(f, handler, f, new MouseEventArgs(MouseButtons.Left, 1, r.frmLeft + r.Width / 2, r.frmTop + r.Hight / 2, 0));
-        }
-
 
         private static CMTool AddCMTool(int tn, string name, int qty)
         {

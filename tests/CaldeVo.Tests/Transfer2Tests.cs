@@ -128,7 +128,10 @@ namespace CaldeVo.Tests
                 TTBaseFrm.MachNo = 1;
                 TTBaseFrm.CallClassType = typeof(TlTranMainFrm).Name;
                 TlPlacement f = new TlPlacement();
+                bool active = false;
+                f.Activated += delegate { active = true; };
                 f.Show();
+                Assert.True(TestKit.Until(() => active));  // on screen and active, as a user touches it
                 return f;
             }
         }
@@ -214,6 +217,16 @@ namespace CaldeVo.Tests
             if (value != null) One("INSERT INTO [MiscString] ([Name],[Value]) VALUES (@p0,@p1)", name, value);
         }
 
+        /// <summary>Picks wall tools on the wall picker that Select opens; the placement screen takes them over when it comes back (Activated).</summary>
+        private static void Pick(TlPlacement f, params int[] tools)
+        {
+            new Driver().Step<CaldeVo.ToolStatus.TWListViewFrm>(w =>
+            {
+                foreach (int t in tools) Cell(w, "dgv1", 0, t - 1);
+                TestKit.TouchPanel(w, "TWheadpanel_Click", Rects(w)[(int)CaldeVo.ToolStatus.MovRect.ToolSel]);
+            }).Run(() => ProgramFixture.Touch(f, f.RectArray[19]));
+        }
+
         /// <summary>A non-system drill (length 40, dia 6) made on the NST screen the placement screen opens.</summary>
         private static void MakeNst(TlPlacement f)
         {
@@ -280,8 +293,7 @@ namespace CaldeVo.Tests
                 shop.Put(1, 1);
                 using (TlPlacement f = shop.Placement())
                 {
-                    TlPlacement.ToolNoList.AddRange(new[] { 2, 3 });           // what the wall picker hands back
-                    Invoke(f, "TlPlacement_Activated", f, EventArgs.Empty);
+                    Pick(f, 2, 3);
                     Label need = Field<Label>(f, "RequiredPocketCount");
                     Assert.Equal("2", need.Text);
 
@@ -319,8 +331,7 @@ namespace CaldeVo.Tests
             using (TlPlacement f = shop.Placement())
             {
                 shop.Mach.MaxTlLen = 51m;                                      // tool 3 is 53 long
-                TlPlacement.ToolNoList.Add(3);
-                Invoke(f, "TlPlacement_Activated", f, EventArgs.Empty);
+                Pick(f, 3);
                 string warned = null;
                 new Driver().Step<CaldeVo.JobControl.OversizeTlWarnFrm>(w => { warned = w.GetType().Name; w.Close(); })
                     .Run(() => ProgramFixture.Touch(f, f.RectArray[15]));

@@ -367,6 +367,7 @@ namespace CaldeVo.Common
         /// </summary>
         private void MyBaseForm_Activated(object sender, EventArgs e)
         {
+            isActive = true;
             if (WindowState == FormWindowState.Minimized)
             {
                 WindowState = FormWindowState.Normal;
@@ -375,6 +376,31 @@ namespace CaldeVo.Common
             if (!this.Visible)
                 this.Visible = true;
             this.Refresh();
+        }
+
+        /// <summary>
+        /// Set by Activated, cleared by Deactivate. Mono disables the other forms while a modal
+        /// dialog is open and drops their Deactivate meanwhile, so a form still set here when it is
+        /// enabled again gets the Activated that Windows raises when it comes back (at once, or
+        /// when it is shown again if it was hidden for the dialog). Windows leaves Enabled alone.
+        /// </summary>
+        private bool isActive, reActivate;
+        private void MyBaseForm_Deactivate(object sender, EventArgs e)
+        {
+            isActive = false;
+        }
+        private void MyBaseForm_EnabledChanged(object sender, EventArgs e)
+        {
+            reActivate = Enabled && isActive;
+            MyBaseForm_VisibleChanged(sender, e);
+        }
+        private void MyBaseForm_VisibleChanged(object sender, EventArgs e)
+        {
+            if (reActivate && Visible)
+            {
+                reActivate = false;
+                OnActivated(EventArgs.Empty);
+            }
         }
 
         protected override void Dispose(bool disposing)
@@ -447,6 +473,9 @@ namespace CaldeVo.Common
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "MyBaseForm";
             this.Activated += new System.EventHandler(this.MyBaseForm_Activated);
+            this.Deactivate += new System.EventHandler(this.MyBaseForm_Deactivate);
+            this.EnabledChanged += new System.EventHandler(this.MyBaseForm_EnabledChanged);
+            this.VisibleChanged += new System.EventHandler(this.MyBaseForm_VisibleChanged);
             this.SizeChanged += new System.EventHandler(this.MyBaseForm_SizeChanged);
             this.ResumeLayout(false);
             this.PerformLayout();
