@@ -51,6 +51,7 @@ namespace CaldeVo.Tests
                 foreach (string t in new[] { "MachinePocket", "MachG54G59Data", "MachCurrentJob", "SmtPartHeight" })
                     try { Exec("DELETE FROM [dbo].[" + t + "] WHERE [" + (t == "MachCurrentJob" ? "MachineID" : "CNCID") + "]='" + Id + "'"); } catch (SqlException) { }
                 Exec("DELETE FROM [dbo].[Machine] WHERE [CNCID]='" + Id + "'");
+                Exec("DELETE FROM [dbo].[EventLog] WHERE [Actions] LIKE '%Machine _" + Id + "_%'");
                 Exec("UPDATE [dbo].[MachTaper] SET [MachCount]=@p0 WHERE [MachTlType]='MA'", count);
                 Array.Resize(ref TWformObject.Instance.machine, len);
                 for (int j = 0; j < 3; j++) Array.Resize(ref TWformObject.Instance.jobTimer[j], len);
@@ -71,12 +72,7 @@ namespace CaldeVo.Tests
                 MachStatusFrm frm = new MachStatusFrm();
                 frm.Show();
                 int first = (int)Get(frm, "FirstMNo");
-                new Dialogs().On<MachLogoFrm>(logo =>
-                {
-                    MyRectangle demo = (MyRectangle)Get(logo, "DemoRect");
-                    Call(logo, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, demo.frmLeft + demo.Width / 2, demo.frmTop + demo.Hight / 2 - 343, 0));
-                    logo.Close();
-                }).Run(() => ProgramFixture.Touch(frm, Rect(frm, "RectArray", 4 + No - first)));
+                new Dialogs().On<MachLogoFrm>(logo => { TouchLogo(logo, "DemoRect"); logo.Close(); }).Run(() => ProgramFixture.Touch(frm, Rect(frm, "RectArray", 4 + No - first)));
                 Assert.Equal("Demo Machine", MachField("Name"));
                 Assert.Equal(20, myConvertor.ToInt32(One("SELECT COUNT(*) FROM [dbo].[MachinePocket] WHERE [CNCID]='" + Id + "'")));
                 Assert.Equal("MachSetup", TWformObject.Run);
@@ -189,12 +185,21 @@ namespace CaldeVo.Tests
             });
         }
 
-        // I8: the initial start Z is saved when the pad closes.
+        // I8: on a machine created while the program runs, the Z offset typed on MachSetup's page is
+        // saved and logged under the machine's number; the initial start Z is saved when the pad closes.
         [Fact]
         public void I8_IniStartZSavedOnClose()
         {
-            WithMachines(true, m =>
+            WithMachines(false, m =>
             {
+                CreateMachine(No);
+                MachSetup setup = new MachSetup();
+                setup.Show();
+                new Dialogs().On<MachZOffsetFrm>(f => { Text(f, "ZBox", "-450.5"); Call(Get(f, "CloseLab"), "OnClick", EventArgs.Empty); })
+                    .Run(() => ProgramFixture.Touch(setup, Rect(setup, "RectArray", 6)));
+                Assert.Equal(-450.5m, myConvertor.ToDecimal(MachField("Offsetconst")));
+                Assert.Equal(1, myConvertor.ToInt32(One("SELECT COUNT(*) FROM [dbo].[EventLog] WHERE [Actions]='Save Machine [MA4] Z offset [-450.5]'")));
+                setup.Dispose();
                 Form owner = new Form { Width = 1024, Height = 768 };
                 owner.Show();
                 IniStartZFrm frm = new IniStartZFrm(m);
@@ -233,21 +238,22 @@ namespace CaldeVo.Tests
             });
         }
 
-        // I10: the settings list reports the machine's stored settings.
+        // I10: the settings list of a machine created while the program runs reports it under its
+        // number, with its stored settings.
         [Fact]
         public void I10_ListSettingsReportsMachine()
         {
-            WithMachines(true, m =>
+            WithMachines(false, m =>
             {
-                MachSetup.MachNo = No;
+                CreateMachine(No);
                 MachSetup frm = new MachSetup();
                 frm.Show();
                 string text = null;
                 new Dialogs().On<ErroMessage>(f => { text = ((RichTextBox)Get(f, "richTextBox1")).Text; f.Close(); })
-                    .Run(() => Call(frm, "ListSettings"));
+                    .Run(() => TouchMy(frm, 3));
                 Assert.Contains("Machine [MA4] Parameter Settings", text);
-                Assert.Contains("Demo Machine", text);
-                Assert.Contains(m.Controller, text);
+                Assert.Contains("Pocket numbers: 0", text);
+                Assert.Contains("Baud rate: 9600", text);
                 frm.Dispose();
             });
         }

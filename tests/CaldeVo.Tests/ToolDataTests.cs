@@ -88,7 +88,10 @@ namespace CaldeVo.Tests
             }
         }
 
-        // C3: length and diameter typed on TlData and saved.
+        private const string FdSpdLog = "Save feed _1200.5_ and speed _8000_ of tool _MA304_%";
+
+        // C3: feed and speed saved from TlData's feed/speed page, with their EventLog line under the
+        // tool's number; length and diameter typed on TlData and saved.
         [Fact]
         public void C3_EditMasterLengthAndDiameter()
         {
@@ -97,6 +100,16 @@ namespace CaldeVo.Tests
             {
                 MakeMaster(tn);
                 TlData page = OpenTlData(tn);
+                new Dialogs().On<FeedSpeed>(f =>
+                {
+                    Text(f, "FeedTxt", "1200.5");
+                    Text(f, "SpeedTxt", "8000");
+                    Touch(f, 0);
+                    Touch(f, 3);
+                }).Run(() => Call(Get(page, "Speed"), "OnClick", EventArgs.Empty));
+                Assert.Equal("8000", Field("SELECT [Speed] FROM [MachingData] WHERE [ToolID]=@p0 AND [PMaterialID]=@p1", "MA" + tn, myStaticVar.SelMaterialID));
+                Assert.Equal(tn.ToString(), Field("SELECT [Tool] FROM [EventLog] WHERE [Actions] LIKE @p0", FdSpdLog));
+                Assert.Equal("8000", Get<Label>(page, "Speed").Text);
                 SetLenDia(page, "55.5", "12.7");
                 ProgramFixture.Touch(page, page.RectArray[0]);
                 Assert.Equal(55.5m, decimal.Parse(Field("SELECT [Length] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn), System.Globalization.CultureInfo.InvariantCulture));
@@ -107,6 +120,7 @@ namespace CaldeVo.Tests
             }
             finally
             {
+                Exec("DELETE FROM [EventLog] WHERE [Actions] LIKE @p0", FdSpdLog);
                 DropTool(tn);
             }
         }
@@ -390,7 +404,7 @@ namespace CaldeVo.Tests
         /// <summary>Empties a wall slot again: its rows and its in-memory tool.</summary>
         private static void DropTool(int tn)
         {
-            foreach (string table in new[] { "Tool", "MstTlData", "CompBanner", "ToolCarbDetail", "TlAssembly", "WearOffset", "TlHolder" })
+            foreach (string table in new[] { "MachingData", "Tool", "MstTlData", "CompBanner", "ToolCarbDetail", "TlAssembly", "WearOffset", "TlHolder" })
                 try { Exec("DELETE FROM [" + table + "] WHERE [ToolID]=@p0", "MA" + tn); } catch (SqlException) { }
             TWformObject.Instance.tool[tn - 1] = new Tool();
             TWformObject.Instance.tool[tn - 1].CopyDataFromTool(TWformObject.Instance.EmptyTool);

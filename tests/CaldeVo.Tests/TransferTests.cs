@@ -158,6 +158,9 @@ namespace CaldeVo.Tests
                 Assert.Equal(3, Convert.ToInt32(One("SELECT [ToolNum] FROM [MachinePocket] WHERE [CNCID]='MA1' AND [PocketNum]=2")));
                 Assert.Equal("M1T2", One("SELECT [UseStatus] FROM [Tool] WHERE [ToolID]='MA3'"));
                 Assert.Equal(Send007Frm.F007Content, File.ReadAllText(Path.Combine(fx.RunFolder, "C:/SAM/Files/O007_MA1.SAM")));
+                // Diameter/radius upload off, as shipped: the O007 carries the length offsets and no
+                // second (length and diameter) program is offered, so the LDR file stays empty.
+                Assert.Equal("", File.ReadAllText(Path.Combine(fx.RunFolder, "C:/SAM/Files/O007_MA1LDR.SAM")));
                 Assert.Empty(TlPlacement.AddPcktTlPList);
             }
         }

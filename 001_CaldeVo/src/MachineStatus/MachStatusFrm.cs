@@ -155,9 +155,10 @@ namespace CaldeVo.MachineStatus
                                 mytWmach.X, mytWmach.Y, mytWmach.Z, mytWmach.DataTransOn, mytWmach.SpindleCool, 
                                 mytWmach.IniStartZ, mytWmach.RandomAcc, mytWmach.PktSpace, "Dual", "Tradition", mytWmach.MaxTlLen, true)) 
                             { 
-                                // The in-memory CNCID is set only after the insert succeeds. On
-                                // failure the method returns before TWIGsetup is touched.
+                                // The in-memory CNCID and machine number are set only after the
+                                // insert succeeds. On failure the method returns before TWIGsetup is touched.
                                 TWformObject.Instance.machine[MachNo-1].CNCID = sCNCID;
+                                TWformObject.Instance.machine[MachNo-1].MachNo = MachNo;
                                 StringBuilder sb = new StringBuilder();
                                 sb.Append("Create Machine [").Append(myStaticVar.MachTlTypeChosen).Append(MachNo).Append("]");
                                 myFunctionModel.SaveEventLog(sb.ToString(), "");

@@ -128,7 +128,7 @@ namespace CaldeVo.ToolStatus
             OldSpeed = NewSpeed;
             tool.SaveLastUserHandleTl();
             myFunctionModel.SaveEventLog("Save feed [" + NewFeed + "] and speed [" + NewSpeed + "] of tool [" + tlNoText + "] for material ["
-                                         + myStaticVar.SelMaterialStr + "]", tlNoText);
+                                         + myStaticVar.SelMaterialStr + "]", tool.ToolNum.ToString());
             UpdateSavePic();
         }
 
