@@ -447,7 +447,7 @@ namespace CaldeVo
                 int j = 0;
                 for (int i = 0; i < tmpFiles4.Length; i++)
                 {
-                    if (!tmpFiles4[i].Substring(tmpFiles4[i].LastIndexOf("\\") + 1).StartsWith("@"))
+                    if (!Path.GetFileName(tmpFiles4[i]).StartsWith("@"))
                     {
                         tmpFiles5[j] = tmpFiles4[i];
                         j++;
@@ -546,7 +546,7 @@ namespace CaldeVo
                 MD5 hashMD5 = new MD5();
                 foreach (string file in files)
                 {
-                    string strFileName = file.Substring(file.LastIndexOf("\\") + 1);
+                    string strFileName = Path.GetFileName(file);
                     StringBuilder strBldr = new StringBuilder();
                     strBldr.Append("SELECT [Value] FROM [dbo].[");
                     strBldr.Append("TlImgName");

@@ -83,7 +83,6 @@ namespace SQLServerFinder
         {
             string searchSN = "";
             string agSN = "";
-            int loopStart;
             string tmpS = "";
             try
             {
@@ -119,8 +118,7 @@ namespace SQLServerFinder
                  string[] directories = Directory.GetDirectories(@"C:\Program Files\Microsoft SQL Server");
                 foreach (string dr in directories)
                 {
-                     loopStart = dr.LastIndexOf("\\");
-                     tmpS = dr.Substring(loopStart + 1);
+                     tmpS = Path.GetFileName(dr);
                     if (tmpS != "")
                     {
                         GetServerNameFn(tmpS.ToUpper());
@@ -131,8 +129,7 @@ namespace SQLServerFinder
                     string[] directoriesB = Directory.GetDirectories(@"C:\Program Files (x86)\Microsoft SQL Server");
                     foreach (string dr in directoriesB)
                     {
-                        loopStart = dr.LastIndexOf("\\");
-                        tmpS = dr.Substring(loopStart + 1);
+                        tmpS = Path.GetFileName(dr);
                         if (tmpS != "")
                         {
                             GetServerNameFn(tmpS.ToUpper());

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using CaldeVo.Common;
 using CaldeVo.JobControl;
 using CaldeVo.Mainpage;
+using CaldeVo.ZenvaTo;
 using Xunit;
 
 namespace CaldeVo.Tests
@@ -218,6 +219,172 @@ namespace CaldeVo.Tests
                 Assert.Contains("G01 X1.75 F20.", System.IO.File.ReadAllText(file));
             }
             finally { RemoveMach(); JobSelect.ProgramNumber = prog; GcodeEditorFrm.UploadedGCodes = GcodeEditorFrm.MasterCode = null; if (System.IO.File.Exists(file)) System.IO.File.Delete(file); }
+        }
+
+        // F15: SAM8's sheet-folder page makes a TWIG folder with two sheets and places tools per
+        // sheet through the tool picker: the .TWSE files and the folder's MaxPn.txt.
+        [Fact]
+        public void F15_SheetFolderTwoSheetsPlaceTools()
+        {
+            string dir = Run("C:/SAM/Jobs/Mill/MA/TWIG/F15JOB");
+            bool types = myStaticVar.TlTypeDictionary.Count == 0;
+            Action keep = TestKit.Keep("MiscString", "JbSheetFolderPathMA");
+            int a = TWformObject.Instance.tool.Length - 3, b = a + 1;
+            try
+            {
+                SetUpMach(true);
+                if (types) ProgramFixture.Call(fx.App, "InitializeTlTypeDictionary");
+                foreach (int tn in new[] { a, b })
+                {
+                    Exec("INSERT INTO [Tool]([ToolID],[ToolNum],[Name],[Dia],[Length],[UseStatus],[Description],[Picture],[Alias],[ToolGroup],[MachTlType],[ToolType],[Username],[LenNoHd]) " +
+                         "VALUES(@p0,@p1,'Endmill',10,75,'OK','','Dr_1.jpg','Master',@p0,'MA','Milling','Master',0)", "MA" + tn, tn);
+                    Exec("INSERT INTO [MstTlData]([ToolID],[TlPicID],[SpdlCW],[SpdlCool],[FloodCool]) VALUES(@p0,'1_1_1',1,0,0)", "MA" + tn);
+                    SQLFunctions.InputToolData(TWformObject.Instance.tool[tn - 1], "MA" + tn);
+                }
+                // Each sheet: the picker (Milling, then the tools), then tools[i] into pockets[i], save.
+                Func<TestKit.Dialogs, int[], int[], TestKit.Dialogs> sheet = (play, tools, pockets) => play
+                    .On<SheetTlPlacementFrm>(p =>
+                    {
+                        TestKit.Touch(p, 19);
+                        for (int i = 0; i < tools.Length; i++)
+                        {
+                            DataGridView need = Get<DataGridView>(p, "dgv2");
+                            Cell(need, need.Rows.Cast<DataGridViewRow>().First(r => tools[i].ToString().Equals(r.Cells[0].Value)).Index, 0);
+                            Cell(Get<DataGridView>(p, "dgv1"), pockets[i] - 1, 1);
+                            TestKit.Touch(p, 15);
+                        }
+                        TestKit.Touch(p, 0);
+                    })
+                    .On<SmtRelTlTypeSelFrm>(t => Cell(Get<DataGridView>(t, "TlTypeDgv"), 0, 1))
+                    .On<SmtRelTlFrm>(r =>
+                    {
+                        DataGridView list = Get<DataGridView>(r, "dgv1");
+                        foreach (int tn in tools) Cell(list, list.Rows.Cast<DataGridViewRow>().First(x => tn.Equals(x.Cells[0].Value)).Index, 0);
+                        TestKit.Touch(r, 0);
+                    })
+                    .On<YesNoSmalFrm>(TestKit.Yes);
+                // Sheet 1 through SheetSelFrm (then renamed, keeping its tools); sheet 2, on the
+                // next visit, through the folder tree's file list and Edit.
+                Func<TestKit.Dialogs> first = () => new TestKit.Dialogs().On<JbSheetFolderFrm>(f => { TestKit.TouchMy(f, 0); TestKit.Touch(f, 3); }).On<SheetSelFrm>(s =>
+                {
+                    Control box1 = Get<Control>(s, "fileBoxEx001"), box2 = Get<Control>(s, "fileBoxEx002"), folder = Get<Control>(s, "JbFolderNameEx"), save = Get<Control>(s, "SaveCloseLab");
+                    Tap(box1);
+                    Assert.Equal("Please select or create a job folder name first!", Msg(s));
+                    Tap(folder);
+                    folder.Text = "F15JOB";
+                    Tap(save);
+                    Assert.Contains("F15JOB", Get<ComboBox>(s, "comboBox1").Items.Cast<string>());
+                    Tap(box1);
+                    box1.Text = "PLATEA";
+                    Tap(box2);
+                    box2.Text = "PLATEB";
+                    Tap(save);
+                    Tap(box1);
+                    TestKit.Touch(s, 0);
+                    Tap(box1);
+                    box1.Text = "PLATEC";
+                    Tap(save);
+                    TestKit.Touch(s, 3);
+                });
+                Func<TestKit.Dialogs> second = () => new TestKit.Dialogs().On<JbSheetFolderFrm>(f =>
+                {
+                    TreeView tree = Get<TreeView>(f, "treeView1");
+                    tree.Nodes[0].Expand();
+                    TreeNode twig = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "TWIG");
+                    twig.Expand();
+                    tree.SelectedNode = twig.Nodes.Cast<TreeNode>().Single(n => n.Text == "F15JOB");
+                    DataGridView files = Get<DataGridView>(f, "dgv1");
+                    string[] names = files.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
+                    Assert.Equal(new[] { "PLATEB-2.TWSE", "PLATEC-1.TWSE" }, names.OrderBy(n => n));
+                    Cell(files, Array.IndexOf(names, "PLATEB-2.TWSE"), 0);
+                    TestKit.Touch(f, 0);
+                    TestKit.Touch(f, 3);
+                });
+                using (SAM8 form = new SAM8())
+                {
+                    form.Show();
+                    sheet(first(), new[] { a, b }, new[] { 1, 3 }).Run(() => TestKit.TouchMy(form, 11));
+                    sheet(second(), new[] { a }, new[] { 5 }).Run(() => TestKit.TouchMy(form, 11));
+                }
+                string sheetA = File.ReadAllText(Path.Combine(dir, "PLATEC-1.TWSE"));
+                Assert.Contains("TW" + a + "<!-1-->M06", sheetA);
+                Assert.Contains("TW" + b + "<!-3-->M06", sheetA);
+                Assert.Contains("TW" + a + "<!-5-->M06", File.ReadAllText(Path.Combine(dir, "PLATEB-2.TWSE")));
+                Assert.Equal("5", File.ReadAllText(Path.Combine(dir, "MaxPn.txt")));
+            }
+            finally
+            {
+                RemoveMach();
+                keep();
+                foreach (int tn in new[] { a, b })
+                {
+                    Exec("DELETE FROM [MstTlData] WHERE [ToolID]=@p0", "MA" + tn);
+                    Exec("DELETE FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn);
+                    TWformObject.Instance.tool[tn - 1].CopyDataFromTool(TWformObject.Instance.EmptyTool);
+                }
+                if (types) myStaticVar.TlTypeDictionary.Clear();
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
+
+        // F16: for a TWIG machine, Browse lists the sheet folder with its last finished date; Next
+        // finds TW1 in two pockets of two sheets, writes the report and stops for editing.
+        [Fact]
+        public void F16_SameToolInDifferentPocketsReport()
+        {
+            string dir = Run("C:/SAM/Jobs/Mill/MA/TWIG/F16JOB"), report = Run("C:/SAM/Files/TWIGTlInDifPktData.txt");
+            Action[] statics = Array.ConvertAll(new[] { typeof(JobSelect), typeof(TWformObject) }, TestKit.KeepStatics);
+            try
+            {
+                SetUpMach(true);
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, "PLATEA-1.TWSE"), "\r\nOPLATEA\r\n\r\n(Endmill: EM)\r\nTW1<!-1-->M06\r\n\r\n(Drill: DR)\r\nTW2<!-3-->M06\r\n\r\nM30\r\n%\r\n");
+                File.WriteAllText(Path.Combine(dir, "PLATEB-2.TWSE"), "\r\nOPLATEB\r\n\r\n(Endmill: EM)\r\nTW1<!-5-->M06\r\n\r\nM30\r\n%\r\n");
+                Exec("INSERT INTO JobHistory (ID, JobDate, FinishDate, Qty, TotalTime, MachineID, JobFolder) VALUES ('F16a', '2024-05-06', '2024-05-07', 1, 60, @p0, 'F16JOB')", CNC);
+                JobSelect.MachNo = M;
+                JobSelect.CallClassType = "SAM8";
+                using (JobSelect form = new JobSelect())
+                {
+                    form.Show();
+                    new TestKit.Dialogs().On<JbFoldSel>(sel =>
+                    {
+                        DataGridView dgv = Get<DataGridView>(sel, "dgv2");
+                        DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().First(r => "F16JOB".Equals(r.Cells[0].Value));
+                        Assert.Equal("05/07/2024", row.Cells[1].Value);
+                        dgv.CurrentCell = row.Cells[0];
+                        TestKit.Touch(sel, 9);
+                    }).On<PartsMaterialFrm>(pm => { Get<TextBox>(pm, "QtyBox").Text = "3"; TestKit.Touch(pm, 0); })
+                    .Run(() => TestKit.TouchMy(form, (int)JobIndx.BrowseIndex));
+                    Tap(Get<Label>(form, "JobLabel1"));
+                    string shown = null;
+                    new TestKit.Dialogs().On<SameTlInDiffPktFrm>(d => { shown = Get<RichTextBox>(d, "TlInDifPktTxtBox").Text; Tap(Get<Label>(d, "RtrnForEditLab")); })
+                    .Run(() => TestKit.Touch(form, 0));
+                    Assert.Contains("TW1 -> Pockets: 1, 5", shown);
+                    form.Close();
+                }
+                string text = File.ReadAllText(report);
+                Assert.Contains("Job Name: F16JOB", text);
+                Assert.Contains("TW1 -> Pockets: 1, 5", text);
+                Assert.Contains("002:" + Environment.NewLine + "TW1 -> Pocket: 5", text);
+            }
+            finally
+            {
+                RemoveMach();
+                foreach (Action s in statics) s();
+                Exec("DELETE FROM JobHistory WHERE JobFolder = 'F16JOB'");
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+                if (File.Exists(report)) File.Delete(report);
+            }
+        }
+
+        /// <summary>A touch on a control (box, label), as its Click event comes.</summary>
+        private static void Tap(Control c) { Invoke(c, "OnClick", EventArgs.Empty); }
+
+        /// <summary>A touch on a grid cell, as the grid raises CellClick.</summary>
+        private static void Cell(DataGridView g, int row, int col)
+        {
+            g.CurrentCell = g[col, row];
+            Invoke(g, "OnCellClick", new DataGridViewCellEventArgs(col, row));
         }
 
         private static void TouchAt(Form form, MyRectangle rect, int dx)

@@ -87,8 +87,8 @@ namespace CaldeVo.Tests
             finally { RemoveMach(); TWformObject.Run = run; }
         }
 
-        // F2: Browse → JbFoldSel → pick the folder → parts and material; JobSelect then lists the
-        // folder's programs by sequence number.
+        // F2: Browse → JbFoldSel (the folder with its last finished date) → pick the folder → parts
+        // and material; JobSelect then lists the folder's programs by sequence number.
         [Fact]
         public void F2_ChooseJobFolderAndPrograms()
         {
@@ -96,6 +96,7 @@ namespace CaldeVo.Tests
             try
             {
                 SetUpMach();
+                Exec("INSERT INTO JobHistory (ID, JobDate, FinishDate, Qty, TotalTime, MachineID, JobFolder, Controller) VALUES ('F2a', '2024-05-06', '2024-05-07', 1, 60, @p0, 'F2JOB', 'HAAS')", CNC);
                 JobSelect.MachNo = M;
                 JobSelect.CallClassType = "SAM8";
                 using (JobSelect form = new JobSelect())
@@ -105,6 +106,7 @@ namespace CaldeVo.Tests
                     {
                         DataGridView dgv = Get<DataGridView>(sel, "dgv1");
                         DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().First(r => "F2JOB".Equals(r.Cells[1].Value));
+                        Assert.Equal("05/07/2024", row.Cells[2].Value);
                         dgv.CurrentCell = row.Cells[1];
                         ProgramFixture.Touch(sel, sel.RectArray[9]);
                     }).On<PartsMaterialFrm>(pm => { Get<TextBox>(pm, "QtyBox").Text = "12"; ProgramFixture.Touch(pm, pm.RectArray[0]); })
@@ -118,7 +120,7 @@ namespace CaldeVo.Tests
                     form.Close();
                 }
             }
-            finally { RemoveMach(); Directory.Delete(dir, true); }
+            finally { RemoveMach(); Directory.Delete(dir, true); Exec("DELETE FROM JobHistory WHERE JobFolder = 'F2JOB'"); }
         }
 
         // F11: terminating the current job writes its history and clears the machine's job.

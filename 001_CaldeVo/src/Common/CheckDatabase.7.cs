@@ -460,15 +460,13 @@ namespace CaldeVo.Common
                         string[] subFolders = Directory.GetDirectories(pathFrom, "*");
 
                         //C:\SAM\Jobs\Path\xxx
-                        int oldFolderLen;
                         string foldName;
                         foreach (string filename in subFolders)
                         {
-                            // The text after the last backslash is the folder's own name; for
+                            // The last path part is the folder's own name; for
                             // example C:\SAM\Jobs\Alpha\J12 gives J12.
-                            oldFolderLen = filename.LastIndexOf(@"\");
                             //get xxx
-                            foldName = filename.Substring(oldFolderLen + 1);
+                            foldName = Path.GetFileName(filename);
                             //move to "C:\SAM\Jobs\Path\xxx" -> "C:\SAM\Jobs\Mill\MA\xxx";
                             Directory.Move(filename, pathTo + @"\" + foldName);
                         }

@@ -883,7 +883,7 @@ namespace CaldeVo.JobControl
             {
                 string foldername = Directories[i].Substring(length, Directories[i].Length - length);
 
-                string foldPath = Directories[i].Substring(Directories[i].LastIndexOf("\\") + 1);
+                string foldPath = Path.GetFileName(Directories[i]);
                 this.dgv2[0, i].Value = foldPath;
 
                 string jbFold = GetTWIGJbLastFinishedDate(foldPath);
@@ -983,7 +983,7 @@ namespace CaldeVo.JobControl
                     modifiedImg = edtStikerImg;
                 }
 
-                string foldPath = Directories[i].Substring(Directories[i].LastIndexOf("\\") + 1);
+                string foldPath = Path.GetFileName(Directories[i]);
 
                 string jbFold = GetJbLastFinishedDate(foldPath);
 

@@ -130,7 +130,7 @@ namespace CaldeVo.JobControl
                     // wins.
                     for (int i = 0; i < dgv1.RowCount; i++)
                     {
-                        if (dgv1[0, i].Value.ToString() == pathTemp.Substring(pathTemp.LastIndexOf("\\") + 1))
+                        if (dgv1[0, i].Value.ToString() == Path.GetFileName(pathTemp))
                         {
                             dgv1.CurrentCell = dgv1[0, i];
                         }
@@ -296,7 +296,7 @@ namespace CaldeVo.JobControl
             {
                 TreeNode tnode = new TreeNode();
                 tnode.Tag = subDirectory[i];
-                tnode.Text = subDirectory[i].Substring(subDirectory[i].LastIndexOf("\\") + 1);
+                tnode.Text = Path.GetFileName(subDirectory[i]);
                 tnode.ImageIndex = 1;
                 parentNode.Nodes.Add(tnode);
             }
@@ -696,7 +696,7 @@ namespace CaldeVo.JobControl
 
         /// <summary>
         /// i is shared across calls, so the second list continues after the rows of the first. Only
-        /// the part after the last '\' is shown, or after ':' when there is no backslash.
+        /// the file name is shown, or after ':' when there is no backslash.
         /// </summary>
         private void AddFilesTodgv1(ref int i, string[] files)
         {
@@ -705,7 +705,7 @@ namespace CaldeVo.JobControl
             {
                 if (fName.Contains("\\"))
                 {
-                    strTemp = fName.Substring(fName.LastIndexOf("\\") + 1);
+                    strTemp = Path.GetFileName(fName);
                 }
                 else
                 {

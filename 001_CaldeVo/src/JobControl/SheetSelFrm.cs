@@ -238,7 +238,7 @@ namespace CaldeVo.JobControl
                     // extnLeng is the length of "-1.TWSE" (7). The last 7 characters of the path
                     // are therefore the slot suffix, for example "-4.TWSE".
                     i = jb.Length - extnLeng;
-                    k = jb.LastIndexOf("\\");
+                    k = jb.LastIndexOf(Path.GetFileName(jb)) - 1;
                     // kk is the file name's length without ".TWSE". For example, "ABC-2.TWSE"
                     // gives 10 - 5 = 5, which is "ABC-2".
                     kk = jb.Substring(k + 1).Length - ".TWSE".Length;
@@ -741,12 +741,10 @@ namespace CaldeVo.JobControl
             if (System.IO.Directory.Exists(this.TWIGpath))
             {
                 string[] jbFoldPaths = Directory.GetDirectories(this.TWIGpath);
-                int startIdx;
                 string folderName;
                 foreach (var jbFoldPath in jbFoldPaths)
                 {
-                    startIdx = jbFoldPath.LastIndexOf("\\");
-                    folderName = jbFoldPath.Substring(startIdx + 1);
+                    folderName = Path.GetFileName(jbFoldPath);
                     comboBox1.Items.Add(folderName);
                 }
                 if (comboBox1.Items.Count == 1)
@@ -861,7 +859,7 @@ namespace CaldeVo.JobControl
                 string sameExtFileNames = string.Empty;
                 for (int i = 0; i < jbFiles.Length; i++)
                 {
-                    string jbName1 = jbFiles[i].Substring(jbFiles[i].LastIndexOf("\\") + "\\".Length);
+                    string jbName1 = Path.GetFileName(jbFiles[i]);
                     jbName1 = jbName1.Replace(".TWSE", "");
                     // A file whose name equals the slot's previous name is not a duplicate; it is
                     // the one to rename, so it is left out of the delete list.

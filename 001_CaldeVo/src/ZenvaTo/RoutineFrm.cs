@@ -1851,7 +1851,7 @@ namespace CaldeVo.ZenvaTo
             string name;
             foreach (string item in files)
             {
-                name = item.Substring(item.LastIndexOf("\\") + 1);
+                name = Path.GetFileName(item);
                 name = name.Replace(endStr, "");
                 routineNameBox.Items.Add(name);
             }
