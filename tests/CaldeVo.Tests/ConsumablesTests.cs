@@ -229,6 +229,7 @@ namespace CaldeVo.Tests
                 Assert.Contains("J5-1", order);
                 Assert.Equal(Lines(order), printed);
                 Assert.Equal(typeof(ShipmentFrm).Name, TWformObject.Run);
+                Assert.True(f.IsDisposed); // the order list makes way for the shipments
             }
             finally
             {

@@ -901,6 +901,9 @@ namespace CaldeVo.Consumables
                     GenerateOrderFile();
                     PurchaseOrderFrm newFrm = new PurchaseOrderFrm(WorkOrderNo);
                     this.ShowDialogForm(newFrm);
+                    // Saved: the dialog has closed this form for the shipments, unless (Mono) a form
+                    // can't be closed while a modal one is open.
+                    if (TWformObject.Run == typeof(ShipmentFrm).Name) Close();
                 }
             }
             else
