@@ -1,13 +1,13 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CaldeVo.Common;
 using CaldeVo.JobControl;
 using CaldeVo.Mainpage;
 using Xunit;
+using static CaldeVo.Tests.TestKit;
 
 namespace CaldeVo.Tests
 {
@@ -58,31 +58,6 @@ namespace CaldeVo.Tests
             TWformObject.Instance.machine[M - 1].CopyDataFromMachine(TWformObject.Instance.EmptyMachine);
         }
 
-        /// <summary>Runs the steps, in order, on the first visible form each one is for, posted
-        /// from a timer so that a step may open a further dialog; a few seconds at most.</summary>
-        private static Timer Drive(params Func<Form, bool>[] steps)
-        {
-            int next = 0;
-            DateTime end = DateTime.Now.AddSeconds(8);
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToArray();
-                if (next >= steps.Length) { t.Stop(); return; }
-                if (DateTime.Now > end) { foreach (Form f in open.Where(f => f.Modal)) f.BeginInvoke((MethodInvoker)f.Close); return; }
-                foreach (Form f in open)
-                    if (steps[next](f)) { next++; return; }
-            };
-            t.Start();
-            return t;
-        }
-
-        /// <summary>A step that runs act (posted) on a visible form of type T.</summary>
-        private static Func<Form, bool> On<T>(Action<T> act) where T : Form
-        {
-            return f => { if (!(f is T)) return false; f.BeginInvoke((MethodInvoker)(() => act((T)f))); return true; };
-        }
-
         private static object Invoke(object o, string method, params object[] args)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -105,14 +80,95 @@ namespace CaldeVo.Tests
             throw new MissingFieldException(field);
         }
 
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-        }
-
         private static string Msg(Form f) { return Get<Label>(f, "MsgLab").Text; }
 
         private string Run(string path) { return Path.Combine(fx.RunFolder, path); }
+
+        /// <summary>
+        /// Machine MA4 (SAM setup, random access, 20 pockets, COM12 with data transfer on or off),
+        /// wall tools 7-9 with a stored speed and feed for tool 7 in Alum 6061T6, and job F4JOB
+        /// with program 1 on TW7-TW9, as Machine Status, Tool Data and the job import leave them.
+        /// </summary>
+        private sealed class Job : IDisposable
+        {
+            private readonly Tool[] tools = new Tool[3];
+            private readonly Action[] keep = { KeepStatics(typeof(JobSelect)), KeepStatics(typeof(GcodeEditorFrm)), KeepStatics(typeof(Send007Frm)), KeepStatics(typeof(TWformObject)), Keep("MiscString", "ExportPath") };
+            public readonly string Dir, Export, Files;
+            public Job(string run, bool dataTransOn)
+            {
+                SetUpMach();
+                Exec("UPDATE Machine SET Controller = 'Haas Mill', RandomAccess = 1, Port = 'COM12', DataTransOn = @p1, BaudRate = 9600, Parity = 'None', DataBits = 8, " +
+                    "StopBits = 'One', Handshake = 'None', Encoding = 'Default', ActiveFolder = 'F4JOB', Material = 'Alum 6061T6', Qty = 12 WHERE CNCID = @p0", CNC, dataTransOn);
+                for (int p = 1; p <= 20; p++) Exec("INSERT INTO MachinePocket (CNCID, PocketNum, ToolNum, Fix) VALUES (@p0, @p1, 0, 0)", CNC, p);
+                SQLFunctions.InputMachData("MA");
+                for (int t = 7; t <= 9; t++)
+                {
+                    Exec("INSERT INTO Tool (ToolID, ToolNum, Name, Dia, Length, UseStatus, Description, Picture, Alias, ToolGroup, MachTlType) " +
+                        "VALUES (@p0, @p1, 'EM', 0.5, 3, 'OK', 'EM', 'Mef_1.jpg', 'Master', @p0, 'MA')", "MA" + t, t);
+                    tools[t - 7] = TWformObject.Instance.tool[t - 1];
+                    TWformObject.Instance.tool[t - 1] = new Tool();
+                    SQLFunctions.InputToolData(TWformObject.Instance.tool[t - 1], "MA" + t);
+                }
+                Exec("INSERT INTO MachingData (ToolID, PMaterialID, Feed, Speed) VALUES ('MA7', 1, 42.5, 8100)");
+                Dir = Path.Combine(run, "C:/SAM/Jobs/Mill/MA/Haas Mill/F4JOB");
+                Export = Path.Combine(run, "C:/F4Export");
+                Files = Path.Combine(run, "C:/SAM/Files");
+                Directory.CreateDirectory(Dir);
+                Directory.CreateDirectory(Export);
+                SetValue("MiscString", "ExportPath", "C:\\F4Export");
+                File.WriteAllText(Path.Combine(Dir, "F4JOB-1.SAM"), myFunctionModel.AddTimestamp("%\nO1001\nTW7 M06\nS6000 M03\nG01 Z-0.125 F30.\n" +
+                    "TW8 M06\nS4000 M03\nG81 Z-0.5 R0.1 F12.\nTW9 M06\nS4000 M03\nG01 Z-0.05 F20.\nM30\n%\n", "Haas Mill"));
+            }
+
+            /// <summary>
+            /// F4 as a user goes: program 1 and Next on JobSelect (no part height), automatic
+            /// pockets and Next, each tool installed and Next, Send on SAM007Frm (export, or over
+            /// COM12 and "transfer OK"), then the editor as the form loop opens it for SAM007Frm.
+            /// </summary>
+            public GcodeEditorFrm Editor()
+            {
+                JobSelect.MachNo = M;
+                using (JobSelect js = new JobSelect())
+                {
+                    js.Show();
+                    Call(Get<Label>(js, "JobLabel1"), "OnClick", EventArgs.Empty);
+                    new Dialogs().On<PartHeightWkOffsetFrm>(f => TouchAt(f, f.RectArray[0], -647)).Run(() => Touch(js, 0));
+                }
+                Assert.Equal(typeof(PktSelection).Name, TWformObject.Run);
+                using (PktSelection ps = new PktSelection()) { ps.Show(); Touch(ps, 19); TouchMy(ps, 0); }
+                Assert.Equal(typeof(SAMTlPlace).Name, TWformObject.Run);
+                using (SAMTlPlace tp = new SAMTlPlace())
+                {
+                    tp.Show();
+                    DataGridView tools = Get<DataGridView>(tp, "dgv2");
+                    for (int r = 0; r < 3; r++) { tools.CurrentCell = tools[0, r]; Call(tools, "OnCellClick", new DataGridViewCellEventArgs(0, r)); Touch(tp, 11); }
+                    Touch(tp, 0);
+                    Assert.True(Until(() => TWformObject.Run == typeof(SAM007Frm).Name), Msg(tp));
+                }
+                using (SAM007Frm s7 = new SAM007Frm())
+                {
+                    s7.Show();
+                    Dialogs d = new Dialogs();
+                    (TWformObject.Instance.machine[M - 1].DataTransOn ? d.On<YesNoSmalFrm>(Yes) : d.On<ExportForm>(f => Touch(f, 2))).Run(() => TouchMy(s7, 0));
+                }
+                Assert.Equal(typeof(GcodeEditorFrm).Name, TWformObject.Run);
+                GcodeEditorFrm ed = new GcodeEditorFrm();
+                ed.Show();
+                Assert.True(Until(() => Get<RichTextBox>(ed, "richTextBox2").Visible && !Get<ProgressBar>(ed, "progressBar1").Visible));
+                return ed;
+            }
+
+            public void Dispose()
+            {
+                RemoveMach();
+                Exec("DELETE FROM Tool WHERE ToolID IN ('MA7', 'MA8', 'MA9')");
+                Exec("DELETE FROM MachingData WHERE ToolID = 'MA7'");
+                for (int t = 7; t <= 9; t++) TWformObject.Instance.tool[t - 1] = tools[t - 7];
+                foreach (Action a in keep) a();
+                foreach (string d in new[] { Dir, Export }) Directory.Delete(d, true);
+                foreach (string f in Directory.GetFiles(Files, "*MA4*")) File.Delete(f);
+            }
+        }
         #endregion
 
         #region G: G-code generator
@@ -191,33 +247,85 @@ namespace CaldeVo.Tests
             finally { RemoveMach(); }
         }
 
-        // F5: a number edited in the job program is saved (job code only) to the machine's
-        // current G-code file.
+        // F4: a job set up on the machine (pockets, install, O007) shows the program generated
+        // for the pockets in the editor, beside its master code.
         [Fact]
-        public void F5_EditAndSaveJobGcode()
+        public void F4_SetUpJobShowsGeneratedProgram()
         {
-            string file = Run("C:/SAM/Files/CurrentGCodeMA4.SAM");
-            string prog = JobSelect.ProgramNumber;
-            try
+            using (Job job = new Job(fx.RunFolder, false))
+            using (GcodeEditorFrm ed = job.Editor())
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                SetUpMach();
-                JobSelect.MachNo = M;
-                JobSelect.ProgramNumber = "";
-                const string code = "%\nO0005\nTW3 M06\nG01 X1.5 F20.\nM30\n%\n";
-                using (GcodeEditorFrm form = new GcodeEditorFrm("F5JOB", code, code, false))
-                {
-                    form.Show();
-                    RichTextBox rtb = Get<RichTextBox>(form, "richTextBox2");
-                    rtb.Text = rtb.Text.Replace("X1.5", "X1.75");
-                    Invoke(form, "UpdateSavePic");
-                    Drive(On<my3BttnStkFrm>(d => ProgramFixture.Touch(d, Get<MyRectangle[]>(d, "myRectArray")[1])));
-                    ProgramFixture.Touch(form, Get<MyRectangle[]>(form, "myRectArray")[24]);
-                    Assert.Equal(rtb.Text, GcodeEditorFrm.UploadedGCodes);
-                }
-                Assert.Contains("G01 X1.75 F20.", System.IO.File.ReadAllText(file));
+                Assert.Contains("TW7 M06", Get<RichTextBox>(ed, "richTextBox1").Text);
+                string code = Get<RichTextBox>(ed, "richTextBox2").Text;
+                Assert.Contains("T1 M06", code);
+                Assert.Contains("T3 M06", code);
+                Assert.DoesNotContain("TW", code);
+                Assert.Contains("(INSTALL TW7 INTO T1)", File.ReadAllText(Path.Combine(job.Export, "O007.TXT")));
+                Assert.Equal(7, Convert.ToInt32(One("SELECT ToolNum FROM MachinePocket WHERE CNCID = @p0 AND PocketNum = 1", CNC)));
             }
-            finally { RemoveMach(); JobSelect.ProgramNumber = prog; GcodeEditorFrm.UploadedGCodes = GcodeEditorFrm.MasterCode = null; if (System.IO.File.Exists(file)) System.IO.File.Delete(file); }
+        }
+
+        // F5: in the editor a number is edited and S4000 replaced by S4200; the save writes them
+        // into the master code, the send puts the program on COM12 and in CurrentGCodeMA4.SAM, and
+        // the machine is on.
+        [Fact]
+        public void F5_EditSaveSendTurnOn()
+        {
+            using (Pty pty = new Pty(fx.RunFolder, "COM12"))
+            using (Job job = new Job(fx.RunFolder, true))
+            using (GcodeEditorFrm ed = job.Editor())
+            {
+                RichTextBox rtb = Get<RichTextBox>(ed, "richTextBox2");
+                rtb.Focus();
+                rtb.SelectionStart = rtb.Text.IndexOf("F30") + 3;
+                foreach (int key in new[] { 3, 3, 11, 14 }) TouchMy(ed, key);
+                TouchMy(ed, 7);
+                Text(ed, "textBoxEx1", "S4000");
+                Text(ed, "textBoxEx2", "4200");
+                Control sr = Get<Control>(ed, "SandRPanel");
+                ProgramFixture.Touch(sr, Rect(ed, "mySRRectArray", 1));
+                Assert.Equal("The search value type must match with the replacement value!", Msg(ed));
+                Text(ed, "textBoxEx2", "S4200");
+                ProgramFixture.Touch(sr, Rect(ed, "mySRRectArray", 1));
+                Assert.Contains("F25.", rtb.Text);
+                Assert.DoesNotContain("S4000", rtb.Text);
+                new Dialogs().On<my3BttnStkFrm>(d => TouchMy(d, 0)).Run(() => TouchMy(ed, 24));
+                Assert.True(Until(() => Get<PictureBox>(ed, "NSavepic").Visible));
+                string master = File.ReadAllText(Path.Combine(job.Dir, "F4JOB-1.SAM"));
+                Assert.Contains("TW7 M06", master);
+                Assert.Contains("F25.", master);
+                Assert.Contains("F30.", File.ReadAllText(Path.Combine(job.Dir, "Original Files", "F4JOB-1.SAM")));
+                new Dialogs().On<YesNoSmalFrm>(Yes).Run(() => TouchMy(ed, 25));
+                string sent = pty.Received();
+                Assert.Contains("G01 Z-0.125 F25.", sent);
+                Assert.Contains("S4200 M03", sent);
+                Assert.Contains("S4200 M03", File.ReadAllText(Path.Combine(job.Files, "CurrentGCodeMA4.SAM")));
+                Assert.True(Convert.ToBoolean(One("SELECT RunOn FROM Machine WHERE CNCID = @p0", CNC)));
+                Assert.Equal(typeof(JobSelect).Name, TWformObject.Run);
+            }
+        }
+
+        // F6: the Extractor writes tool 7's stored speed and feed into its block; tool 8, with no
+        // stored data, keeps its own.
+        [Fact]
+        public void F6_ExtractorWritesStoredSpeedFeed()
+        {
+            using (Job job = new Job(fx.RunFolder, false))
+            using (GcodeEditorFrm ed = job.Editor())
+            {
+                ProgressBar busy = Get<ProgressBar>(ed, "progressBar1");
+                new Dialogs().On<Extractor>(x =>
+                {
+                    Assert.True(Until(() => Get<RichTextBox>(x, "richTextBox1").Visible));
+                    TouchMy(x, 5);
+                    Touch(x, 2);
+                }).Run(() => { TouchMy(ed, 0); Assert.True(Until(() => ed.Visible && !busy.Visible)); });
+                string code = Get<RichTextBox>(ed, "richTextBox2").Text;
+                Assert.Contains("S8100 M03", code);
+                Assert.Contains("G01 Z-0.125 F42.5", code);
+                Assert.Contains("S4000 M03", code);
+                Assert.False(Get<PictureBox>(ed, "NSavepic").Visible);
+            }
         }
 
         private static void TouchAt(Form form, MyRectangle rect, int dx)

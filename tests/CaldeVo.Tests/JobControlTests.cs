@@ -284,6 +284,7 @@ namespace CaldeVo.Tests
                 using (CompareCodeFrm form = new CompareCodeFrm(@"C:\SAM\Jobs\Mill\MA\HAAS\F8JOB", "F8JOB", "BASE-1"))
                 {
                     form.Show();
+                    Assert.True(Until(() => !Get<ProgressBar>(form, "progressBar1").Visible));
                     Assert.Contains("ORIGINAL", Get<RichTextBox>(form, "richTextBox1").Text);
                     Assert.Contains("EDITED", Get<RichTextBox>(form, "richTextBox2").Text);
                     new Dialogs().On<YesNoForm>(Yes).Run(() => ProgramFixture.Touch(form, Get<MyRectangle[]>(form, "myRectArray")[2]));

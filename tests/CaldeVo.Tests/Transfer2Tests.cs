@@ -12,6 +12,7 @@ using CaldeVo.Common;
 using CaldeVo.Settings;
 using CaldeVo.ToolTransfer;
 using Xunit;
+using Pty = CaldeVo.Tests.TestKit.Pty;
 
 namespace CaldeVo.Tests
 {
@@ -24,31 +25,6 @@ namespace CaldeVo.Tests
         public Transfer2Tests(ProgramFixture fx) { this.fx = fx; }
 
         #region helpers
-        /// <summary>A socat pseudo-terminal pair: the program opens "name", the test reads the device end.</summary>
-        private sealed class Pty : IDisposable
-        {
-            private readonly Process socat;
-            private readonly StringBuilder got = new StringBuilder();
-            public Pty(string folder, string name)
-            {
-                string link = Path.Combine(folder, name), dev = link + "dev";
-                socat = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + link + ",raw,echo=0 PTY,link=" + dev + ",raw,echo=0") { UseShellExecute = false });
-                for (int i = 0; i < 100 && !(File.Exists(link) && File.Exists(dev)); i++) Thread.Sleep(50);
-                FileStream fs = new FileStream(dev, FileMode.Open, FileAccess.ReadWrite);
-                new Thread(() =>
-                {
-                    byte[] buf = new byte[4096];
-                    try { for (int n; (n = fs.Read(buf, 0, buf.Length)) > 0; ) lock (got) got.Append(Encoding.ASCII.GetString(buf, 0, n)); }
-                    catch (IOException) { }
-                }) { IsBackground = true }.Start();
-            }
-            public string Received()
-            {
-                for (int n = -1; ; Thread.Sleep(500)) lock (got) { if (got.Length == n) return got.ToString(); n = got.Length; }
-            }
-            public void Dispose() { try { socat.Kill(); socat.WaitForExit(); } catch (InvalidOperationException) { } }
-        }
-
         private static object One(string text, params object[] args)
         {
             using (SqlConnection c = new SqlConnection(myStaticVar.ConnStrTWMDB))

@@ -31,34 +31,6 @@ namespace CaldeVo.Tests
         public void Dispose() { foreach (Action a in keep) a(); }
 
         #region helpers
-        /// <summary>A socat pseudo-terminal pair: the program opens "name", the test plays the device on "name"dev.</summary>
-        private sealed class Pty : IDisposable
-        {
-            private readonly Process socat;
-            public readonly FileStream Dev;
-            public Pty(string folder, string name)
-            {
-                string link = Path.Combine(folder, name), dev = link + "dev";
-                socat = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + link + ",raw,echo=0 PTY,link=" + dev + ",raw,echo=0") { UseShellExecute = false });
-                for (int i = 0; i < 100 && !(File.Exists(link) && File.Exists(dev)); i++) Thread.Sleep(50);
-                Dev = new FileStream(dev, FileMode.Open, FileAccess.ReadWrite);
-                new Thread(() =>
-                {
-                    byte[] buf = new byte[4096];
-                    try { for (int n; (n = Dev.Read(buf, 0, buf.Length)) > 0; ) lock (got) got.Append(Encoding.ASCII.GetString(buf, 0, n)); }
-                    catch (IOException) { }
-                }) { IsBackground = true }.Start();
-            }
-            private readonly StringBuilder got = new StringBuilder();
-            public void Send(string text) { byte[] b = Encoding.ASCII.GetBytes(text); Dev.Write(b, 0, b.Length); Dev.Flush(); }
-            /// <summary>What the program wrote, once nothing more has come for a fifth of a second.</summary>
-            public string Received()
-            {
-                for (int n = -1; ; Thread.Sleep(200)) lock (got) { if (got.Length == n) return got.ToString(); n = got.Length; }
-            }
-            public void Dispose() { try { socat.Kill(); socat.WaitForExit(); } catch (InvalidOperationException) { } }
-        }
-
         /// <summary>Machine MA1 set up (the program's own InsertMachineData), with pockets and wall tools 1..3 in the DB.</summary>
         private sealed class Shop : IDisposable
         {

@@ -80,6 +80,8 @@ namespace CaldeVo.Common
             if (pos >= 0)
             {
                 endWarnFlag = false;
+                // Find selects the match on Windows but not under Mono; selecting it here does both.
+                rtb.Select(pos, str.Length);
                 rtb.ScrollToCaret();
                 return;
             }

@@ -520,8 +520,8 @@ namespace CaldeVo.JobControl
             try
             {
                 // The worker thread takes the culture of the process rather than the UI thread's
-                // setting. Forcing en-US keeps text handling during the comparison independent of
-                // the machine's locale.
+                // setting. This sets en-US for the worker thread only; the comparison runs on the
+                // UI thread, which the start (Program.cs) sets to en-US.
                 if (System.Globalization.CultureInfo.CurrentCulture.Name != "en-US")
                 {
                     System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US", false);
@@ -530,11 +530,12 @@ namespace CaldeVo.JobControl
 
                 var worker = sender as System.ComponentModel.BackgroundWorker;
 
-                // The comparison is given the rich text boxes and the label from a worker thread.
-                // Any UI access inside it has to be marshalled, which this method does for its own
-                // errors through ShowMsg.
+                // The comparison fills and colours the rich text boxes, so it runs on the UI thread
+                // through BeginInvoke and EndInvoke (Mono's Invoke runs it here when the worker
+                // starts from Load, before the form has noted its thread); this method's own
+                // errors go through ShowMsg.
                 CompareRichtext myCompareRichtext = new CompareRichtext(this.richTextBox1, this.richTextBox2);
-                myCompareRichtext.CallCompareFn(worker, e, this.file1, this.file2, this.MsgLab);
+                this.EndInvoke(this.BeginInvoke((MethodInvoker)delegate { myCompareRichtext.CallCompareFn(worker, e, this.file1, this.file2, this.MsgLab); }));
             }
             catch (Exception ex1)
             {

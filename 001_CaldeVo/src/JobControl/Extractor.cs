@@ -350,7 +350,7 @@ namespace CaldeVo.JobControl
                 // The box stays hidden while every tool call is coloured, and is shown again in
                 // RunWorkerCompleted.
                 richTextBox1.Visible = false;
-                // DoWork marshals all the text work back onto the UI thread through Invoke.
+                // DoWork marshals all the text work back onto the UI thread.
                 backgroundWorker1.RunWorkerAsync();
             }
             catch (Exception ex)
@@ -1003,14 +1003,15 @@ namespace CaldeVo.JobControl
             try
             {
                 // This sets the culture for the worker thread only. The work itself runs on the UI
-                // thread through Invoke.
+                // thread through BeginInvoke and EndInvoke (Mono's Invoke runs it here when the
+                // worker starts from Load, before the form has noted its thread).
                 if (CultureInfo.CurrentCulture.Name != "en-US")
                 {
                     Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US", false);
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US", false);
                 }
                 MyDelegate mydele = DoWorkFn;
-                this.Invoke(mydele);
+                this.EndInvoke(this.BeginInvoke(mydele));
             }
             catch (Exception ex)
             {

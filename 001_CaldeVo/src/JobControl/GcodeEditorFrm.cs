@@ -678,7 +678,10 @@ namespace CaldeVo.JobControl
         }
         /// <summary>
         /// The en-US culture makes number parsing and formatting on this thread use a dot as the
-        /// decimal mark, to match the program text. Workers 2, 3 and 4 set it the same way.
+        /// decimal mark, to match the program text. Workers 2, 3 and 4 set it the same way, and
+        /// do their text-box work on the UI thread through BeginInvoke and EndInvoke (Mono's
+        /// Invoke runs the work on the worker when the worker starts from Load, before the form
+        /// has noted its thread).
         /// </summary>
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -809,9 +812,9 @@ namespace CaldeVo.JobControl
             return count;
         }
         /// <summary>
-        /// Runs on a background worker and compares the master and job lines in pairs. When the two
-        /// line counts differ, nothing is highlighted, because pairing by index would be
-        /// meaningless. Progress is reported once per line.
+        /// Runs for a background worker, on the UI thread, and compares the master and job lines
+        /// in pairs. When the two line counts differ, nothing is highlighted, because pairing by
+        /// index would be meaningless. Progress is reported once per line.
         /// </summary>
         private void HighlightDif(BackgroundWorker worker, DoWorkEventArgs e)
         {
@@ -823,7 +826,6 @@ namespace CaldeVo.JobControl
             linesJob = str2.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
             if (linesMaster.Length != linesJob.Length)
             {
-                // This sets a label from the worker thread, not through ShowMsg.
                 MsgLab.Text = "Error!";
                 return;
             }
@@ -2441,11 +2443,13 @@ namespace CaldeVo.JobControl
                 do
                 {
                     pos = richTextBox2.SelectionStart;
-                    // Find selects the match, and Paste then overwrites that selection with newStr
-                    // through the clipboard. This replaces the clipboard's contents.
+                    // The match is selected (Find does so on Windows but not under Mono), and Paste
+                    // then overwrites that selection with newStr through the clipboard. This
+                    // replaces the clipboard's contents.
                     int find = richTextBox2.Find(oldStr, pos, RichTextBoxFinds.MatchCase);
                     if (find >= 0)
                     {
+                        richTextBox2.Select(find, oldStr.Length);
                         richTextBox2.ReadOnly = false;
                         Clipboard.SetDataObject(newStr);
                         richTextBox2.Paste();
@@ -2862,7 +2866,7 @@ namespace CaldeVo.JobControl
                 }
 
                 BackgroundWorker worker = sender as BackgroundWorker;
-                SaveMasterCode(worker, e);
+                EndInvoke(BeginInvoke((MethodInvoker)delegate { SaveMasterCode(worker, e); }));
             }
             catch (Exception ex)
             {
@@ -2910,7 +2914,7 @@ namespace CaldeVo.JobControl
                     Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US", false);
                 }
                 BackgroundWorker worker = sender as BackgroundWorker;
-                HighlightDif(worker, e);
+                EndInvoke(BeginInvoke((MethodInvoker)delegate { HighlightDif(worker, e); }));
             }
             catch (Exception ex)
             {
@@ -2957,7 +2961,7 @@ namespace CaldeVo.JobControl
                     Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US", false);
                 }
                 BackgroundWorker worker = sender as BackgroundWorker;
-                HighlightDif(worker, e);
+                EndInvoke(BeginInvoke((MethodInvoker)delegate { HighlightDif(worker, e); }));
             }
             catch (Exception ex)
             {
