@@ -236,13 +236,15 @@ namespace CaldeVo.Tests
             }
         }
 
-        // J6: a shipment is received in full (stock goes up, the order moves to the past
-        // shipments), the receipt is undone, and the shipment is deleted.
+        // J6: the shipment picked in the second row is received in part (stock goes up, the receipt
+        // goes to the past shipments), the receipt is undone, and the shipment is deleted.
         [Fact]
         public void J6_ReceiveUndoDeleteShipment()
         {
             AddPart("J6-1", "Tap", 8, 2, 0, 0);
+            AddPart("J6-2", "Drill", 8, 1, 0, 0);
             Exec("INSERT INTO [Shipment]([ShipmentID],[QtyReceived],[QtyOrdered],[PartNum],[WorkOrderNum],[OrderDate],[Vendor],[Price],[Urgent]) VALUES('J6-S1',0,3,'J6-1',7,'2024-01-03','J6 Vend',2.50,0)");
+            Exec("INSERT INTO [Shipment]([ShipmentID],[QtyReceived],[QtyOrdered],[PartNum],[WorkOrderNum],[OrderDate],[Vendor],[Price],[Urgent]) VALUES('J6-S2',0,4,'J6-2',7,'2024-01-05','J6 Vend',1.50,0)");
             string vend = ShipmentFrm.Vendor;
             ShipmentFrm.Vendor = "J6 Vend";
             ShipmentFrm f = new ShipmentFrm();
@@ -250,22 +252,27 @@ namespace CaldeVo.Tests
             try
             {
                 f.Show();
-                Touch(f, 4); Touch(f, 4); Touch(f, 4); Touch(f, 4);
+                CellClick(f, "dgv1", 2, 1); // J6-S1, ordered earlier
+                Touch(f, 4); Touch(f, 4);
                 Touch(f, 13);
-                Assert.Equal(5, onHand());
-                Assert.Equal("", myConvertor.ToString(One("SELECT [ShipmentID] FROM [Shipment] WHERE [ShipmentID]='J6-S1'")));
-                Assert.Equal(3, myConvertor.ToInt32(One("SELECT [QtyReceived] FROM [PastShipment] WHERE [PartNum]='J6-1'")));
+                Assert.Equal("", Msg(f));
+                Assert.Equal(4, onHand());
+                Assert.Equal(2, myConvertor.ToInt32(One("SELECT [QtyReceived] FROM [Shipment] WHERE [ShipmentID]='J6-S1'")));
+                Assert.Equal(2, myConvertor.ToInt32(One("SELECT [QtyReceived] FROM [PastShipment] WHERE [PartNum]='J6-1'")));
 
                 Touch(f, 19);
+                Assert.Equal("", Msg(f));
                 Assert.Equal(2, onHand());
-                Assert.Equal(3, myConvertor.ToInt32(One("SELECT [QtyOrdered] FROM [Shipment] WHERE [ShipmentID]='J6-S1'")));
+                Assert.Equal(0, myConvertor.ToInt32(One("SELECT [QtyReceived] FROM [Shipment] WHERE [ShipmentID]='J6-S1'")));
+                Assert.Null(One("SELECT [QtyReceived] FROM [PastShipment] WHERE [PartNum]='J6-1'"));
 
                 using (Dialogs d = new Dialogs().On<YesNoSmalFrm>(Yes))
                 {
                     Touch(f, 15);
                     Assert.True(d.Left == 0, string.Join(" | ", d.Seen));
                 }
-                Assert.Equal("", myConvertor.ToString(One("SELECT [ShipmentID] FROM [Shipment] WHERE [ShipmentID]='J6-S1'")));
+                Assert.Null(One("SELECT [ShipmentID] FROM [Shipment] WHERE [ShipmentID]='J6-S1'"));
+                Assert.Equal("J6-S2", myConvertor.ToString(One("SELECT [ShipmentID] FROM [Shipment] WHERE [Vendor]='J6 Vend'")));
             }
             finally
             {

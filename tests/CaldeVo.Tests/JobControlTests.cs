@@ -200,8 +200,9 @@ namespace CaldeVo.Tests
             finally { RemoveMach(); if (Directory.Exists(dir)) Directory.Delete(dir, true); }
         }
 
-        // F3: an NC program moved into slot 1 and converted automatically becomes <name>-1.SAM
-        // with TW tool numbers outside comments and a timestamp.
+        // F3: of two NC programs, the one picked in the second row of the list is moved into slot 1
+        // and converted automatically: <name>-1.SAM with TW tool numbers outside comments and a
+        // timestamp.
         [Fact]
         public void F3_ConvertNCProgramToSAM()
         {
@@ -210,22 +211,28 @@ namespace CaldeVo.Tests
             try
             {
                 Directory.CreateDirectory(nc);
-                File.WriteAllText(Path.Combine(nc, "PLATE.NC"), "%\nO1234 (PLATE)\nT1 M06 (T1 FACE MILL)\nG43 H1 Z1.\nT12 M06\nM30\n%\n");
+                foreach (string name in new[] { "PLATE", "BRACKET" })
+                    File.WriteAllText(Path.Combine(nc, name + ".NC"), "%\nO1234 (" + name + ")\nT1 M06 (T1 FACE MILL)\nG43 H1 Z1.\nT12 M06\nM30\n%\n");
                 CodeToSAMSel.CdFolderPath = @"C:\SAM\NC\F3JOB";
                 CodeSAMFolder.ControllerType = "HAAS";
+                string picked;
                 using (CodeToSAMSel form = new CodeToSAMSel("HAAS"))
                 {
                     form.Show();
-                    Assert.Equal("PLATE.NC", Get<DataGridView>(form, "dgv1")[0, 0].Value);
+                    DataGridView files = Get<DataGridView>(form, "dgv1");
+                    picked = (string)files[0, 1].Value;
+                    Assert.Contains(picked, new[] { "PLATE.NC", "BRACKET.NC" });
+                    CellClick(form, "dgv1", 0, 1);
                     ProgramFixture.Touch(form, form.RectArray[7]);
-                    Assert.Equal("PLATE.NC", Get<DataGridView>(form, "dgv2")[0, 0].Value);
+                    Assert.Equal(picked, Get<DataGridView>(form, "dgv2")[0, 0].Value);
+                    Assert.Equal("", files[0, 1].Value);
                     new Dialogs().On<my3BttnStkFrm>(d => ProgramFixture.Touch(d, Get<MyRectangle[]>(d, "myRectArray")[0])).Run(() => ProgramFixture.Touch(form, form.RectArray[0]));
                     Assert.Equal("Done!", Msg(form));
                     ProgramFixture.Touch(form, form.RectArray[0]);
                     Assert.Equal("The file has been locked!", Msg(form));
                     form.Close();
                 }
-                string code = File.ReadAllText(Path.Combine(sam, "PLATE-1.SAM"));
+                string code = File.ReadAllText(Path.Combine(sam, Path.GetFileNameWithoutExtension(picked) + "-1.SAM"));
                 Assert.Contains("TW1 M06 (T1 FACE MILL)", code);
                 Assert.Contains("TW12 M06", code);
                 Assert.Contains("TIMESTAMP", code);

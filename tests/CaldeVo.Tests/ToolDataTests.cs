@@ -63,28 +63,33 @@ namespace CaldeVo.Tests
             }
         }
 
-        // C2: an alias tool made from a master through TWPanelFn.CreateAliasTlOHd and PicL4Frm (alias mode).
+        // C2: an empty slot of the wall, Alias → GuideMessage → MasterTlHdListFrm: the master, then
+        // the holder, picked in the second row of the list's grids, each gives an alias.
         [Fact]
         public void C2_CreateAliasFromMaster()
         {
-            const int master = 302, slave = 303;
-            string act = myStaticVar.SelTlTypeAct;
+            const int hdOther = 43, other = 44, master = 45, holder = 46, slave = 47, hdSlave = 48;
             TWformObject.Run = "";
             try
             {
-                MakeAlias(master, slave);
+                MakeMaster(hdOther, true); MakeMaster(holder, true);
+                MakeMaster(other); MakeOkMaster(master);
+                AliasFromList(slave, l => { TouchMy(l, 1); CellClick(l, "dgv1", 1, 1); });
                 Assert.Equal("TlDataAlias", TWformObject.Run);
                 Assert.Equal("Slave", Field("SELECT [Alias] FROM [Tool] WHERE [ToolID]=@p0", "MA" + slave));
                 Assert.Equal("MA" + master, Field("SELECT [ToolGroup] FROM [Tool] WHERE [ToolID]=@p0", "MA" + slave));
                 Assert.Equal(80m, decimal.Parse(Field("SELECT [LenNoHd] FROM [Tool] WHERE [ToolID]=@p0", "MA" + slave), System.Globalization.CultureInfo.InvariantCulture));
                 Assert.Equal(master, TWformObject.Instance.tool[slave - 1].MasterTn);
+                AliasFromList(hdSlave, l => { Touch(l, 9); CellClick(l, "dgv2", 1, 1); });
+                Assert.Equal("TlHdAliasFrm", TWformObject.Run);
+                Assert.Equal("Slave", Field("SELECT [Alias] FROM [TlHolder] WHERE [TlHdID]=@p0", "MA" + hdSlave));
+                Assert.Equal("MA" + holder, Field("SELECT [ToolGroup] FROM [TlHolder] WHERE [TlHdID]=@p0", "MA" + hdSlave));
             }
             finally
             {
-                myStaticVar.SelTlTypeAct = act;
                 TWformObject.Run = "";
-                DropTool(slave);
-                DropTool(master);
+                foreach (int tn in new[] { hdSlave, slave, hdOther, other, master, holder })
+                    DropTool(tn);
             }
         }
 
@@ -275,14 +280,11 @@ namespace CaldeVo.Tests
         }
 
         #region Helpers
-        /// <summary>A master with data ("OK") and an alias of it made by TWPanelFn.CreateAliasTlOHd (as C2).</summary>
+        /// <summary>A master with data ("OK") and an alias of it made by TWPanelFn.CreateAliasTlOHd (the end of C2).</summary>
         private static void MakeAlias(int master, int slave)
         {
             string act = myStaticVar.SelTlTypeAct;
-            MakeMaster(master);
-            Tool m = TWformObject.Instance.tool[master - 1];
-            m.Dia = 10; m.Length = 80; m.UseStatus = "OK";
-            Exec("UPDATE [Tool] SET [Dia]=10,[Length]=80,[LenNoHd]=80,[UseStatus]='OK' WHERE [ToolID]=@p0", "MA" + master);
+            MakeOkMaster(master);
             Label msg = new Label();
             using (Form host = new Form())
             using (System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort())
@@ -293,6 +295,30 @@ namespace CaldeVo.Tests
             }
             myStaticVar.SelTlTypeAct = act;
             Assert.Equal("", msg.Text);
+        }
+
+        /// <summary>A master as MakeMaster leaves it, with its size saved (status "OK").</summary>
+        private static void MakeOkMaster(int tn)
+        {
+            MakeMaster(tn);
+            Tool m = TWformObject.Instance.tool[tn - 1];
+            m.Dia = 10; m.Length = 80; m.UseStatus = "OK";
+            Exec("UPDATE [Tool] SET [Dia]=10,[Length]=80,[LenNoHd]=80,[UseStatus]='OK' WHERE [ToolID]=@p0", "MA" + tn);
+        }
+
+        /// <summary>Empty slot touched on the wall's list as Master, "alias" chosen, then pick on the list of masters and holders.</summary>
+        private static void AliasFromList(int slot, Action<MasterTlHdListFrm> pick)
+        {
+            using (TWListViewFrm wall = new TWListViewFrm(false))
+            {
+                wall.Show();
+                DataGridView g = Get<DataGridView>(wall, "dgv1");
+                int row = 0;
+                while (Convert.ToInt32(g[(int)WhatColContains.IntegerTn, row].Value) != slot) row++;
+                new Dialogs().On<WarnForm>(w => Touch(w, 1)).On<YesNoSmalFrm>(y => Touch(y, 1)).On<GuideMessage>(m => Touch(m, 1))
+                    .On<MasterTlHdListFrm>(l => { pick(l); if (l.Visible) l.Close(); }).On<PicL4Frm>(f => Touch(f, 0))
+                    .Run(() => CellClick(wall, "dgv1", (int)WhatColContains.ImageToBeShown, row));
+            }
         }
 
         private static void AddPart(string part, int onHand, int min, int max)
@@ -308,23 +334,26 @@ namespace CaldeVo.Tests
                 Exec("DELETE FROM [" + table + "] WHERE [PartNum]=@p0", part);
         }
 
-        /// <summary>A master tool made in an empty slot by the picture page's own save (as C1 ends).</summary>
-        private static void MakeMaster(int tn)
+        /// <summary>A master tool (or a holder, as TlTypeSel's track holder area sets it) made in an
+        /// empty slot by the picture page's own save (as C1 ends).</summary>
+        private static void MakeMaster(int tn, bool holder = false)
         {
-            AddToolPic("1_1_1", "Drill1.jpg", "Test drill", "Drill", "");
+            string pic = holder ? "9_1_1" : "1_1_1";
+            AddToolPic(pic, holder ? "Hd9.jpg" : "Drill1.jpg", holder ? "Collet Holder" : "Test drill", holder ? "Holder" : "Drill", "");
             string act = myStaticVar.SelTlTypeAct;
             myStaticVar.SelTlTypeAct = "CreatMstTl";
+            TlTypeSel.CreateTlHolder = holder;
             try
             {
-                using (PicL4Frm f = new PicL4Frm(tn.ToString(), tn, "1_1_1", 0))
+                using (PicL4Frm f = new PicL4Frm(tn.ToString(), tn, pic, 0))
                 {
                     f.Show();
                     ProgramFixture.Touch(f, f.RectArray[0]);
                     Assert.True(f.SelectAct, Msg(f));
                 }
             }
-            finally { myStaticVar.SelTlTypeAct = act; }
-            Assert.Equal("Master", Field("SELECT [Alias] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
+            finally { myStaticVar.SelTlTypeAct = act; TlTypeSel.CreateTlHolder = false; }
+            Assert.Equal("Master", Field(holder ? "SELECT [Alias] FROM [TlHolder] WHERE [TlHdID]=@p0" : "SELECT [Alias] FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn));
         }
 
         private static TlData OpenTlData(int tn)
@@ -391,7 +420,8 @@ namespace CaldeVo.Tests
         private static void DropTool(int tn)
         {
             foreach (string table in new[] { "Tool", "MstTlData", "CompBanner", "ToolCarbDetail", "TlAssembly", "WearOffset", "TlHolder" })
-                try { Exec("DELETE FROM [" + table + "] WHERE [ToolID]=@p0", "MA" + tn); } catch (SqlException) { }
+                foreach (string column in new[] { "ToolID", "TlHdID" })
+                    try { Exec("DELETE FROM [" + table + "] WHERE [" + column + "]=@p0", "MA" + tn); } catch (SqlException) { }
             TWformObject.Instance.tool[tn - 1] = new Tool();
             TWformObject.Instance.tool[tn - 1].CopyDataFromTool(TWformObject.Instance.EmptyTool);
         }

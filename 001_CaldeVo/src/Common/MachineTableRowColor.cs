@@ -91,8 +91,14 @@ namespace CaldeVo.Common
                 // to the system highlight.
                 dgv1.CurrentRow.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Khaki;
 
-                if (dgv1.EditingPanel != null)
-                { dgv1.EditingPanel.BackColor = System.Drawing.Color.Khaki;             }
+                // Mono's DataGridView has no EditingPanel (it throws NotImplementedException); the
+                // colour is cosmetic, so the row change goes on without it.
+                try
+                {
+                    if (dgv1.EditingPanel != null)
+                    { dgv1.EditingPanel.BackColor = System.Drawing.Color.Khaki;             }
+                }
+                catch (NotImplementedException) { }
                 if (dgv1.EditingControl != null)
                 { dgv1.EditingControl.BackColor = System.Drawing.Color.Khaki;           }
 
