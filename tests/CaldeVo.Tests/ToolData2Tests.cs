@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using CaldeVo.Common;
 using CaldeVo.ToolStatus;
 using Xunit;
+using Dialogs = CaldeVo.Tests.TestKit.Dialogs;
 
 namespace CaldeVo.Tests
 {
@@ -37,8 +38,8 @@ namespace CaldeVo.Tests
                      "VALUES(@p0,@p1,'CM40','T6 drill',0.5,2,'OK','','Dr_1.jpg','Drilling',1,0)", "C" + cn, cn);
                 SQLFunctions.InputCMTlData();
                 TlHdFrm page = OpenHolder(hn);
-                Driver d = new Driver();
-                d.Step<CMTlListViewFrm>(f => f.GetType().GetMethod("AssgnCTFn", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { cn }));
+                Dialogs d = new Dialogs();
+                d.On<CMTlListViewFrm>(f => f.GetType().GetMethod("AssgnCTFn", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { cn }));
                 d.Run(() => ProgramFixture.Touch(page, ((MyRectangle[])Get(page, "myRectArray"))[0]));
                 Assert.Equal("TlData", TWformObject.Run);
                 Assert.Equal("C" + cn, Field("SELECT [CMTlID] FROM [TlAssembly] WHERE [TlHdID]=@p0", "MA" + hn));
@@ -146,10 +147,10 @@ namespace CaldeVo.Tests
                     ProgramFixture.Touch(sel, sel.RectArray[0]);
                 }
                 DialogResult dr = DialogResult.None;
-                Driver d = new Driver();
-                d.Step<ShankWarn5Frm>(f => Invoke(f, "Rect0ClickFN", false));
-                d.Step<ExtensionProfSelFrm>(f => ProgramFixture.Touch(f, f.RectArray[4]));
-                d.Step<ExtProfEditFrm>(f =>
+                Dialogs d = new Dialogs();
+                d.On<ShankWarn5Frm>(f => Invoke(f, "Rect0ClickFN", false));
+                d.On<ExtensionProfSelFrm>(f => ProgramFixture.Touch(f, f.RectArray[4]));
+                d.On<ExtProfEditFrm>(f =>
                 {
                     ProgramFixture.Touch(f, f.RectArray[11]);
                     ((TextBox)Get(f, "NewValueDia")).Text = "1";
@@ -157,7 +158,7 @@ namespace CaldeVo.Tests
                     Invoke(f, "No8BttnFn", false);
                     ProgramFixture.Touch(f, f.RectArray[0]);
                 });
-                d.Step<ExtensionProfSelFrm>(f => ProgramFixture.Touch(f, f.RectArray[0]));
+                d.On<ExtensionProfSelFrm>(f => ProgramFixture.Touch(f, f.RectArray[0]));
                 d.Run(() => dr = ShankWarn5Frm.Show(new CMTool(), holder, "0.25", "0.5", "Shank Diameter", "Shank Diameter", 1));
                 ext = Field("SELECT [PfName] FROM [HolderExtProfile] WHERE [TlHdID]=@p0", "MA" + hn);
                 Assert.Equal(Path.GetFileNameWithoutExtension(hdFile) + "ext1.DXF", ext);
@@ -194,8 +195,8 @@ namespace CaldeVo.Tests
                 using (InstallCarbide page = new InstallCarbide(tn))
                 {
                     page.Show();
-                    Driver d = new Driver();
-                    d.Step<YesNoForm>(f => ProgramFixture.Touch(f, ((MyRectangle[])Get(f, "RectArray"))[0]));
+                    Dialogs d = new Dialogs();
+                    d.On<YesNoForm>(f => ProgramFixture.Touch(f, ((MyRectangle[])Get(f, "RectArray"))[0]));
                     d.Run(() => ProgramFixture.Touch(page, page.RectArray[2]));
                     Assert.Equal("8", Field("SELECT [OnHand] FROM [ToolCarb] WHERE [PartNum]=@p0", part));
                 }
@@ -302,58 +303,6 @@ namespace CaldeVo.Tests
         }
 
         private static string Msg(Form f) { return ((Label)Get(f, "MsgLab")).Text; }
-
-        /// <summary>Plays the user on the modal pages a job opens: each step waits for its form
-        /// and is posted, so a step that opens a dialog does not hold the timer.</summary>
-        private sealed class Driver
-        {
-            private readonly Queue<KeyValuePair<Type, Action<Form>>> steps = new Queue<KeyValuePair<Type, Action<Form>>>();
-            public void Step<T>(Action<T> act) where T : Form
-            {
-                steps.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
-            }
-            public void Run(Action start)
-            {
-                Timer t = new Timer { Interval = 50 };
-                DateTime end = DateTime.Now.AddSeconds(8);
-                string stuck = null;
-                Form last = null;
-                t.Tick += (s, e) =>
-                {
-                    if (DateTime.Now > end)
-                    {
-                        for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-                        {
-                            Form f = Application.OpenForms[i];
-                            if (!f.Visible) continue;
-                            stuck += f.GetType().Name + "[" + (f is MyBaseForm ? Msg(f) : "") + "] ";
-                            f.BeginInvoke((MethodInvoker)f.Close);
-                            end = DateTime.Now.AddSeconds(2);
-                            return;
-                        }
-                    }
-                    if (steps.Count == 0) return;
-                    for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-                    {
-                        Form f = Application.OpenForms[i];
-                        if (f.GetType() == steps.Peek().Key && f.Visible)
-                        {
-                            if (f == last) return;   // the same page again: wait until it is back on top
-                            Action<Form> act = steps.Dequeue().Value;
-                            last = f;
-                            f.BeginInvoke((MethodInvoker)(() => { last = f; act(f); last = null; }));
-                            return;
-                        }
-                        if (f.Visible) return;
-                    }
-                };
-                t.Start();
-                try { start(); }
-                finally { t.Stop(); t.Dispose(); }
-                Assert.Null(stuck);
-                Assert.Empty(steps);
-            }
-        }
 
         private static int Exec(string sql, params object[] args) { return ExecOn(myStaticVar.ConnStrTWMDB, sql, args); }
 

@@ -12,6 +12,7 @@ using CaldeVo.Common;
 using CaldeVo.Settings;
 using CaldeVo.ToolTransfer;
 using Xunit;
+using Dialogs = CaldeVo.Tests.TestKit.Dialogs;
 using Pty = CaldeVo.Tests.TestKit.Pty;
 
 namespace CaldeVo.Tests
@@ -112,50 +113,6 @@ namespace CaldeVo.Tests
             }
         }
 
-        /// <summary>Plays the dialogs a job opens, one step per expected form, each posted (not run in the tick).</summary>
-        private sealed class Driver
-        {
-            private readonly Queue<KeyValuePair<Type, Action<Form>>> steps = new Queue<KeyValuePair<Type, Action<Form>>>();
-            public Driver Step<T>(Action<T> act) where T : Form
-            {
-                steps.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
-                return this;
-            }
-            public void Run(Action start)
-            {
-                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
-                DateTime end = DateTime.Now.AddSeconds(8);
-                string stuck = null;
-                t.Tick += (s, e) =>
-                {
-                    for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-                    {
-                        Form f = Application.OpenForms[i];
-                        if (!f.Visible) continue;
-                        if (steps.Count > 0 && f.GetType() == steps.Peek().Key)
-                        {
-                            Action<Form> act = steps.Dequeue().Value;
-                            end = DateTime.Now.AddSeconds(8);
-                            f.BeginInvoke((MethodInvoker)(() => act(f)));
-                            return;
-                        }
-                        if (DateTime.Now > end && f.Modal)
-                        {
-                            stuck += f.GetType().Name + "[" + Msg(f) + "] ";
-                            f.BeginInvoke((MethodInvoker)f.Close);
-                            end = DateTime.Now.AddSeconds(2);
-                            return;
-                        }
-                    }
-                };
-                t.Start();
-                try { start(); }
-                finally { t.Stop(); t.Dispose(); }
-                Assert.Null(stuck);
-                Assert.Empty(steps);
-            }
-        }
-
         private static object Invoke(object target, string method, params object[] args)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)
@@ -196,7 +153,7 @@ namespace CaldeVo.Tests
         /// <summary>Picks wall tools on the wall picker that Select opens; the placement screen takes them over when it comes back (Activated).</summary>
         private static void Pick(TlPlacement f, params int[] tools)
         {
-            new Driver().Step<CaldeVo.ToolStatus.TWListViewFrm>(w =>
+            new Dialogs().On<CaldeVo.ToolStatus.TWListViewFrm>(w =>
             {
                 foreach (int t in tools) Cell(w, "dgv1", 0, t - 1);
                 TestKit.TouchPanel(w, "TWheadpanel_Click", Rects(w)[(int)CaldeVo.ToolStatus.MovRect.ToolSel]);
@@ -206,7 +163,7 @@ namespace CaldeVo.Tests
         /// <summary>A non-system drill (length 40, dia 6) made on the NST screen the placement screen opens.</summary>
         private static void MakeNst(TlPlacement f)
         {
-            new Driver().Step<EditNonSysTlFrm>(n =>
+            new Dialogs().On<EditNonSysTlFrm>(n =>
             {
                 ProgramFixture.Touch(n, n.RectArray[4]);                   // Drill
                 Invoke(n, "ToolDia_Click", null, EventArgs.Empty);         // length and diameter page
@@ -309,7 +266,7 @@ namespace CaldeVo.Tests
                 shop.Mach.MaxTlLen = 51m;                                      // tool 3 is 53 long
                 Pick(f, 3);
                 string warned = null;
-                new Driver().Step<CaldeVo.JobControl.OversizeTlWarnFrm>(w => { warned = w.GetType().Name; w.Close(); })
+                new Dialogs().On<CaldeVo.JobControl.OversizeTlWarnFrm>(w => { warned = w.GetType().Name; w.Close(); })
                     .Run(() => ProgramFixture.Touch(f, f.RectArray[15]));
                 Assert.NotNull(warned);
                 Assert.Equal("", Grid(f, "dgv1")[1, 0].Value);
@@ -380,7 +337,7 @@ namespace CaldeVo.Tests
                 Assert.Equal("Please input and save tool diameter first!", Msg(n));
                 Assert.True(n.Visible);
                 Field<TextBox>(n, "NewValueLen").Text = "400";
-                new Driver().Step<CaldeVo.JobControl.OversizeTlWarnFrm>(w => w.Close())
+                new Dialogs().On<CaldeVo.JobControl.OversizeTlWarnFrm>(w => w.Close())
                     .Run(() => ProgramFixture.Touch(n, n.RectArray[0]));
                 Assert.Equal(40m, n.myNst.Len);
                 n.Close();
@@ -396,7 +353,7 @@ namespace CaldeVo.Tests
             {
                 MakeNst(f);
                 string refused = null;
-                new Driver().Step<OffsetLocationFrm>(o =>
+                new Dialogs().On<OffsetLocationFrm>(o =>
                 {
                     Field<TextBox>(o, "NewValue").Text = "3";
                     ProgramFixture.Touch(o, o.RectArray[0]);
@@ -425,8 +382,8 @@ namespace CaldeVo.Tests
                 {
                     string tool1 = null, nst = null;
                     decimal lenBefore = 0, lenAfter = 0;
-                    new Driver()
-                        .Step<TlChangerFrm>(c =>
+                    new Dialogs()
+                        .On<TlChangerFrm>(c =>
                         {
                             DataGridView g = Grid(c, "dgv1");
                             tool1 = g[2, 0].Value + "/" + g[3, 0].Value;
@@ -434,13 +391,13 @@ namespace CaldeVo.Tests
                             lenBefore = Convert.ToDecimal(g[5, 2].Value);
                             Cell(c, "dgv1", 1, 2);
                         })
-                        .Step<EditNonSysTlFrm>(n =>
+                        .On<EditNonSysTlFrm>(n =>
                         {
                             Field<TextBox>(n, "NewValueLen").Text = "35";
                             ProgramFixture.Touch(n, n.RectArray[0]);
                             ProgramFixture.Touch(n, n.RectArray[3]);
                         })
-                        .Step<TlChangerFrm>(c =>
+                        .On<TlChangerFrm>(c =>
                         {
                             lenAfter = Convert.ToDecimal(Grid(c, "dgv1")[5, 2].Value);
                             ProgramFixture.Touch(c, c.RectArray[3]);
@@ -502,10 +459,10 @@ namespace CaldeVo.Tests
                 {
                     f.Show();
                     Cell(f, "dgv1", 0, 0);
-                    new Driver().Step<WarnForm>(w => ProgramFixture.Touch(w, Rects(w)[0]))
+                    new Dialogs().On<WarnForm>(w => ProgramFixture.Touch(w, Rects(w)[0]))
                         .Run(() => ProgramFixture.Touch(f, f.RectArray[0]));
                     Assert.Equal("", pty.Received());
-                    new Driver().Step<WarnForm>(w => ProgramFixture.Touch(w, Rects(w)[1]))
+                    new Dialogs().On<WarnForm>(w => ProgramFixture.Touch(w, Rects(w)[1]))
                         .Run(() => ProgramFixture.Touch(f, f.RectArray[0]));
                     Assert.Contains("G10 L1 P1 R5.", pty.Received());
                     f.Close();
@@ -527,10 +484,10 @@ namespace CaldeVo.Tests
                 using (MTUFrm f = new MTUFrm())
                 {
                     f.Show();
-                    new Driver()
-                        .Step<WarnForm>(w => ProgramFixture.Touch(w, Rects(w)[1]))
-                        .Step<ResetAllTl007Frm>(r => { content = Field<RichTextBox>(r, "richTextBox1").Text; Invoke(r, "SendClick"); })
-                        .Step<YesNoSmalFrm>(y => Invoke(y, "Rect0ClickFN"))
+                    new Dialogs()
+                        .On<WarnForm>(w => ProgramFixture.Touch(w, Rects(w)[1]))
+                        .On<ResetAllTl007Frm>(r => { content = Field<RichTextBox>(r, "richTextBox1").Text; Invoke(r, "SendClick"); })
+                        .On<YesNoSmalFrm>(y => Invoke(y, "Rect0ClickFN"))
                         .Run(() => ProgramFixture.Touch(f, f.RectArray[12]));
                 }
                 Assert.Equal(0, Convert.ToInt32(One("SELECT [ToolNum] FROM [MachinePocket] WHERE [CNCID]='MA1' AND [PocketNum]=1")));
@@ -555,9 +512,9 @@ namespace CaldeVo.Tests
                 using (TlSetting f = new TlSetting())
                 {
                     f.Show();
-                    Driver d = new Driver();
-                    if (!myStaticVar.RptNotRtnTl && myStaticVar.TlLifeOn) d.Step<YesNoSmalFrm>(y => Invoke(y, "Rect1ClickFN"));
-                    d.Step<WarnForm>(w => ProgramFixture.Touch(w, Rects(w)[1]))
+                    Dialogs d = new Dialogs();
+                    if (!myStaticVar.RptNotRtnTl && myStaticVar.TlLifeOn) d.On<YesNoSmalFrm>(y => Invoke(y, "Rect1ClickFN"));
+                    d.On<WarnForm>(w => ProgramFixture.Touch(w, Rects(w)[1]))
                         .Run(() => ProgramFixture.Touch(f, Rects(f, "myRectArray")[3]));
                     Assert.Equal("", Msg(f));
                 }
