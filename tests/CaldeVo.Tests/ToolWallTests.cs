@@ -219,6 +219,39 @@ namespace CaldeVo.Tests
             }
         }
 
+        // B1: a Kern wall (MachTaper.TWType) opens from the main page; the pointer on a slot shows its tooltip and the program stays up.
+        [Fact]
+        public void B1_KernWallShowsTheSlotToolTip()
+        {
+            string run = TWformObject.Run, view = myStaticVar.TWView;
+            AddTool(5, "Endmill 1/2", 0.5m, 3.25m);
+            Exec("UPDATE [MachTaper] SET [TWType]='Kern' WHERE [MachTlType]='MA'");
+            try
+            {
+                myStaticVar.TWView = "IconView";
+                TWformObject.Run = "MainForm";
+                using (MyBaseForm m = Next()) { m.Show(); Touch(m, 4); }
+                Assert.Equal("KernPanelFrm", TWformObject.Run);
+                using (MyBaseForm k = Next())
+                {
+                    k.Show();
+                    Assert.True(Until(() => Form.ActiveForm == k));
+                    Button tn5 = Get<Button[]>(k, "BttnArray")[4];
+                    ToolTip tip = Get<ToolTip>(k, "TWtoolTip");
+                    Call(tn5, "OnMouseEnter", EventArgs.Empty); // the wall sets the slot's tip
+                    Call(tn5, "OnMouseEnter", EventArgs.Empty); // the tip starts its timer
+                    Assert.True(Until(() => Get<Control>(tip, "tooltip_window").Visible)); // Mono's tip window, after the timer's tick
+                    Assert.Contains("Name: Endmill 1/2", tip.GetToolTip(tn5));
+                }
+            }
+            finally
+            {
+                TWformObject.Run = run; myStaticVar.TWView = view;
+                Exec("UPDATE [MachTaper] SET [TWType]='Standard' WHERE [MachTlType]='MA'");
+                RemoveTool(5);
+            }
+        }
+
         // B3: the search centre lists the wall's tools of a chosen type and opens the one touched.
         [Fact]
         public void B3_SearchCentreFindsToolsByTypeAndOpensOne()

@@ -104,6 +104,10 @@ namespace CaldeVo.ToolStatus
             this.holdTlImgPanel.SuspendLayout();
             this.SuspendLayout();
             // 
+            // TWtoolTip
+            // 
+            this.TWtoolTip.AutomaticDelay = 500;
+            // 
             // TWRightpanel
             // 
             this.TWRightpanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
