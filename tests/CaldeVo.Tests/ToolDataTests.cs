@@ -103,7 +103,8 @@ namespace CaldeVo.Tests
         private const string FdSpdLog = "Save feed _1200.5_ and speed _8000_ of tool _MA304_%";
 
         // C3: feed and speed saved from TlData's feed/speed page, with their EventLog line under the
-        // tool's number; length and diameter typed on TlData and saved.
+        // tool's number (a letter in either box shows the error, as on TlData); length and diameter
+        // typed on TlData and saved.
         [Fact]
         public void C3_EditMasterLengthAndDiameter()
         {
@@ -114,6 +115,12 @@ namespace CaldeVo.Tests
                 TlData page = OpenTlData(tn);
                 new Dialogs().On<FeedSpeed>(f =>
                 {
+                    foreach (string box in new[] { "FeedTxt", "SpeedTxt" })
+                    {
+                        Get<Label>(f, "MsgLab").Text = "";
+                        Text(f, box, "12x");
+                        Assert.Equal("Input string was not in a correct format.", Msg(f));
+                    }
                     Text(f, "FeedTxt", "1200.5");
                     Text(f, "SpeedTxt", "8000");
                     Touch(f, 0);

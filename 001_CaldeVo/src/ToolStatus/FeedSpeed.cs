@@ -141,13 +141,15 @@ namespace CaldeVo.ToolStatus
         {
             if (myFunctionModel.ChkDotTextBoxEx(sender) || !myFunctionModel.ChkCommaInputForDecimal(FeedTxt))
                 return;
-            NewFeed = myConvertor.ToDecimal(FeedTxt.Text);
+            try { NewFeed = myConvertor.ToDecimal(FeedTxt.Text); }
+            catch (Exception ex) { MsgLab.Text = ex.Message; }
             UpdateSavePic();
         }
 
         private void SpeedTxt_TextChanged(object sender, EventArgs e)
         {
-            NewSpeed = myConvertor.ToInt32(SpeedTxt.Text);
+            try { NewSpeed = myConvertor.ToInt32(SpeedTxt.Text); }
+            catch (Exception ex) { MsgLab.Text = ex.Message; }
             UpdateSavePic();
         }
 
