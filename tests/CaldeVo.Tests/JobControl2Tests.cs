@@ -126,20 +126,27 @@ namespace CaldeVo.Tests
             /// F4 as a user goes: program 1 and Next on JobSelect (no part height), automatic
             /// pockets and Next, each tool installed and Next, Send on SAM007Frm (export, or over
             /// COM12 and "transfer OK"), then the editor as the form loop opens it for SAM007Frm.
+            /// With a part height, a job whose tools all sit in their pockets goes from pocket
+            /// selection straight on to SAM007Frm.
             /// </summary>
-            public GcodeEditorFrm Editor()
+            public GcodeEditorFrm Editor(string height = "")
             {
                 JobSelect.MachNo = M;
                 using (JobSelect js = new JobSelect())
                 {
                     js.Show();
                     Call(Get<Label>(js, "JobLabel1"), "OnClick", EventArgs.Empty);
-                    new Dialogs().On<PartHeightWkOffsetFrm>(f => TouchAt(f, f.RectArray[0], -647)).Run(() => Touch(js, 0));
+                    new Dialogs().On<PartHeightWkOffsetFrm>(f => { Get<TextBox>(f, "PartHeightBox").Text = height; TouchAt(f, f.RectArray[0], -647); }).Run(() => Touch(js, 0));
                 }
                 Assert.Equal(typeof(PktSelection).Name, TWformObject.Run);
-                using (PktSelection ps = new PktSelection()) { ps.Show(); Touch(ps, 19); TouchMy(ps, 0); }
-                Assert.Equal(typeof(SAMTlPlace).Name, TWformObject.Run);
-                using (SAMTlPlace tp = new SAMTlPlace())
+                using (PktSelection ps = new PktSelection())
+                {
+                    ps.Show();
+                    if (height == "") { Touch(ps, 19); TouchMy(ps, 0); }
+                    else Assert.True(Until(() => TWformObject.Run == typeof(SAM007Frm).Name), Msg(ps));
+                }
+                Assert.Equal(height == "" ? typeof(SAMTlPlace).Name : typeof(SAM007Frm).Name, TWformObject.Run);
+                if (height == "") using (SAMTlPlace tp = new SAMTlPlace())
                 {
                     tp.Show();
                     DataGridView tools = Get<DataGridView>(tp, "dgv2");
@@ -264,6 +271,29 @@ namespace CaldeVo.Tests
                 Assert.DoesNotContain("TW", code);
                 Assert.Contains("(INSTALL TW7 INTO T1)", File.ReadAllText(Path.Combine(job.Export, "O007.TXT")));
                 Assert.Equal(7, Convert.ToInt32(One("SELECT ToolNum FROM MachinePocket WHERE CNCID = @p0 AND PocketNum = 1", CNC)));
+            }
+        }
+
+        // F4 again, with a part height, after the program started anew: the job's first
+        // traditional setup left tools 7 and 8 in pockets 4 and 9 and wrote those pockets into
+        // the master code; the program calls the tools there, with their offsets.
+        [Fact]
+        public void F4_SetUpAgainWithPartHeight()
+        {
+            using (Job job = new Job(fx.RunFolder, false))
+            {
+                Exec("UPDATE Machine SET JobSetupMthd = 'Tradition', JobProgram = '001' WHERE CNCID = @p0", CNC);
+                foreach (int t in new[] { 7, 8 }) Exec("UPDATE MachinePocket SET ToolNum = @p1, CurrJobUse = 1, OriJobTn = @p1 WHERE CNCID = @p0 AND PocketNum = @p2", CNC, t, t == 7 ? 4 : 9);
+                Exec("INSERT INTO MachG54G59Data (CNCID, Gcmd, cmdActive, X, Y) VALUES (@p0, 'G54', 1, 1.5, -2)", CNC);
+                SQLFunctions.InputMachData("MA");
+                File.WriteAllText(Path.Combine(job.Dir, "F4JOB-1.SAM"), myFunctionModel.AddTimestamp("%\nO1001\nTW7<!-4--> M06\nG43 H01 Z1.\nTW8<!-9--> M06\nG43 H03 Z1.\nM30\n%\n", "Haas Mill"));
+                PktSelection.MachPktTlJbtlList.Clear();
+                using (GcodeEditorFrm ed = job.Editor("25"))
+                {
+                    string code = Get<RichTextBox>(ed, "richTextBox2").Text;
+                    Assert.Contains("T4 M06\nG43 H4 Z1.\nT9 M06\nG43 H9 Z1.", code);
+                    Assert.Contains("HEIGHT = 25", File.ReadAllText(Path.Combine(job.Export, "O007.TXT")));
+                }
             }
         }
 

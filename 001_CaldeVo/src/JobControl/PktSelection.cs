@@ -476,6 +476,7 @@ namespace CaldeVo.JobControl
             if (myConvertor.ToInt32(RequiredPocketCount.Text) == 0 && TnPnPairChangedMsg()=="")
             {
                 returnF = true;
+                AddDataToMachPktTlJbtlList();
                 if (addWKOffset == true)
                 {
                     progressBar1.Visible = true;
