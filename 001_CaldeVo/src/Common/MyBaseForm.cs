@@ -448,7 +448,7 @@ namespace CaldeVo.Common
             // 
             // TWtoolTip
             // 
-            this.TWtoolTip.AutomaticDelay = 0;
+            this.TWtoolTip.AutomaticDelay = 500;
             // 
             // saveJobTime
             // 

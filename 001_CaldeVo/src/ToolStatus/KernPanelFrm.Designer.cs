@@ -104,10 +104,6 @@ namespace CaldeVo.ToolStatus
             this.holdTlImgPanel.SuspendLayout();
             this.SuspendLayout();
             // 
-            // TWtoolTip
-            // 
-            this.TWtoolTip.AutomaticDelay = 500;
-            // 
             // TWRightpanel
             // 
             this.TWRightpanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
