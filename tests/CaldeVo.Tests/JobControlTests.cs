@@ -87,8 +87,9 @@ namespace CaldeVo.Tests
             finally { RemoveMach(); TWformObject.Run = run; }
         }
 
-        // F2: Browse → JbFoldSel (the folder with its last finished date) → pick the folder → parts
-        // and material; JobSelect then lists the folder's programs by sequence number.
+        // F2: Browse → JbFoldSel (the folder, finished twice, with its last finished date) → pick
+        // the folder → parts and material; JobSelect then lists the folder's programs by sequence
+        // number.
         [Fact]
         public void F2_ChooseJobFolderAndPrograms()
         {
@@ -96,7 +97,7 @@ namespace CaldeVo.Tests
             try
             {
                 SetUpMach();
-                Exec("INSERT INTO JobHistory (ID, JobDate, FinishDate, Qty, TotalTime, MachineID, JobFolder, Controller) VALUES ('F2a', '2024-05-06', '2024-05-07', 1, 60, @p0, 'F2JOB', 'HAAS')", CNC);
+                Exec("INSERT INTO JobHistory (ID, JobDate, FinishDate, Qty, TotalTime, MachineID, JobFolder, Controller) VALUES ('F2a', '2024-05-06', '2024-05-07', 1, 60, @p0, 'F2JOB', 'HAAS'), ('F2b', '2023-12-12', '12/13/2023', 1, 60, @p0, 'F2JOB', 'HAAS')", CNC);
                 JobSelect.MachNo = M;
                 JobSelect.CallClassType = "SAM8";
                 using (JobSelect form = new JobSelect())

@@ -917,14 +917,14 @@ namespace CaldeVo.JobControl
         }
 
         /// <summary>
-        /// Returns the Min of FinishDate over history rows for this folder whose MachineID starts
+        /// Returns the Max of FinishDate over history rows for this folder whose MachineID starts
         /// with the chosen machine and tool type text. No matching rows yield DBNull, which shows
         /// as an empty date.
         /// </summary>
         private string GetTWIGJbLastFinishedDate(string jobName)
         {
             StringBuilder SQLCmd = new StringBuilder();
-            SQLCmd.Append("SELECT Min([FinishDate]) FROM [dbo].[");
+            SQLCmd.Append("SELECT Max([FinishDate]) FROM [dbo].[");
             SQLCmd.Append("JobHistory");
             SQLCmd.AppendLine("]");
             SQLCmd.Append("WHERE [JobFolder] ='");
@@ -1038,7 +1038,7 @@ namespace CaldeVo.JobControl
         private string GetJbLastFinishedDate(string jobName)
         {
             StringBuilder SQLCmd = new StringBuilder();
-            SQLCmd.Append("SELECT Min([FinishDate]) FROM [dbo].[");
+            SQLCmd.Append("SELECT Max([FinishDate]) FROM [dbo].[");
             SQLCmd.Append("JobHistory");
             SQLCmd.AppendLine("]");
             SQLCmd.Append("WHERE [JobFolder] ='");
