@@ -516,6 +516,50 @@ namespace CaldeVo.Tests
             }
         }
 
+        // F16 again after the program started anew: sheet 1 of a TWIG folder left tools 7 and 8
+        // in pockets 4 and 9, both marked for the job; sheet 2 needs only tool 7. Set up with a
+        // part height, it goes from pocket selection straight on to the O007 and marks only
+        // pocket 4 as the job's, as it does without a part height.
+        [Fact]
+        public void F16_SetUpSheetAgainWithPartHeight()
+        {
+            using (Job job = new Job(fx.RunFolder, false))
+            {
+                string dir = Run("C:/SAM/Jobs/Mill/MA/TWIG/F16TWIG");
+                try
+                {
+                    Exec("UPDATE Machine SET TWIGsetup = 1, JobSetupMthd = 'Tradition', ActiveFolder = 'F16TWIG', JobProgram = '001' WHERE CNCID = @p0", CNC);
+                    foreach (int t in new[] { 7, 8 }) Exec("UPDATE MachinePocket SET ToolNum = @p1, CurrJobUse = 1, OriJobTn = @p1 WHERE CNCID = @p0 AND PocketNum = @p2", CNC, t, t == 7 ? 4 : 9);
+                    Exec("INSERT INTO MachG54G59Data (CNCID, Gcmd, cmdActive, X, Y) VALUES (@p0, 'G54', 1, 1.5, -2)", CNC);
+                    SQLFunctions.InputMachData("MA");
+                    Directory.CreateDirectory(dir);
+                    File.WriteAllText(Path.Combine(dir, "PLATEA-1.TWSE"), "\r\nOPLATEA\r\n\r\n(Endmill: EM)\r\nTW7<!-4-->M06\r\nG43 H01 Z1.\r\n\r\n(Endmill: EM)\r\nTW8<!-9-->M06\r\nG43 H03 Z1.\r\n\r\nM30\r\n%\r\n");
+                    File.WriteAllText(Path.Combine(dir, "PLATEB-2.TWSE"), "\r\nOPLATEB\r\n\r\n(Endmill: EM)\r\nTW7<!-4-->M06\r\nG43 H01 Z1.\r\n\r\nM30\r\n%\r\n");
+                    PktSelection.MachPktTlJbtlList.Clear();
+                    JobSelect.MachNo = M;
+                    using (JobSelect js = new JobSelect())
+                    {
+                        js.Show();
+                        Tap(Get<Label>(js, "JobLabel2"));
+                        Assert.Equal("PLATEB-2", JobSelect.ProgramFile);
+                        new TestKit.Dialogs().On<PartHeightWkOffsetFrm>(f => { Get<TextBox>(f, "PartHeightBox").Text = "25"; TouchAt(f, f.RectArray[0], -647); }).Run(() => TestKit.Touch(js, 0));
+                    }
+                    Assert.Equal(typeof(PktSelection).Name, TWformObject.Run);
+                    using (PktSelection ps = new PktSelection()) { ps.Show(); Assert.True(Until(() => TWformObject.Run == typeof(SAM007Frm).Name), Msg(ps)); }
+                    using (SAM007Frm s7 = new SAM007Frm())
+                    {
+                        s7.Show();
+                        new TestKit.Dialogs().On<ExportForm>(f => TestKit.Touch(f, 2)).Run(() => TestKit.TouchMy(s7, 0));
+                    }
+                    Assert.Equal(typeof(JobSelect).Name, TWformObject.Run);
+                    Assert.Contains("HEIGHT = 25", File.ReadAllText(Path.Combine(job.Export, "O007.TXT")));
+                    Assert.Equal(1, Convert.ToInt32(One("SELECT CurrJobUse FROM MachinePocket WHERE CNCID = @p0 AND PocketNum = 4", CNC)));
+                    Assert.Equal(0, Convert.ToInt32(One("SELECT CurrJobUse FROM MachinePocket WHERE CNCID = @p0 AND PocketNum = 9", CNC)));
+                }
+                finally { if (Directory.Exists(dir)) Directory.Delete(dir, true); }
+            }
+        }
+
         /// <summary>A touch on a control (box, label), as its Click event comes.</summary>
         private static void Tap(Control c) { Invoke(c, "OnClick", EventArgs.Empty); }
 

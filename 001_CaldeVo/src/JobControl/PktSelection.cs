@@ -533,6 +533,7 @@ namespace CaldeVo.JobControl
             {
                 returnF = true;
                 allTlInMachTWIG = true;
+                AddDataToMachPktTlJbtlList();
                 if (addWKOffset == true)
                 {
                     progressBar1.Visible = true;
