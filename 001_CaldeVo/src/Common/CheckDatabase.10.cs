@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 
@@ -594,8 +595,9 @@ namespace CaldeVo.Common
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sqlcmd.ToString());
                     sqlcmd.Remove(0, sqlcmd.Length);
                     sqlcmd.AppendLine("SELECT [EventDate], [EventTime] FROM [dbo].[EventLog]");
-                    // Updates are sent on separate connections by UpdateTables while this reader
-                    // is still open on its own connection.
+                    // All rows are read and the reader is closed before the updates are sent on
+                    // separate connections by UpdateTables.
+                    List<KeyValuePair<string, string>> rows = new List<KeyValuePair<string, string>>();
                     using(SqlConnection sqlConn = new SqlConnection(myStaticVar.ConnStrTWMDB))
                     {
                         SqlCommand sqlCmd = sqlConn.CreateCommand();
@@ -605,33 +607,37 @@ namespace CaldeVo.Common
                         {
                             while(sqlRdr.Read())
                             {
-                                string Edt = myConvertor.ToString(sqlRdr[0]);
-                                string Ett = myConvertor.ToString(sqlRdr[1]);
-                                // The date and time texts are joined with a space before parsing.
-                                // For example, a date text and a time text become "date time", and
-                                // that combined text is converted as one value.
-                                string ddt = Edt + " " + Ett;
-                                DateTime dt = myConvertor.ToDateTime(ddt);
-                                sqlcmd.Remove(0, sqlcmd.Length);
-                                sqlcmd.Append("UPDATE [dbo].[");
-                                sqlcmd.Append("EventLog");
-                                sqlcmd.Append("] SET [EventDT] = '");
-                                // The DateTime is appended using the current culture's format, and
-                                // SQL Server then has to parse that text back into datetime.
-                                sqlcmd.Append(dt);
-                                // Rows are matched by their date and time text, so every row with
-                                // the same pair gets the same EventDT. Doubling the quotes keeps
-                                // any apostrophe in the text from ending the SQL string early.
-                                sqlcmd.Append("' WHERE [EventDate]= '");
-                                sqlcmd.Append((Edt ?? string.Empty).Replace("'", "''"));
-                                sqlcmd.Append("' AND [EventTime] ='");
-                                sqlcmd.Append((Ett ?? string.Empty).Replace("'", "''"));
-                                sqlcmd.Append("'");
-                                SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sqlcmd.ToString());
+                                rows.Add(new KeyValuePair<string, string>(myConvertor.ToString(sqlRdr[0]), myConvertor.ToString(sqlRdr[1])));
                             }
                             sqlRdr.Close();
                         }
                         sqlConn.Close();
+                    }
+                    foreach(KeyValuePair<string, string> row in rows)
+                    {
+                        string Edt = row.Key;
+                        string Ett = row.Value;
+                        // The date and time texts are joined with a space before parsing.
+                        // For example, a date text and a time text become "date time", and
+                        // that combined text is converted as one value.
+                        string ddt = Edt + " " + Ett;
+                        DateTime dt = myConvertor.ToDateTime(ddt);
+                        sqlcmd.Remove(0, sqlcmd.Length);
+                        sqlcmd.Append("UPDATE [dbo].[");
+                        sqlcmd.Append("EventLog");
+                        sqlcmd.Append("] SET [EventDT] = '");
+                        // The DateTime is appended in the ISO 8601 format, which SQL Server
+                        // parses the same way regardless of language or date format settings.
+                        sqlcmd.Append(dt.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture));
+                        // Rows are matched by their date and time text, so every row with
+                        // the same pair gets the same EventDT. Doubling the quotes keeps
+                        // any apostrophe in the text from ending the SQL string early.
+                        sqlcmd.Append("' WHERE [EventDate]= '");
+                        sqlcmd.Append((Edt ?? string.Empty).Replace("'", "''"));
+                        sqlcmd.Append("' AND [EventTime] ='");
+                        sqlcmd.Append((Ett ?? string.Empty).Replace("'", "''"));
+                        sqlcmd.Append("'");
+                        SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sqlcmd.ToString());
                     }
 
                     DropCol("EventLog", "EventTime");
