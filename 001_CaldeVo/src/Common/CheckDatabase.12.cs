@@ -102,6 +102,8 @@ namespace CaldeVo.Common
                     // between this copy and the DROP. CONVERT turns each int into its text form,
                     // for example 42 becomes '42'. ToolGroup is converted the same way.
                     stringBuilder.AppendLine("SELECT CONVERT(nvarchar(50), ToolID), ToolNum, Name, Dia, Length, UseStatus, Description, Picture, Alias, CONVERT(nvarchar(50), ToolGroup), MachTlType, ConsumableType, AssignConsumable, ToolType, Username FROM dbo.Tool WITH (HOLDLOCK TABLOCKX)')");
+                    // A failed copy, e.g. a NULL Alias, rolls the rebuild back so Tool is not dropped.
+                    stringBuilder.AppendLine("IF @@ERROR <> 0 BEGIN IF @@TRANCOUNT > 0 ROLLBACK RETURN END");
 
                     // Every foreign key that points at Tool must be removed before Tool can be
                     // dropped, because SQL Server refuses to drop a referenced table. Each of
