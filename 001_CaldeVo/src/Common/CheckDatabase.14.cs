@@ -257,6 +257,7 @@ namespace CaldeVo.Common
                 if (resultDataType == "int")
                 {
                     cmd1.Remove(0, cmd1.Length);
+                    cmd1.AppendLine("SET XACT_ABORT ON");
                     cmd1.AppendLine("BEGIN TRANSACTION");
                     cmd1.AppendLine("CREATE TABLE dbo.Tmp_TlAssembly");
                     cmd1.AppendLine("(");
@@ -307,6 +308,7 @@ namespace CaldeVo.Common
                     cmd1.AppendLine(") ON UPDATE  CASCADE ");
                     cmd1.AppendLine("ON DELETE  CASCADE ");
                     cmd1.AppendLine("COMMIT");
+                    cmd1.AppendLine("SET XACT_ABORT OFF");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, cmd1.ToString());
                 }
 
