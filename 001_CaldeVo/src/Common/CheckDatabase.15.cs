@@ -166,7 +166,7 @@ namespace CaldeVo.Common
                     // If the statement deleted several rows, the variable is assigned from one of
                     // them.
                     SB.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    SB.AppendLine("delete from [dbo].[DrillAngle] where [ID] = @TlID;");
+                    SB.AppendLine("delete from [dbo].[DrillAngle] where [ID] in (select d.ToolID from deleted d);");
 
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SB.ToString());
                 }
@@ -191,7 +191,7 @@ namespace CaldeVo.Common
                     SB.AppendLine("AS");
                     SB.AppendLine("declare @TlID nvarchar(50);");
                     SB.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    SB.AppendLine("delete from [dbo].[DrillAngle] where [ID] = @TlID;");
+                    SB.AppendLine("delete from [dbo].[DrillAngle] where [ID] in (select d.ToolID from deleted d);");
 
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SB.ToString());
                 }
@@ -216,7 +216,7 @@ namespace CaldeVo.Common
                     SB.AppendLine("AS");
                     SB.AppendLine("declare @TlID nvarchar(50);");
                     SB.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    SB.AppendLine("delete from [dbo].[DrillAngle] where [ID] = @TlID;");
+                    SB.AppendLine("delete from [dbo].[DrillAngle] where [ID] in (select d.ToolID from deleted d);");
 
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SB.ToString());
                 }
@@ -392,11 +392,11 @@ namespace CaldeVo.Common
 
                 SBToolHd.Remove(0, SBToolHd.Length);
                 // The self-join on TlNum and MachTlType returns every holder ID not starting with
-                // M whose number and type pair occurs in the table. DISTINCT keeps each ID to one
+                // M whose number and type pair occurs in another row. DISTINCT keeps each ID to one
                 // delete.
                 SBToolHd.AppendLine("SELECT DISTINCT [T1].[TlHdID] FROM [dbo].[TlHolder] AS [T1]");
                 SBToolHd.AppendLine("INNER JOIN [dbo].[TlHolder] AS [T2]");
-                SBToolHd.AppendLine("ON [T1].[TlNum] = [T2].[TlNum] AND [T1].[MachTlType] = [T2].[MachTlType]");
+                SBToolHd.AppendLine("ON [T1].[TlNum] = [T2].[TlNum] AND [T1].[MachTlType] = [T2].[MachTlType] AND [T1].[TlHdID] <> [T2].[TlHdID]");
                 SBToolHd.AppendLine("WHERE [T1].[TlHdID] NOT LIKE 'M%'");
 
                 using (SqlConnection cn = new SqlConnection(myStaticVar.ConnStrTWMDB))
@@ -713,22 +713,28 @@ namespace CaldeVo.Common
                 SB.AppendLine("ON  [HPN].[PfName] = [TlHdPf].[PfName] AND [HPN].[Type] >0 AND [HPN].[Value] >0");
 
                 // If two profile rows give one TlHdID, the insert breaks PK_HdShankType and the
-                // whole statement fails. That error is caught in this method, so the tool-side
-                // copy below still runs.
-                SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SB.ToString());
-
-                SB.Remove(0, SB.Length);
+                // whole statement fails, while the tool-side copy in the same batch still runs.
+                // The error is then thrown here and passed on, so the caller keeps the HdProfName
+                // columns.
                 SB.AppendLine("INSERT INTO [dbo].[TlHdShankType]([ToolID],[Type],[Value])");
                 SB.AppendLine("SELECT [TlPf].[ToolID],[HPN].[Type],[HPN].[Value]");
                 SB.AppendLine("FROM [dbo].[TlProfile] AS [TlPf]");
                 SB.AppendLine("INNER JOIN [HdProfName] AS [HPN]");
                 SB.AppendLine("ON  [HPN].[PfName] = [TlPf].[PfName] AND [HPN].[Type] >0 AND [HPN].[Value] >0");
 
-                SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, SB.ToString());
+                // UpdateTables only traces errors, so the batch is run here where they throw.
+                using (SqlConnection cn = new SqlConnection(myStaticVar.ConnStrTWMDB))
+                {
+                    SqlCommand cmd = cn.CreateCommand();
+                    cmd.CommandText = SB.ToString();
+                    cn.Open();
+                    cmd.ExecuteNonQuery();
+                }
             }
             catch (Exception exc)
             {
                 myFunctionModel.TraceLineMsg(exc.Message);
+                throw;
             }
         }
 
