@@ -80,7 +80,7 @@ namespace CaldeVo.Common
                     // The value comes from the deleted pseudo-table, which holds the rows removed
                     // by the statement that fired the trigger.
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[ConsumChgDate] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[ConsumChgDate] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -191,7 +191,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[RplaneVal] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[RplaneVal] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -213,7 +213,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[RplaneVal] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[RplaneVal] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -240,7 +240,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[RplaneVal] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[RplaneVal] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -300,7 +300,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @myCNCID nvarchar(50);");
                     strCmd.AppendLine("select @myCNCID = d.CNCID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[SmtPartHeight] where [CNCID] = @myCNCID;");
+                    strCmd.AppendLine("delete from [dbo].[SmtPartHeight] where [CNCID] in (select d.CNCID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -362,7 +362,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[TapRvsTimeSpd] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[TapRvsTimeSpd] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -384,7 +384,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[TapRvsTimeSpd] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[TapRvsTimeSpd] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -406,7 +406,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[TapRvsTimeSpd] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[TapRvsTimeSpd] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -469,7 +469,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[StepDrillAutoSpeed] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[StepDrillAutoSpeed] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -491,7 +491,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[StepDrillAutoSpeed] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[StepDrillAutoSpeed] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -513,7 +513,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[StepDrillAutoSpeed] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[StepDrillAutoSpeed] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -575,7 +575,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[DrillChipBreak] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[DrillChipBreak] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -597,7 +597,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[DrillChipBreak] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[DrillChipBreak] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -619,7 +619,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[DrillChipBreak] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[DrillChipBreak] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -645,9 +645,9 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @MtrlID nvarchar(50);");
                     // PMaterialID is int in DrillChipBreak but is read into an nvarchar variable
-                    // here. The comparison in the delete below converts it back implicitly.
+                    // here. The delete below compares against the deleted PMaterialID values directly.
                     strCmd.AppendLine("select @MtrlID = d.PMaterialID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[DrillChipBreak] where [PMaterialID] = @MtrlID;");
+                    strCmd.AppendLine("delete from [dbo].[DrillChipBreak] where [PMaterialID] in (select d.PMaterialID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -744,7 +744,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[ChamfMillData] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[ChamfMillData] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -766,7 +766,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[ChamfMillData] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[ChamfMillData] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
@@ -788,7 +788,7 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("AS");
                     strCmd.AppendLine("declare @TlID nvarchar(50);");
                     strCmd.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strCmd.AppendLine("delete from [dbo].[ChamfMillData] where [ToolID] = @TlID;");
+                    strCmd.AppendLine("delete from [dbo].[ChamfMillData] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strCmd.ToString());
                 }
             }
