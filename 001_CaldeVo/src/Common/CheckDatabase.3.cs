@@ -77,6 +77,11 @@ namespace CaldeVo.Common
                     // name that is already in use.
                     strC.AppendLine("DROP TABLE dbo.RapidFeed");
                     strC.AppendLine("EXECUTE sp_rename N'dbo.Tmp_RapidFeed', N'RapidFeed', 'OBJECT' ");
+                    strC.AppendLine("ALTER TABLE dbo.RapidFeed ADD CONSTRAINT");
+                    strC.AppendLine("PK_RapidFeed PRIMARY KEY CLUSTERED ");
+                    strC.AppendLine("(");
+                    strC.AppendLine("ToolID");
+                    strC.AppendLine(") WITH( STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON [PRIMARY]");
                     strC.AppendLine("COMMIT");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
@@ -106,7 +111,7 @@ namespace CaldeVo.Common
                     // The ToolID comes from the deleted pseudo-table of the delete statement that
                     // fired the trigger.
                     strC.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[RapidFeed] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[RapidFeed] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
@@ -124,7 +129,7 @@ namespace CaldeVo.Common
                     strC.AppendLine("AS");
                     strC.AppendLine("declare @TlID nvarchar(50);");
                     strC.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[RapidFeed] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[RapidFeed] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
@@ -142,7 +147,7 @@ namespace CaldeVo.Common
                     strC.AppendLine("AS");
                     strC.AppendLine("declare @TlID nvarchar(50);");
                     strC.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[RapidFeed] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[RapidFeed] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
@@ -201,7 +206,7 @@ namespace CaldeVo.Common
                     strC.AppendLine("AS");
                     strC.AppendLine("declare @TlID nvarchar(50);");
                     strC.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[TlClearance] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[TlClearance] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
@@ -219,7 +224,7 @@ namespace CaldeVo.Common
                     strC.AppendLine("AS");
                     strC.AppendLine("declare @TlID nvarchar(50);");
                     strC.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[TlClearance] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[TlClearance] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
@@ -237,7 +242,7 @@ namespace CaldeVo.Common
                     strC.AppendLine("AS");
                     strC.AppendLine("declare @TlID nvarchar(50);");
                     strC.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[TlClearance] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[TlClearance] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
@@ -260,7 +265,7 @@ namespace CaldeVo.Common
                     // TlAssembly rows are matched through their TlHdID column, which is compared
                     // against TlClearance.ToolID.
                     strC.AppendLine("select @TlID = d.TlHdID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[TlClearance] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[TlClearance] where [ToolID] in (select d.TlHdID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
@@ -350,7 +355,7 @@ namespace CaldeVo.Common
                     strC.AppendLine("AS");
                     strC.AppendLine("declare @TlID nvarchar(50);");
                     strC.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[FMDiaPercent] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[FMDiaPercent] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
@@ -368,7 +373,7 @@ namespace CaldeVo.Common
                     strC.AppendLine("AS");
                     strC.AppendLine("declare @TlID nvarchar(50);");
                     strC.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[FMDiaPercent] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[FMDiaPercent] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
@@ -386,7 +391,7 @@ namespace CaldeVo.Common
                     strC.AppendLine("AS");
                     strC.AppendLine("declare @TlID nvarchar(50);");
                     strC.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strC.AppendLine("delete from [dbo].[FMDiaPercent] where [ToolID] = @TlID;");
+                    strC.AppendLine("delete from [dbo].[FMDiaPercent] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strC.ToString());
                 }
             }
