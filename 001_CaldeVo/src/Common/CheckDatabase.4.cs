@@ -106,13 +106,12 @@ namespace CaldeVo.Common
                     sb.AppendLine("AS");
                     sb.AppendLine("declare @pfname nvarchar(30);");
                     sb.AppendLine("declare @newpfname nvarchar(30);");
-                    sb.AppendLine("select @pfname = d.PfName from deleted d;");
                     // The deleted name minus its last four characters becomes a prefix pattern, so
                     // every ExtProfName row that shares that stem is removed. For example,
-                    // 'HD12-A001' (9 characters) gives 'HD12-' + '%'. Only one value from the
-                    // deleted rows is read into @pfname.
-                    sb.AppendLine("SET @newpfname = SUBSTRING(@pfname,1,LEN(@pfname)-4) + '%';");
-                    sb.AppendLine("delete from [dbo].[ExtProfName] where [PfName] LIKE @newpfname;");
+                    // 'HD12-A001' (9 characters) gives 'HD12-' + '%'. Every row in deleted is
+                    // matched this way.
+                    sb.AppendLine("delete e from [dbo].[ExtProfName] e inner join deleted d");
+                    sb.AppendLine("on e.[PfName] LIKE SUBSTRING(d.PfName,1,LEN(d.PfName)-4) + '%';");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sb.ToString());
                 }
             }
