@@ -484,7 +484,7 @@ namespace CaldeVo.Common
                 {
                     sbCmd.Remove(0, sbCmd.Length);
                     sbCmd.Append("CREATE TABLE [dbo].[TlAssembly](");
-                    sbCmd.Append("[TlHdID] [nvarchar](50) NOT NULL,");
+                    sbCmd.Append("[TlHdID] [int] NOT NULL,");
                     sbCmd.Append("[CMTlID] [nvarchar](50) NOT NULL,");
                     sbCmd.Append("[Length] [numeric](18, 4) NULL,");
                     sbCmd.Append("[UseStatus] [nvarchar](30) NULL,");
@@ -496,14 +496,14 @@ namespace CaldeVo.Common
                     sbCmd.Append("[TlHdID] ASC");
                     sbCmd.Append(")WITH (PAD_INDEX = OFF, IGNORE_DUP_KEY = OFF) ON [PRIMARY]");
                     sbCmd.Append(") ON [PRIMARY]");
-                    // The foreign key requires TlHolder; TlAssembly.TlHdID is nvarchar while
-                    // TlHolder.TlHdID is int.
+                    // The foreign key requires TlHolder; TlAssembly.TlHdID and TlHolder.TlHdID
+                    // are both int.
                     sbCmd.AppendLine("BEGIN TRANSACTION");
-                    sbCmd.Append("ALTER TABLE [dbo].[TlAssembly]  WITH CHECK ADD CONSTRAINT [FK_TlAssembly_TlHolder] FOREIGN KEY([TlHdID])");
-                    sbCmd.Append("REFERENCES [dbo].[TlHolder] ([TlHdID])");
-                    sbCmd.Append("ON UPDATE CASCADE");
-                    sbCmd.Append("ON DELETE CASCADE");
-                    sbCmd.Append("ALTER TABLE [dbo].[TlAssembly] CHECK CONSTRAINT [FK_TlAssembly_TlHolder]");
+                    sbCmd.AppendLine("ALTER TABLE [dbo].[TlAssembly]  WITH CHECK ADD CONSTRAINT [FK_TlAssembly_TlHolder] FOREIGN KEY([TlHdID])");
+                    sbCmd.AppendLine("REFERENCES [dbo].[TlHolder] ([TlHdID])");
+                    sbCmd.AppendLine("ON UPDATE CASCADE");
+                    sbCmd.AppendLine("ON DELETE CASCADE");
+                    sbCmd.AppendLine("ALTER TABLE [dbo].[TlAssembly] CHECK CONSTRAINT [FK_TlAssembly_TlHolder]");
                     sbCmd.AppendLine("COMMIT");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sbCmd.ToString());
                 }
@@ -570,6 +570,11 @@ namespace CaldeVo.Common
                 // were missing the second drop would throw, and the catch would log it.
                 if (SQLFunctions.ChkTrueFalse(ChkColExistCmd("TlHolder", "CompanyLogo")))
                 {
+                    sbCmd.Remove(0, sbCmd.Length);
+                    sbCmd.AppendLine("INSERT INTO [dbo].[TlHdBanner]([TlHdID],[CompanyLogo],[Banner])");
+                    sbCmd.AppendLine("SELECT h.[TlHdID],h.[CompanyLogo],h.[Banner] FROM [dbo].[TlHolder] h");
+                    sbCmd.AppendLine("WHERE NOT EXISTS (SELECT 1 FROM [dbo].[TlHdBanner] b WHERE b.[TlHdID] = h.[TlHdID])");
+                    SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sbCmd.ToString());
                     DropCol("TlHolder", "CompanyLogo");
                     DropCol("TlHolder", "Banner");
                 }
