@@ -91,11 +91,11 @@ namespace CaldeVo.Common
                     strBld.Remove(0, strBld.Length);
                     // This copy runs only while Tool still has CompanyLogo, and the columns are
                     // dropped right after, so on later starts the copy is skipped. Rows whose
-                    // CompanyLogo is NULL or '' are not copied, and their Banner value is lost
-                    // when the column is dropped.
+                    // CompanyLogo and Banner are both NULL or '' are not copied, as they hold
+                    // nothing to keep.
                     strBld.AppendLine("INSERT INTO [dbo].[CompBanner]([ToolID],[CompanyLogo],[Banner]) ");
                     strBld.AppendLine("SELECT [ToolID],[CompanyLogo],[Banner]");
-                    strBld.AppendLine("FROM [dbo].[Tool] WHERE ([CompanyLogo] IS NOT NULL) AND ([CompanyLogo] !='') ");
+                    strBld.AppendLine("FROM [dbo].[Tool] WHERE (([CompanyLogo] IS NOT NULL) AND ([CompanyLogo] !='')) OR (([Banner] IS NOT NULL) AND ([Banner] !='')) ");
                     // CompBanner is keyed on ToolID and Tool gives at most one row per ToolID, so
                     // this insert cannot add duplicates unless CompBanner already holds rows for
                     // those tools.
