@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -108,6 +109,7 @@ namespace CaldeVo.Common
                     // Each int ID becomes text, for example 42 becomes '42'. Existing keys stay
                     // unique under the new primary key.
                     sbCmd.AppendLine("SELECT CONVERT(nvarchar(50), ID), JobDate, Qty, TotalTime, MachineID, Operator, JobFolder, Material, FinishDate FROM dbo.JobHistory WITH (HOLDLOCK TABLOCKX)')");
+                    sbCmd.AppendLine("IF @@ERROR <> 0 BEGIN IF @@TRANCOUNT > 0 ROLLBACK RETURN END");
                     sbCmd.AppendLine("DROP TABLE dbo.JobHistory");
                     // After the rename, the primary key is added under its old name, since the
                     // PK_JobHistory of the dropped table no longer exists.
@@ -223,10 +225,9 @@ namespace CaldeVo.Common
 
                     // Initialize new col with exiting data
                     sbCmd.Remove(0, sbCmd.Length);
-                    // today.Date is appended through the current culture's ToString, for example
-                    // "31/01/2024 00:00:00". SQL Server must be able to parse that format, or the
-                    // UPDATE fails and is only traced.
-                    sbCmd.Append("UPDATE [dbo].[Tool] SET [TlChgDate] ='").Append(today.Date).Append("'").AppendLine();
+                    // today.Date is appended in the culture independent yyyyMMdd format, which
+                    // SQL Server parses the same way under any language setting.
+                    sbCmd.Append("UPDATE [dbo].[Tool] SET [TlChgDate] ='").Append(today.Date.ToString("yyyyMMdd", CultureInfo.InvariantCulture)).Append("'").AppendLine();
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sbCmd.ToString());
                 }
             }
@@ -486,9 +487,9 @@ namespace CaldeVo.Common
                     sbCmd.AppendLine("COMMIT");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sbCmd.ToString());
 
-                    // Logo files are deleted only when AssignLogo is first added. GetFiles throws
-                    // if the folder is missing, which skips every later Machine step in this pass.
-                    string[] fileNames = System.IO.Directory.GetFiles("C:\\SAM\\User Machine Logo\\", "*.jpg");
+                    // Logo files are deleted only when AssignLogo is first added. A missing folder
+                    // means there are no files to delete.
+                    string[] fileNames = System.IO.Directory.Exists("C:\\SAM\\User Machine Logo\\") ? System.IO.Directory.GetFiles("C:\\SAM\\User Machine Logo\\", "*.jpg") : new string[0];
                     foreach (string fi in fileNames)
                     {
                         File.Delete(fi);
