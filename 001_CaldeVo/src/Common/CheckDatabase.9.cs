@@ -283,6 +283,9 @@ namespace CaldeVo.Common
                     sb.AppendLine("MachTlType,");
                     sb.AppendLine("MachNo");
                     sb.AppendLine(") WITH( STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON [PRIMARY]");
+                    // Duplicate pairs roll the Machine rebuild back and end the batch, so CNCID
+                    // stays int and the conversion is tried again on the next start.
+                    sb.AppendLine("IF @@ERROR <> 0 BEGIN IF @@TRANCOUNT > 0 ROLLBACK RETURN END");
 
 
                     sb.AppendLine("COMMIT");
