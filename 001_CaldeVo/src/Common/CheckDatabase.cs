@@ -483,9 +483,9 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     // @TlID holds a single ToolID, taken from the deleted pseudo-table. The delete
-                    // below matches only that one value.
+                    // below matches every ToolID in the deleted pseudo-table.
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[ShortOfTl] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[ShortOfTl] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
@@ -542,7 +542,7 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[TlLifeSavedFlag] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[TlLifeSavedFlag] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
@@ -614,7 +614,7 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[ConsumEdges] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[ConsumEdges] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
@@ -674,7 +674,7 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[TlLife] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[TlLife] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
@@ -734,7 +734,7 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[TapRepeat] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[TapRepeat] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
@@ -761,7 +761,7 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[TapRepeat] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[TapRepeat] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
@@ -789,7 +789,7 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[TapRepeat] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[TapRepeat] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
@@ -849,7 +849,7 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[DrillCleanFeed] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[DrillCleanFeed] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
@@ -875,7 +875,7 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[DrillCleanFeed] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[DrillCleanFeed] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
@@ -902,7 +902,7 @@ namespace CaldeVo.Common
                     strSQL.AppendLine("AS");
                     strSQL.AppendLine("declare @TlID nvarchar(50);");
                     strSQL.AppendLine("select @TlID = d.ToolID from deleted d;");
-                    strSQL.AppendLine("delete from [dbo].[DrillCleanFeed] where [ToolID] = @TlID;");
+                    strSQL.AppendLine("delete from [dbo].[DrillCleanFeed] where [ToolID] in (select d.ToolID from deleted d);");
                     SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, strSQL.ToString());
                 }
             }
