@@ -98,12 +98,15 @@ namespace CaldeVo.Common
                 {
                     int t = CapitalContent.IndexOf(Timestamp);
                     // Cutting at t + 1 still finds the first bracket pair after the word. A
-                    // missing "[" or "]" makes Substring throw, and nothing here catches it.
+                    // missing or misplaced "[" or "]" leaves the default timestamp.
                     string substring1 = CapitalContent.Substring(t + 1);
                     int p1 = substring1.IndexOf("[");
                     int p2 = substring1.IndexOf("]");
-                    string TimeString = substring1.Substring(p1 + 1, p2 - p1 - 1);
-                    jobTimeStamp = myConvertor.ToDateTime(TimeString);
+                    if (p1 >= 0 && p2 > p1)
+                    {
+                        string TimeString = substring1.Substring(p1 + 1, p2 - p1 - 1);
+                        jobTimeStamp = myConvertor.ToDateTime(TimeString);
+                    }
                 }
 
                 // The class matches "W", "|" or "C", so text such as "T|5" also matches.
