@@ -126,15 +126,15 @@ namespace CaldeVo.Common
             sb.Append(SqlText(myStaticVar.MachTlTypeChosen));
             sb.Append("' AND [UseStatus] LIKE 'M");
             sb.Append(this.MachNo);
-            sb.Append("%'");
+            sb.Append("T%'");
             SF.GetTnList(lstTN, sb.ToString());
             List<int> lstTNinMach = new List<int>();
             string cmd;
             cmd = this.CmdFixTlInMach(this.MachNo);
             SF.GetTnList(lstTNinMach, cmd);
-            // With no fixed pockets the Tool pass is skipped. The TlAssembly pass below still runs
-            // against the empty list.
-            if (lstTNinMach.Count > 0)
+            // With no fixed pockets both the Tool pass and the TlAssembly pass below run against
+            // the empty list.
+            if (lstTN.Count > 0)
             {
                 StringBuilder sbList = new StringBuilder();
                 foreach (int tn in lstTN)
@@ -163,7 +163,7 @@ namespace CaldeVo.Common
             sb.Append(SqlText(myStaticVar.MachTlTypeChosen));
             sb.Append("' AND [TA].[UseStatus] LIKE 'M");
             sb.Append(this.MachNo);
-            sb.Append("%' AND [TH].[TlHdID] = [TA].[TlHdID]");
+            sb.Append("T%' AND [TH].[TlHdID] = [TA].[TlHdID]");
             SF.GetTnList(lstTN, sb.ToString());
             if (lstTN.Count > 0)
             {
