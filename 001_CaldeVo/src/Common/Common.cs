@@ -84,9 +84,10 @@ namespace CaldeVo.Common
                     
                     if(result==ErrorCodes.NO_ERROR)
                      {
-                         // The same NETRESOURCE object is overwritten by each entry and then
-                         // passed down as the parent, so after a recursive call returns its fields
-                         // describe the last child, not this entry.
+                         // Each entry is read into a new NETRESOURCE object and then passed down
+                         // as the parent, so after a recursive call returns its fields still
+                         // describe this entry.
+                         pRsrc = new NETRESOURCE();
                          Marshal.PtrToStructure(sBuffer,pRsrc); 
                          if (path.Equals(""))
                          {
