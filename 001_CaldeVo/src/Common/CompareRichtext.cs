@@ -91,9 +91,9 @@ namespace CaldeVo.Common
                 while (result1 == -1)
                 {
                     startLn1 = startLn1 + 1;
-                    // Uses >= so the last line of the window, endLn1, is never tried as a new
-                    // starting line. It can still be found as a match from the other side.
-                    if (startLn1 >= endLn1) {
+                    // Uses > so the last line of the window, endLn1, is still tried as a new
+                    // starting line.
+                    if (startLn1 > endLn1) {
                         break;
                     }
                     searchLnFn(Lines1, Lines2, ref startLn1, startLn2, endLn2, ref result1);
@@ -112,7 +112,7 @@ namespace CaldeVo.Common
                 while (result2 == -1)
                 {
                     startLn2 = startLn2 + 1;
-                    if (startLn2 >= endLn2)
+                    if (startLn2 > endLn2)
                     {
                         break;
                     }
@@ -394,6 +394,13 @@ namespace CaldeVo.Common
                 
                 }
                 else{
+                    string ln1 = startLn1 < Lines1.Length ? Lines1[startLn1].Trim() : "";
+                    string ln2 = startLn2 < Lines2.Length ? Lines2[startLn2].Trim() : "";
+                    File1 = File1 + ln1 + Environment.NewLine;
+                    File2 = File2 + ln2 + Environment.NewLine;
+                    SetRichTextBox1(File1);
+                    SetRichTextBox2(File2);
+
                     if (startLn1 < Lines1.Length)
                     {
                         startLn1 += 1;
