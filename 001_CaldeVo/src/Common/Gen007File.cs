@@ -637,6 +637,11 @@ namespace CaldeVo.Common
             }
             else
             {
+                if (tn == 0)
+                {
+                    return pn;
+                }
+
                 Tool tool = TWformObject.Instance.tool[tn - 1];
 
                 // Only extension-holder tools with a positive offset location redirect the H
@@ -847,7 +852,7 @@ namespace CaldeVo.Common
                         }
                     }
                 }
-                else
+                else if (tn != 0)
                 {
                     decimal lenOffsetV = myFunctionModel.LengthOffsetFn(MachOffset, TWformObject.Instance.tool[tn - 1].Length);
                     LenOffset = lenOffsetV.ToString(myFormat);
@@ -941,7 +946,7 @@ namespace CaldeVo.Common
             // The H value can differ from the pocket. See GetHString.
             sb.Append(pn).Append("; OFFSET H").Append(GetHString(pn, tn, Action)).AppendLine(")");
             
-            if (tn != 30000)
+            if (tn != 30000 && tn != 0)
             {
                 Tool tool = TWformObject.Instance.tool[tn - 1];
                 AddToolDescription(sb, tool.Description);
@@ -962,9 +967,9 @@ namespace CaldeVo.Common
                 GenOffsetText(sb, Action, machine.RmvdTlOffSetZeroOn, machine.Controller, pn, val, val, val, val, OffsetType);
             }
 
-            // Non-system tools always get zero wear. Catalogue tools send their stored wear
-            // values, except that a length-only type zeroes diameter.
-            if (tn == 30000)
+            // Non-system tools and empty pockets always get zero wear. Catalogue tools send their
+            // stored wear values, except that a length-only type zeroes diameter.
+            if (tn == 30000 || tn == 0)
             {
                 if(OffsetType==(int) TypeInputToUploadFormControl.TypeInputToUpload.Length)
                 GenOffsetText(sb, Action, machine.RmvdTlOffSetZeroOn, machine.Controller, GetHString(pn, tn, Action), LenOffset, ZeroStr, ZeroStr, ZeroStr, OffsetType);
@@ -1402,7 +1407,7 @@ namespace CaldeVo.Common
                         {
                             ptp.pn = pn;
                             ptp.tn = tn;
-                            ptp.offsetlocation = TWformObject.Instance.tool[tn - 1].OffsetLocation;
+                            ptp.offsetlocation = tn == 30000 ? myConvertor.ToInt32(GetHString(pn.ToString(), tn, "Installed")) : TWformObject.Instance.tool[tn - 1].OffsetLocation;
                             tlInsertButPktRemove.Add(ptp);
                         }
                     }
@@ -1445,7 +1450,7 @@ namespace CaldeVo.Common
                         {
                             ptp.pn = pn;
                             ptp.tn = instTn;
-                            ptp.offsetlocation = TWformObject.Instance.tool[instTn - 1].OffsetLocation;
+                            ptp.offsetlocation = instTn == 30000 ? myConvertor.ToInt32(GetHString(pn.ToString(), instTn, "Installed")) : TWformObject.Instance.tool[instTn - 1].OffsetLocation;
                             tlInsertButPktRemove.Add(ptp);
                         }
                     }
