@@ -136,6 +136,10 @@ namespace CaldeVo.Common
             {
                 sb.Append("(").Append(TlName);
             }
+            else if (TlNum.Equals(0))
+            {
+                sb.Append("(TW").Append(TlNumstr).Append(" - ").Append(TlName);
+            }
             else
             {
                 Tool tlasgndid = TWformObject.Instance.tool[TlNum - 1];
