@@ -630,9 +630,9 @@ namespace CaldeVo.Common
                         break;
                     }
                 case "Enter":
-                    // Inserts a bare "\n" over the current selection, not "\r\n". Any selected
+                    // Inserts "\r\n" over the current selection. Any selected
                     // text is replaced.
-                    tb.SelectedText = "\n";
+                    tb.SelectedText = "\r\n";
                     break;
                 case "Backspace":
                     PadBaseForm.BackSpaceFn(tb);
