@@ -231,6 +231,8 @@ namespace CaldeVo.Common
                 {
                     // The old row is restored to its unselected colours, such as the plain job
                     // colour or White, before the new row gets its selection colours.
+                    if (OldCurrentRow < dgv1.RowCount)
+                    {
                     if (dgv1[2, OldCurrentRow].Value.Equals(true)) // old Fix Pocket
                     {
                         ChangeRowColor.SetBkColorSelectionBkColor(dgv1, 0, OldCurrentRow, MyColor.FixPocketColor,
@@ -267,6 +269,7 @@ namespace CaldeVo.Common
                                                                        System.Drawing.Color.Khaki);
 
 						}
+                    }
                     }
 
                     if (dgv1[2, currentRow].Value.Equals(true)) // new fix pocket
