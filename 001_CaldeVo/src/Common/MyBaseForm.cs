@@ -126,11 +126,10 @@ namespace CaldeVo.Common
                         {
                             soundP.Play();
                         }
-                        catch
+                        catch (Exception se)
                         {
-                            // Clearing the text raises TextChanged again, which resets oldmsg and
-                            // stops the flashing. A failed sound therefore removes the message.
-                            this.MsgLab.Text = "";
+                            // A failed sound is only traced, so the message stays on screen.
+                            F.TraceLineMsg(se.Message);
                         }
                     }
                 }
@@ -258,6 +257,20 @@ namespace CaldeVo.Common
             {
                 MsgLab.Text = ee.Message;
             }
+        }
+        /// <summary>
+        /// Runs work on the UI thread: from a serial port's thread it is posted (BeginInvoke does not
+        /// wait, so it cannot deadlock with the port's Close on form close) and an exception is shown
+        /// on MsgLab; on the UI thread it runs at once and an exception goes to the caller.
+        /// </summary>
+        protected void RunOnUI(MethodInvoker work)
+        {
+            if (InvokeRequired) BeginInvoke((MethodInvoker)delegate
+            {
+                try { work(); }
+                catch (Exception ex) { MsgLab.Text = ex.Message; }
+            });
+            else work();
         }
         protected void CleanUpMsg()
         {
