@@ -220,7 +220,9 @@ namespace CaldeVo.Common
         {
             if (tb.SelectionLength > 0)
             {
-                tb.Text = tb.Text.Replace(tb.SelectedText, "");
+                int selStart = tb.SelectionStart;
+                tb.Text = tb.Text.Remove(selStart, tb.SelectionLength);
+                tb.Select(selStart, 0);
                 return;
             }
             else
