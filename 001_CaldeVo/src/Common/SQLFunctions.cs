@@ -1070,8 +1070,8 @@ namespace CaldeVo.Common
                                 TWformObject.Instance.tool[k].SpdlCool = myConvertor.ToBool(reader[22]);
                                 TWformObject.Instance.tool[k].FloodCool = myConvertor.ToBool(reader[23]);
                                 TWformObject.Instance.tool[k].RapidFeed = myConvertor.ToDecimal(reader[24]);
-                                TWformObject.Instance.tool[k].WearOSDia = myConvertor.ToDecimal(reader[25]);
-                                TWformObject.Instance.tool[k].WearOSLen = myConvertor.ToDecimal(reader[26]);
+                                TWformObject.Instance.tool[k].WearOSLen = myConvertor.ToDecimal(reader[25]);
+                                TWformObject.Instance.tool[k].WearOSDia = myConvertor.ToDecimal(reader[26]);
                                 TWformObject.Instance.tool[k].HdProfile = myConvertor.ToString(reader[27]);
                                 // These rows take the machine type passed in, because the assembly
                                 // row carries none of its own.
@@ -1178,8 +1178,8 @@ namespace CaldeVo.Common
                                 TWformObject.Instance.tool[k].SpdlCool = myConvertor.ToBool(reader[22]);
                                 TWformObject.Instance.tool[k].FloodCool = myConvertor.ToBool(reader[23]);
                                 TWformObject.Instance.tool[k].RapidFeed = myConvertor.ToDecimal(reader[24]);
-                                TWformObject.Instance.tool[k].WearOSDia = myConvertor.ToDecimal(reader[25]);
-                                TWformObject.Instance.tool[k].WearOSLen = myConvertor.ToDecimal(reader[26]);
+                                TWformObject.Instance.tool[k].WearOSLen = myConvertor.ToDecimal(reader[25]);
+                                TWformObject.Instance.tool[k].WearOSDia = myConvertor.ToDecimal(reader[26]);
                                 TWformObject.Instance.tool[k].HdProfile = myConvertor.ToString(reader[27]);
 
                                 TWformObject.Instance.tool[k].MachTlType = MachTlType;
