@@ -13,7 +13,7 @@ namespace CaldeVo.Common
 
         /// <summary>
         /// This result is static and shared by every instance. A dialog closed without either
-        /// button returns the previous call's answer.
+        /// button returns DialogResult.No.
         /// </summary>
         static DialogResult result;
         /// <summary>
@@ -21,6 +21,7 @@ namespace CaldeVo.Common
         /// </summary>
         public static DialogResult Show()
         {
+            result = DialogResult.No;
             YesNoForm myForm = new YesNoForm();
             myForm.ShowDialog();
             myForm.Dispose();
