@@ -40,12 +40,13 @@ namespace CaldeVo.Common
         }
 
         /// <summary>
-        /// Shared across every call and dialog and never reset. Closing without a button returns
-        /// the previous answer.
+        /// Shared across every call and dialog and set to No before each dialog. Closing without a
+        /// button returns No, or None for the prompts whose No answer goes ahead.
         /// </summary>
         static DialogResult result;
         public static DialogResult Show(string callID)
         {
+            result = (callID == "RtnAllNtRtndTools" || callID == "TurnOffAdvanced") ? DialogResult.None : DialogResult.No;
             YesNoSmalFrm myForm = new YesNoSmalFrm(callID);
             myForm.ShowDialog();
             myForm.Dispose();
@@ -53,6 +54,7 @@ namespace CaldeVo.Common
         }
         public static DialogResult Show(string callID, string oripn, string newpn)
         {
+            result = DialogResult.No;
             YesNoSmalFrm myForm = new YesNoSmalFrm(callID, oripn, newpn);
             myForm.ShowDialog();
             myForm.Dispose();
@@ -60,6 +62,7 @@ namespace CaldeVo.Common
         }
         public static DialogResult Show(string callID, string msg)
         {
+            result = DialogResult.No;
             YesNoSmalFrm myForm = new YesNoSmalFrm(callID, msg);
             myForm.ShowDialog();
             myForm.Dispose();
@@ -167,7 +170,7 @@ namespace CaldeVo.Common
         }
         /// <summary>
         /// For "ProgCorrupted", Rect0 does nothing, so No is the only way out. That keeps the
-        /// result at No, or at a stale value if the dialog is closed some other way.
+        /// result at No, also if the dialog is closed some other way.
         /// </summary>
         protected override void Rect0ClickFN()
         {
