@@ -266,11 +266,14 @@ namespace CaldeVo.Common
                     ratio = Convert.ToSingle(Value, N);
                 if (Code == 41)
                 {
-                    // When the major-axis end point has X not above zero, 180 is added to the
-                    // parameter angle, so the angles are measured from the positive X direction of
-                    // the screen rather than along the axis vector.
+                    // When the major-axis end point has X below zero, 180 is added to the
+                    // parameter angle, and when X is zero, 90 or -90 by the sign of Y, so the
+                    // angles are measured from the positive X direction of the screen rather than
+                    // along the axis vector.
                     if (EndPoint.X > 0)
                         S_Ang = (float)(Convert.ToSingle(Value, N) * 180 / Math.PI);
+                    else if (EndPoint.X == 0)
+                        S_Ang = (float)(Convert.ToSingle(Value, N) * 180 / Math.PI) + (EndPoint.Y > 0 ? 90 : -90);
                     else
                         S_Ang = (float)(Convert.ToSingle(Value, N) * 180 / Math.PI) + 180;
                 }
@@ -278,6 +281,8 @@ namespace CaldeVo.Common
                 {
                     if (EndPoint.X > 0)
                         E_Ang = (float)(Convert.ToSingle(Value, N) * 180 / Math.PI);
+                    else if (EndPoint.X == 0)
+                        E_Ang = (float)(Convert.ToSingle(Value, N) * 180 / Math.PI) + (EndPoint.Y > 0 ? 90 : -90);
                     else
                         E_Ang = (float)(Convert.ToSingle(Value, N) * 180 / Math.PI) + 180;
                 }
