@@ -664,6 +664,10 @@ namespace CaldeVo.Common
             {	//if the addorDel is Del,delete the current char. I met a error that is exception out of Index, so I add "&RTB1.Text.Length>cp".
                 i = cp;
             }
+            if (rtb.Text.Length == 0 || (addorDel.Equals("Del") && cp >= rtb.Text.Length))
+            {
+                return edit;
+            }
             while (flag)
             {	// Go determining
                 currentStr = rtb.Text[i].ToString();
@@ -1191,7 +1195,7 @@ namespace CaldeVo.Common
 
         public static void ClearJbTimerData()
         {
-            for (int i = 0; i < TWformObject.Instance.jobTimer.Length; i++)
+            for (int i = 0; i < TWformObject.Instance.jobTimer[myStaticVar.MachGroupChosen].Length; i++)
             {
                 CopyJobTimer(ref TWformObject.Instance.jobTimer[myStaticVar.MachGroupChosen][i], TWformObject.Instance.EmptyJobTimer);
             }
@@ -2098,6 +2102,10 @@ namespace CaldeVo.Common
                     int indexOfN = code.IndexOf("\n");
                     code = code.Substring(indexOfN + 1);
                 }
+                else
+                {
+                    code = "";
+                }
                 if (prefixStr2.Contains("\n"))
                 {
                     int indexOfN = prefixStr2.LastIndexOf("\n");
@@ -2139,12 +2147,13 @@ namespace CaldeVo.Common
                     sb.Append(str);
                     sb.Append(timestampStr);
                     sb.Append(code);
-                    break;
+                    return sb.ToString();
                 }
                 sb.Append(prefixStr1);
                 sb.Append(str);
                 m = rgO.Match(code);
             }
+            sb.Append(code);
             return sb.ToString();
         }
 
