@@ -254,12 +254,14 @@ namespace CaldeVo.Consumables
                 // Each Append here adds no line break, so the WHERE, the ORDER BY and anything
                 // after them must keep a leading space or separator to stay separate tokens in the
                 // SQL text.
-                cmdstr.Append("ORDER BY [SP].[OrderDate] DESC");                        //Display in descending order
+                cmdstr.Append(" ORDER BY [SP].[OrderDate] DESC");                        //Display in descending order
                 using (SqlDataAdapter da = new SqlDataAdapter(cmdstr.ToString(), cn))
                 {
                     // Columns are declared before Fill so both quantities sort as numbers and the
                     // date sorts as a date; Fill maps result columns onto these by name.
                     DataTable dt = new DataTable();
+                    // The mm/dd/yyyy date text is converted with the table's locale.
+                    dt.Locale = new System.Globalization.CultureInfo("en-US", false);
                     dt.Columns.Add(new DataColumn("QtyReceived", typeof(int)));
                     dt.Columns.Add(new DataColumn("QtyOrdered", typeof(int)));
                     dt.Columns.Add(new DataColumn("PartNum"));
