@@ -128,6 +128,7 @@ namespace CaldeVo.Consumables
                     }
                     else
                     {
+                        MessagetextBox1.Text = "";
                         string Description = mydgv["Description", RowIndex].Value.ToString();
                         string DescMsg = "Description: " + Description;
                         string ToolInstalled = mydgv["InstalledInTools", RowIndex].Value.ToString();
@@ -433,6 +434,8 @@ namespace CaldeVo.Consumables
                     // fixed types and the grid sorts them by value. Fill maps query columns onto
                     // these by name.
                     DataTable myDT = new DataTable();
+                    // The mm/dd/yyyy date text is converted with the table's locale.
+                    myDT.Locale = new System.Globalization.CultureInfo("en-US", false);
                     myDT.Columns.Add(new DataColumn("QtyReceived", typeof(System.Int32)));
                     myDT.Columns.Add(new DataColumn("QtyOrdered", typeof(System.Int32)));
                     myDT.Columns.Add(new DataColumn("PartNum"));
