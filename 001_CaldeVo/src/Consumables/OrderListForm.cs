@@ -416,9 +416,9 @@ namespace CaldeVo.Consumables
                        {
                             this.MsgLab.Text = "Failed to save data!";  
                        }
-                       // The delete runs even if the insert failed. In that case the message label
-                       // only reports the failure.
-                       if(SQLFunctions.Delete("OrderPart", "OrderID",dgv1["OrderID", i].Value.ToString())<=0)
+                       // The delete runs only if the insert succeeded, so a failed insert leaves
+                       // the row in OrderPart.
+                       else if(SQLFunctions.Delete("OrderPart", "OrderID",dgv1["OrderID", i].Value.ToString())<=0)
                        {
                             this.MsgLab.Text = "Failed to save data!";  
                        }
