@@ -404,7 +404,7 @@ namespace CaldeVo.Consumables
                 sb.AppendLine("[Vendor],[WorkOrderNum],[Bin],[Closeout],CONVERT(VARCHAR(10),[RcvdDate],101) AS [RcvdDate],[Price]");
                 sb.Append("FROM [dbo].[").Append("PastShipment").AppendLine("]");
                 sb.AppendLine("WHERE [PartNum]=@PartNum");
-                sb.Append("ORDER BY [DateOrdered] DESC");
+                sb.Append("ORDER BY [PastShipment].[DateOrdered] DESC");
 
                 using (SqlDataAdapter da = new SqlDataAdapter(sb.ToString(), conn))
                 {
@@ -413,6 +413,8 @@ namespace CaldeVo.Consumables
                     da.SelectCommand.Parameters.AddWithValue("@PartNum", partNo ?? string.Empty);
 
                     DataTable dt = new DataTable();
+                    // The month-first date strings are converted with the table's locale.
+                    dt.Locale = new CultureInfo("en-US", false);
 
                     // These typed columns are declared before Fill so the results land in int,
                     // DateTime and Decimal columns. Their names must match the SELECT aliases and
