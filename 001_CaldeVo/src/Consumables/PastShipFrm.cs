@@ -88,9 +88,9 @@ namespace CaldeVo.Consumables
                 sb.AppendLine("[PartNum],[WorkOrderNum],[Bin],[Closeout],CONVERT(VARCHAR(10),[RcvdDate],101) AS [RcvdDate],[Price]");
                 sb.Append("FROM [dbo].[").Append("PastShipment").AppendLine("]");
                 sb.AppendLine("WHERE [Vendor]=@Vendor");
-                // The sort uses the DateOrdered alias, which here is the mm/dd/yyyy text. Orders
-                // from different years may therefore not come back in date order.
-                sb.Append("ORDER BY [DateOrdered] DESC");
+                // The sort names the table column, not the mm/dd/yyyy text alias, so orders from
+                // different years come back in date order.
+                sb.Append("ORDER BY [PastShipment].[DateOrdered] DESC");
                 using (SqlDataAdapter sda = new SqlDataAdapter(sb.ToString(), conn))
                 {
                     // A null Vendor is sent as an empty string. That way the parameter always has
@@ -100,6 +100,8 @@ namespace CaldeVo.Consumables
                     // then sort as dates and quantities as numbers, not as the text the query
                     // returns from CONVERT.
                     DataTable dt = new DataTable();
+                    // The dates come back as mm/dd/yyyy text, so they are converted with the table's locale.
+                    dt.Locale = new CultureInfo("en-US", false);
                     dt.Columns.Add(new DataColumn("QtyReceived", Type.GetType("System.Int32")));
                     dt.Columns.Add(new DataColumn("QtyOrdered", Type.GetType("System.Int32")));
                     dt.Columns.Add(new DataColumn("DateOrdered", Type.GetType("System.DateTime")));
