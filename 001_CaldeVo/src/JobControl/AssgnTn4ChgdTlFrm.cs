@@ -360,10 +360,10 @@ namespace CaldeVo.JobControl
                 }
                 else
                 {
-                    // This is the same greedy parenthesised-comment split as in ReplaceTlNoFn.
+                    // This is the same lazy parenthesised-comment split as in ReplaceTlNoFn.
                     // Each code piece before a comment is highlighted, and linePos is then moved
                     // past the comment.
-                    String Haas_com_pattern = @"([(]).*([)])";
+                    String Haas_com_pattern = @"([(]).*?([)])";
                     Regex regex_Haascom = new Regex(Haas_com_pattern, RegexOptions.Compiled | RegexOptions.IgnoreCase);
                     Match match_Haascom = regex_Haascom.Match(sline);
                     while (match_Haascom.Success)
@@ -404,7 +404,7 @@ namespace CaldeVo.JobControl
         private void HighlightTnLineSAMSymbol(RichTextBox rtb, ref bool SetFirstTnF, ref int FirstTnPos, bool FirstTnF,
             String sline, string tn, ref int pos)
         {
-            // This match is greedy as well, from the first "<!-" to the last "-->" in the segment.
+            // This match is greedy, from the first "<!-" to the last "-->" in the segment.
             String Haas_com_pattern = @"(<!-).*(-->)";
             Regex regex_Haascom = new Regex(Haas_com_pattern, RegexOptions.Compiled | RegexOptions.IgnoreCase);
             Match match_Haascom = regex_Haascom.Match(sline);
@@ -561,13 +561,13 @@ namespace CaldeVo.JobControl
             // This static flag is raised only while the common wall picker is open, and it is
             // cleared in finally even if the picker throws.
             CaldeVo.Common.myStaticVar.AsgnCMTn4ChgdTlSel = true;
-            SelTWType = CMTW;
             try
             {
                 // A panel count of 0 means there is no common tool wall. No picker is opened and a
                 // message is shown instead.
                 if (myVar.CMTlmaxPanel > 0)
                 {
+                    SelTWType = CMTW;
                     if (myVar.CMTlStyle.Equals("CMListView"))
                     {
                         CaldeVo.ToolStatus.CMTlListViewFrm.CallClassType = this.GetType().Name;
@@ -638,11 +638,10 @@ namespace CaldeVo.JobControl
                 }
                 else
                 {
-                    // The match is greedy, so it spans from the first "(" to the last ")" on the
-                    // line as one comment. Code between two comments therefore stays inside the
-                    // match and is not rewritten. Code before and after the match is rewritten,
-                    // and the comment text is copied through verbatim.
-                    String Haas_com_pattern = @"([(]).*([)])";
+                    // The match is lazy, so each "(" is paired with the nearest following ")" as
+                    // one comment. Code between two comments is therefore rewritten as well, and
+                    // the comment text is copied through verbatim.
+                    String Haas_com_pattern = @"([(]).*?([)])";
                     Regex regex_Haascom = new Regex(Haas_com_pattern, RegexOptions.Compiled | RegexOptions.IgnoreCase);
                     Match match_Haascom = regex_Haascom.Match(sline);
                     while (match_Haascom.Success)
