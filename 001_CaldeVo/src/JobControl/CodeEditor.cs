@@ -210,12 +210,20 @@ namespace CaldeVo.JobControl
 				{
 					Position = rtb.SelectionStart - 1;
 				}
+				else
+				{
+					return;
+				}
 			}
 			else if (addorDel.Equals("Del"))
 			{
-				if (rtb.SelectionStart > 0 && rtb.Text.Length > rtb.SelectionStart)
+				if (rtb.Text.Length > rtb.SelectionStart)
 				{
 					Position = rtb.SelectionStart;
+				}
+				else
+				{
+					return;
 				}
 			}
 
@@ -541,6 +549,7 @@ namespace CaldeVo.JobControl
 					}
 
 					richTextBox1.SelectedText = "\n";
+					UpdateSavePic();
 				}
 				else if (PadRect[0].IsInside(cursorX, cursorY))
 				{
