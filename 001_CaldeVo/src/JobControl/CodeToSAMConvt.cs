@@ -301,11 +301,11 @@ namespace CaldeVo.JobControl
 			// The flag is always cleared in finally, so the shared-wall views act on this screen
 			// only while it is open.
 			myStaticVar.CnvtCMTlCodeSAMSel = true;
-			SelTWType = CMTW;
 			try
 			{
 				if(myStaticVar.CMTlmaxPanel > 0)
 				{
+					SelTWType = CMTW;
 					if(myStaticVar.CMTlStyle.Equals("CMListView")){
 						CMTlListViewFrm frm20 = new CMTlListViewFrm();
 						this.Hide();
@@ -736,19 +736,25 @@ namespace CaldeVo.JobControl
 					// The padded forms are tried first, so a line written as T005 has the whole
 					// token replaced and not just the digits after it.
 					if(line.Contains(Tno00Str)){
-						line = line.Replace(Tno00Str, newTnoStr);
+						line = ReplaceFirst(line, Tno00Str, newTnoStr);
 					}
 					else if(line.Contains(Tno0Str)){
-						line = line.Replace(Tno0Str, newTnoStr);
+						line = ReplaceFirst(line, Tno0Str, newTnoStr);
 					}
 					else if(line.Contains(TnoStr)){
-						line = line.Replace(TnoStr, newTnoStr);
+						line = ReplaceFirst(line, TnoStr, newTnoStr);
 					}
 					else{
 						//never go to this
 					}
 				}
 			}
+		}
+		
+		private static string ReplaceFirst(string text, string oldStr, string newStr)
+		{
+			int at = text.IndexOf(oldStr);
+			return at < 0 ? text : text.Remove(at, oldStr.Length).Insert(at, newStr);
 		}
 		
 		private void ReplaceTlNoFn(int i, RichTextBox rtb, int tn, string newTn)
@@ -784,7 +790,7 @@ namespace CaldeVo.JobControl
 					}
 				}else{
 					//"To avoid changing values in the comments(inside an open and end parens)"
-					String RemarkPattern = @"([(]).*([)])";
+					String RemarkPattern = @"([(]).*?([)])";
 					Regex reg = new Regex(RemarkPattern, RegexOptions.IgnoreCase | RegexOptions.Compiled);
 		            Match m = reg.Match(mLine);
 		            
