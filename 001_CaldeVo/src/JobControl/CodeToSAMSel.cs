@@ -515,14 +515,14 @@ namespace CaldeVo.JobControl
         }
         /// <summary>
         /// Text inside parentheses is kept as it is, and the text outside is passed on for the
-        /// "&lt;!-" check. The pattern is greedy: it covers the first "(" to the last ")" on the
-        /// line.
+        /// "&lt;!-" check. Each "(...)" is one comment, so code between two comments is still
+        /// checked.
         /// </summary>
         private void ReplaceTnWithTWnHaasFn(ref string Codes, string myChar)
         {
             StringBuilder stb = new StringBuilder();
             string tFrntCode = Codes;
-            string ptn = @"([(]).*([)])";
+            string ptn = @"([(]).*?([)])";
             Regex myRegex = new Regex(ptn, RegexOptions.Compiled | RegexOptions.IgnoreCase);
             Match m = myRegex.Match(tFrntCode);
             while (m.Success)
@@ -603,6 +603,10 @@ namespace CaldeVo.JobControl
                 {
                     int tmpIdx = code.IndexOf("\n");
                     code = code.Substring(tmpIdx + 1);
+                }
+                else
+                {
+                    code = "";
                 }
 
                 // upSideStr keeps the earlier complete lines so they can be appended unchanged.
