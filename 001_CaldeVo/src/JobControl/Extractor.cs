@@ -431,13 +431,15 @@ namespace CaldeVo.JobControl
             if (ControllerType.Equals("Fadal 88") == true)
             {
                 // In Fadal 88 code a comment begins at the first "(" or, failing that, at the
-                // first "*". Only text before a marker found past index 0 is rewritten. Otherwise
-                // the line is returned as it is.
+                // first "*". Only text before the marker is rewritten, the whole line when there
+                // is none. A marker at index 0 leaves the line as it is.
                 int startPos = -1;
                 if (line.Contains("("))
                     startPos = line.IndexOf("(");
                 else if (line.Contains("*"))
                     startPos = line.IndexOf("*");
+                if (startPos < 0)
+                    startPos = line.Length;
                 if (startPos > 0)
                 {
                     string str = line.Substring(0, startPos);
@@ -448,9 +450,9 @@ namespace CaldeVo.JobControl
             }
             else
             {
-                // In all other code, parenthesised text is kept as it is. The greedy pattern takes
-                // everything from the first "(" to the last ")" as one comment.
-                string pattern = "([(]).*([)])";
+                // In all other code, parenthesised text is kept as it is. Each "(...)" is one
+                // comment, so code between two comments is still replaced.
+                string pattern = "([(]).*?([)])";
                 Regex build_regex = new Regex(pattern, RegexOptions.Compiled | RegexOptions.IgnoreCase);
                 Match match = build_regex.Match(line);
                 while (match.Success)
@@ -506,6 +508,8 @@ namespace CaldeVo.JobControl
             } while (i <= lineStop);
             if (richTextBoxPreText != richTextBox1.Text)
             {
+                UndoTextList.RemoveRange(IndexUndoList + 1, UndoTextList.Count - IndexUndoList - 1);
+                UndoToolIndx.RemoveRange(IndexUndoList, UndoToolIndx.Count - IndexUndoList);
                 UndoTextList.Add(richTextBox1.Text);
                 UndoToolIndx.Add(JobTnLines[IndexTnLineList]);
                 IndexUndoList = IndexUndoList + 1;
@@ -596,6 +600,8 @@ namespace CaldeVo.JobControl
                     startPos = line.IndexOf("(");
                 else if (line.Contains("*"))
                     startPos = line.IndexOf("*");
+                if (startPos < 0)
+                    startPos = line.Length;
                 if (startPos > 0)
                 {
                     string str = line.Substring(0, startPos); // gcode
@@ -607,7 +613,7 @@ namespace CaldeVo.JobControl
             }
             else
             {
-                string pattern = "([(]).*([)])";
+                string pattern = "([(]).*?([)])";
                 Regex build_regex = new Regex(pattern, RegexOptions.Compiled | RegexOptions.IgnoreCase);
                 Match match = build_regex.Match(line);
                 while (match.Success)
@@ -761,7 +767,7 @@ namespace CaldeVo.JobControl
             // them.
             Tn = JobTWNoList[IndexTnLineList];
             Tool tl = TWformObject.Instance.tool[Tn - 1];
-            if (tl.TlHdAsmby == 2) //CM tool is an tool assembly
+            if ((tl.TlHdAsmby == 2) && (tl.AsgndTn > 0)) //CM tool is an tool assembly
             {
                 ToolWallNum.Text = Tn.ToString() + "(" + tl.AsgndTlID + ")";
                 // An assembly shows the picture of its assigned common tool. comTool is 1-based
