@@ -2298,8 +2298,7 @@ namespace CaldeVo.JobControl
         /// <summary>
         /// Deletes the character left of the caret, but only when it is a digit, a dot or a minus
         /// sign and CheckEditStatus allows the edit. The rest of the G-code, letters included,
-        /// cannot be removed this way. At the start of the text, position stays 0 and the character
-        /// at 0 is tested instead.
+        /// cannot be removed this way. At the start of the text nothing is removed.
         /// </summary>
         private bool BackspaceDelFn(RichTextBox rtb, string addorDel)
         {
@@ -2307,6 +2306,10 @@ namespace CaldeVo.JobControl
             if (addorDel.Equals("Backspace") && rtb.SelectionStart > 0)
             {
                 position = rtb.SelectionStart - 1;
+            }
+            else
+            {
+                return false;
             }
             Regex RepEditIn = new Regex(@"[0-9.-]",
                       RegexOptions.IgnoreCase | RegexOptions.Compiled);
@@ -2408,6 +2411,11 @@ namespace CaldeVo.JobControl
             if (!CheckInputFormat(oldStr))
             {
                 MsgLab.Text = "Input format is wrong.";
+                return;
+            }
+            if (!CheckInputFormat(newStr))
+            {
+                MsgLab.Text = "Replacement value format is wrong.";
                 return;
             }
 
