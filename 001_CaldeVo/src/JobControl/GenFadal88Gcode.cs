@@ -315,6 +315,10 @@ namespace CaldeVo.JobControl
                     O_BracketRight_Str = O_BracketRight_Str.Substring(0, nIdx);
                     code = code.Substring(nIdx + 1);
                 }
+                else
+                {
+                    code = "";
+                }
                 if (LeftStr.Contains("\r\n"))
                 {
                     int idx;
@@ -404,9 +408,8 @@ namespace CaldeVo.JobControl
                         lastIdx = M06Idx;
                     }
                     else { lastIdx = M6Idx; }
-                    // An M6 at position 0 is never split off, which would loop forever on that
-                    // text.
-                    if (lastIdx > 0)
+                    // An M6 at position 0 is split off too, so the loop always shortens the text.
+                    if (lastIdx >= 0)
                     {
 
                         string Preffix = MainCode.Substring(0, lastIdx);
@@ -478,9 +481,9 @@ namespace CaldeVo.JobControl
                                         int pmIdx;
                                         if (T1Idx < T2Idx) { pmIdx = T2Idx; }
                                         else pmIdx = T1Idx;
-                                        // A tool word at position 0 is never split off, which
-                                        // would make this inner loop run forever.
-                                        if (pmIdx > 0)
+                                        // A tool word at position 0 is split off too, so this
+                                        // inner loop always shortens the text.
+                                        if (pmIdx >= 0)
                                         {
                                             Preffix = MainCode.Substring(0, pmIdx);
                                             Suffix = MainCode.Substring(pmIdx);
@@ -590,6 +593,10 @@ namespace CaldeVo.JobControl
                     nIdx = code.IndexOf("\n");
                     code = code.Substring(nIdx + 1);
                 }
+                else
+                {
+                    code = "";
+                }
 
                 int z;
                 if (LeftStr.Contains("\n"))
@@ -682,6 +689,10 @@ namespace CaldeVo.JobControl
                 {
                     nIdx = code.IndexOf("\n");
                     code = code.Substring(nIdx + 1);
+                }
+                else
+                {
+                    code = "";
                 }
                 int z;
                 if (LeftStr.Contains("\n"))
