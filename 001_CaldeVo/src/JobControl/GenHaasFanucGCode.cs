@@ -201,23 +201,29 @@ namespace CaldeVo.JobControl
                     string pocTn2 = myChar + "00" + num;
                     if (line.Contains(pocTn2))
                     {
-                        line = line.Replace(pocTn2, newTn);
+                        line = ReplaceWholeTn(line, pocTn2, newTn);
                         return;
                     }
                     else if (line.Contains(pocTn))
                     {
-                        line = line.Replace(pocTn, newTn);
+                        line = ReplaceWholeTn(line, pocTn, newTn);
                         return;
                     }
                     else if (line.Contains(oldTn))
                     {
-                        line = line.Replace(oldTn, newTn);
+                        line = ReplaceWholeTn(line, oldTn, newTn);
                         return;
                     }
                 }
             }
         }
         
+        // Replaces tok only where no digit follows it, so TW1 is not replaced inside TW12.
+        private static string ReplaceWholeTn(string line, string tok, string newTn)
+        {
+            return Regex.Replace(line, Regex.Escape(tok) + "(?![0-9])", m => newTn);
+        }
+
         /// <summary>
         /// SAMコメントを除外して置き換えを行う。
         /// </summary>
@@ -301,17 +307,17 @@ namespace CaldeVo.JobControl
 
                         if (line.Contains(pocTn2))
                         {
-                            line = line.Replace(pocTn2, newTn);
+                            line = ReplaceWholeTn(line, pocTn2, newTn);
                             return;
                         }
                         else if (line.Contains(pocTn))
                         {
-                            line = line.Replace(pocTn, newTn);
+                            line = ReplaceWholeTn(line, pocTn, newTn);
                             return;
                         }
                         else if (line.Contains(oldTn))
                         {
-                            line = line.Replace(oldTn, newTn);
+                            line = ReplaceWholeTn(line, oldTn, newTn);
                             return;
                         }
                     }
@@ -330,17 +336,17 @@ namespace CaldeVo.JobControl
 
                         if (line.Contains(pocTn2))
                         {
-                            line = line.Replace(pocTn2, newTn);
+                            line = ReplaceWholeTn(line, pocTn2, newTn);
                             return;
                         }
                         else if (line.Contains(pocTn))
                         {
-                            line = line.Replace(pocTn, newTn);
+                            line = ReplaceWholeTn(line, pocTn, newTn);
                             return;
                         }
                         else if (line.Contains(oldTn))
                         {
-                            line = line.Replace(oldTn, newTn);
+                            line = ReplaceWholeTn(line, oldTn, newTn);
                         }
                     }
                 }
@@ -349,15 +355,14 @@ namespace CaldeVo.JobControl
 
         /// <summary>
         /// Parenthesised G-code comments are skipped the same way as markup comments. The
-        /// replacement runs only on the text outside them. The "(...)" match is greedy within a
-        /// line.
+        /// replacement runs only on the text outside them. Each "(...)" is one comment.
         /// </summary>
         public static void ReplaceTlNoFn(ref string Codes, int tn, string newTn, string myChar)
         {
             StringBuilder sb = new StringBuilder();
             string codes = Codes;
 
-            string SAMcommentForGCode = "([(]).*([)])";
+            string SAMcommentForGCode = "([(]).*?([)])";
             Regex reg = new Regex(SAMcommentForGCode, RegexOptions.IgnoreCase | RegexOptions.Compiled);
             Match m = reg.Match(codes);
             while (m.Success)
@@ -435,6 +440,10 @@ namespace CaldeVo.JobControl
                 {
                     int idx2 = code.IndexOf("\n");
                     code = code.Substring(idx2 + 1);
+                }
+                else
+                {
+                    code = "";
                 }
                 if (lastLine.Contains("\n"))
                 {
@@ -528,6 +537,10 @@ namespace CaldeVo.JobControl
                     int idx2 = code.IndexOf("\n");
                     code = code.Substring(idx2 + 1);
                 }
+                else
+                {
+                    code = "";
+                }
                 if (lastLine.Contains("\n"))
                 {
                     int idx2 = lastLine.LastIndexOf("\n");
@@ -609,6 +622,10 @@ namespace CaldeVo.JobControl
                     spaceAfter = spaceAfter.Substring(0, idx2);
                     code = code.Substring(idx2 + 1);
                 }
+                else
+                {
+                    code = "";
+                }
                 if (spaceFor.Contains("\r\n"))
                 {
                     int idx2 = spaceFor.LastIndexOf("\r\n");
@@ -620,6 +637,10 @@ namespace CaldeVo.JobControl
                     int idx2 = spaceFor.LastIndexOf("\n");
                     spaceFor = spaceFor.Substring(idx2 + 1);
                     endLine = endLine.Substring(0, idx2+1);
+                }
+                else
+                {
+                    endLine = "";
                 }
                 string wRslt = spaceFor + spaceAfter;
                 if (wRslt.Contains(strFound)
@@ -698,7 +719,7 @@ namespace CaldeVo.JobControl
                     }
 
 
-                    if (idx > 0)
+                    if (idx >= 0)
                     {
                         string lastLine = chgGcode.Substring(0, idx);
                         string nextLine = chgGcode.Substring(idx);
@@ -777,7 +798,7 @@ namespace CaldeVo.JobControl
                                         idx3 = inx3;
                                     }
 
-                                    if (idx3 > 0)
+                                    if (idx3 >= 0)
                                     {
                                         lastLine = chgGcode.Substring(0, idx3);
                                         nextLine = chgGcode.Substring(idx3);
