@@ -154,9 +154,9 @@ namespace CaldeVo.JobControl
 
 
         /// <summary>
-        /// Deletes "&lt;!-...--&gt;" spans and parenthesised comments from the line. The patterns
-        /// are greedy, so everything from the first "(" to the last ")" is removed, even when text
-        /// sits between two comments.
+        /// Deletes "&lt;!-...--&gt;" spans and parenthesised comments from the line. The "(...)"
+        /// match is lazy, so each "(" pairs with the nearest ")" and text between two comments
+        /// stays as code.
         /// </summary>
         public void RemoveCmtContentForLine(ref string line)
         {
@@ -170,7 +170,7 @@ namespace CaldeVo.JobControl
                 line = line.Replace(strCmt, "");
             }
 
-            strRegex = @"([(]).*([)])";
+            strRegex = @"([(]).*?([)])";
             r = new Regex(strRegex, RegexOptions.IgnoreCase | RegexOptions.Compiled);
             matches = r.Matches(line);
             for (int i = 0; i < matches.Count; i++)
@@ -209,20 +209,25 @@ namespace CaldeVo.JobControl
 
             if (line.Contains(letters))
             {
-                int lineNum = CaldeVo.Common.myFunctionModel.GetNumber(line, letters);
-                if (lineNum > 0)
+                int pos = line.IndexOf(letters);
+                while (pos >= 0 && pos < line.Length)
                 {
-                    if (numAfterLetters == lineNum)
+                    int lineNum = CaldeVo.Common.myFunctionModel.GetNumber(line.Substring(pos), letters);
+                    if (lineNum > 0)
                     {
-                        //check how many zeros between.
-                        string checkStr2 = letters + lineNum;
-                        string checkStr3 = letters + "0" + lineNum;
-                        string checkStr4 = letters + "00" + lineNum;
-                        if (line.Contains(checkStr4) || line.Contains(checkStr3) || line.Contains(checkStr2))
+                        if (numAfterLetters == lineNum)
                         {
-                            return false;
+                            //check how many zeros between.
+                            string checkStr2 = letters + lineNum;
+                            string checkStr3 = letters + "0" + lineNum;
+                            string checkStr4 = letters + "00" + lineNum;
+                            if (line.Contains(checkStr4) || line.Contains(checkStr3) || line.Contains(checkStr2))
+                            {
+                                return false;
+                            }
                         }
                     }
+                    pos = line.IndexOf(letters, pos + 1);
                 }
             }
 
