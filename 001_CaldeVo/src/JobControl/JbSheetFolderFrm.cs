@@ -923,9 +923,13 @@ namespace CaldeVo.JobControl
             {
                 int X = e.X;
                 int Y = e.Y;
-                // Scrolling always stops on release. Tree flags are cleared only when the release
-                // is inside the same area as the press.
+                // Scrolling and tree repeating always stop on release, wherever the pointer is.
                 timer2.Enabled = false;
+                timer1.Enabled = false;
+                UpBtnMouseHoldDn = false;
+                DownBtnMouseHoldDn = false;
+                RightBtnMouseHoldDn = false;
+                LeftBtnMouseHoldDn = false;
                 if (myRectArray[(int)Str16BttnFrmbName.OprOrderSel].IsInside(X, Y))
                 {
                     RightBtnMouseHoldDn = false;
