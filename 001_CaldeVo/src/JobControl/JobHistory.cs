@@ -122,6 +122,11 @@ namespace CaldeVo.JobControl
                 sqlCmd.Parameters.AddWithValue("@JobFolder", (object)JobFolderName ?? DBNull.Value);
                 conn.Open();
 
+                // The date text is in mm/dd/yyyy form, so it is read under en-US on this thread.
+                System.Globalization.CultureInfo prevCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US", false);
+                try
+                {
                 using (SqlDataReader sdr = sqlCmd.ExecuteReader())
                 {
                     while (sdr.Read())
@@ -143,6 +148,11 @@ namespace CaldeVo.JobControl
                         tblJobHist.Rows.Add(row);
                     }
                     sdr.Close();
+                }
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = prevCulture;
                 }
                 conn.Close();
             }
@@ -190,13 +200,13 @@ namespace CaldeVo.JobControl
         }
 
         /// <summary>
-        /// Find the previous total time of the same quantity above the given entry
+        /// Find the previous total time of the same quantity below the given entry
         /// </summary>
         private int GetPreTotalTime(int Qty, string ID)
         {
-            // Finds the row holding ID, then walks upward, in the current sort order, to the
+            // Finds the row holding ID, then walks downward, in the current sort order, to the
             // nearest row with the same Qty and returns its total minutes. The result is 0 when
-            // the row is at the top or no such row exists.
+            // the row is at the bottom or no such row exists.
             int PreTotalTime = 0;
             int j = 0;
             int newJ = 0;
@@ -212,27 +222,19 @@ namespace CaldeVo.JobControl
             }
             while (j <= dgv1.RowCount);
 
-            // A row found at index 0 has nothing above it, so 0 is returned.
-            if (newJ > 0)
-            {
-                //record the position
-                int p = 0;
-                p = newJ - 1;
+            // The grid shows the newest start date first, so earlier entries lie below the row.
+            // A row found at the bottom has nothing below it, so 0 is returned.
+            //record the position
+            int p = newJ + 1;
 
-                do
-                {
-                    if (myConvertor.ToInt32(dgv1[3, p].Value) == (Qty))
-                    {
-                        PreTotalTime = myConvertor.ToInt32(dgv1[8, p].Value);
-                        break;
-                    }
-                    p--;
-                }
-                while (p >= 0);
-            }
-            else
+            while (p < dgv1.RowCount)
             {
-                PreTotalTime = 0;
+                if (myConvertor.ToInt32(dgv1[3, p].Value) == (Qty))
+                {
+                    PreTotalTime = myConvertor.ToInt32(dgv1[8, p].Value);
+                    break;
+                }
+                p++;
             }
 
             return PreTotalTime;
@@ -254,7 +256,7 @@ namespace CaldeVo.JobControl
             ID = myConvertor.ToString(dgv1[7, CurrentRowIndex].Value);
             TotalTimeInt = myConvertor.ToInt32(dgv1[8, CurrentRowIndex].Value);
 
-            //find the previous Total time in the upper rows. 
+            //find the previous Total time in the lower rows. 
             //tip: a preTotaltime is no value could be found if it is a first time job or the cutoff point. in that case: preTT= 0
             PreTotalTime = GetPreTotalTime(Qty, ID);
 
@@ -709,7 +711,7 @@ namespace CaldeVo.JobControl
                 if (dgv1.RowCount > 0)
                 {
                     // Runs on the UI thread after loading and shows the newest start date first.
-                    // The "upper rows" searched by GetPreTotalTime depend on this order.
+                    // The "lower rows" searched by GetPreTotalTime depend on this order.
                     dgv1.Sort(dgv1.Columns[0], ListSortDirection.Descending);
                 }
             }
