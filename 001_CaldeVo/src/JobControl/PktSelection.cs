@@ -699,7 +699,7 @@ namespace CaldeVo.JobControl
             }
             finally
             {
-                // This runs even after a failure, and it ends by hiding the form.
+                // This runs even after a failure.
                 SetBkgImage();
             }
         }
@@ -1266,9 +1266,6 @@ namespace CaldeVo.JobControl
                 {
                     NotAllTlOKpic.BackgroundImage = myGetImage.GetImage(@".\TW-Pictures\SAM\NaTa-Stk.jpg");
                 }
-                // The form is hidden here at the end of Load. Its own navigation through
-                // TWformObject.Run decides what is shown next.
-                this.Hide();
             }
             catch (Exception er)
             {
@@ -2104,6 +2101,10 @@ namespace CaldeVo.JobControl
                 {
                     SetTlChgLocMsg(bc, de.Key, pn);
                 }
+                else if (dgv1[1,row].Value.ToString().ToUpper() == "NST" || dgv1[1,row].Value.ToString().ToUpper().StartsWith("BT"))
+                {
+                    SetTlChgLocMsg(bc, de.Key, pn);
+                }
                 else if(dgv1[1,row].Value.ToString().Contains("C"))
                 {
                     if(de.Key!=dgv1[1,row].Value.ToString())
@@ -2114,8 +2115,7 @@ namespace CaldeVo.JobControl
                 else
                 {
                     // TW tools are compared through their master, so a slave in the master's
-                    // pocket passes. An NST (30000) in an assigned pocket is looked up in the tool
-                    // table like any other number.
+                    // pocket passes.
                     Tool machTl = TWformObject.Instance.tool[myConvertor.ToInt32(dgv1[1,row].Value) -1];
                     string masterTn = machTl.MasterTn.ToString();
                     if(de.Key!=masterTn)
@@ -4328,9 +4328,8 @@ namespace CaldeVo.JobControl
         {
             Int32 indxOfToolNeedLoadInMach = 1; // for update progress bar
             int jobTlCount = JbTlListStr.Count;
-            // The loop exits only when JbTlListStr empties. A crash refusal returns at once. When
-            // no pocket is free, the head tool is not removed, so the same tool is tried again on
-            // the next pass.
+            // The loop exits when JbTlListStr empties. A crash refusal returns at once, and so
+            // does a pass that finds no free pocket.
             while (JbTlListStr.Count > 0)
             {
                 int indOfToolInMachCntlist = CurrAndLeftJbTlListStr.IndexOf(JbTlListStr[0]); // get the tool index in the machine control list
@@ -4499,6 +4498,7 @@ namespace CaldeVo.JobControl
                 else // There is no empty pocket to load the tool
                 {
                     MsgLab.Text = "Failed! No enough empty pockets for this job!";
+                    return;
                 }
                 // The progress is 1-based. The first tool loaded out of 4 shows 25 and the last
                 // shows 100.
