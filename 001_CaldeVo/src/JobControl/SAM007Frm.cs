@@ -129,7 +129,7 @@ namespace CaldeVo.JobControl
         {
           int curTlNo = PktSelection.RptRmvdPcktTlPairList[i].tn;
 
-          if (curTlNo != 30000)
+          if (curTlNo != 0 && curTlNo != 30000)
           {
             SaveTlUsername(curTlNo);
 
