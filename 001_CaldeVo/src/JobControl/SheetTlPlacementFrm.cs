@@ -393,12 +393,12 @@ namespace CaldeVo.JobControl
                     sb.Append("(").Append(comTool.TlName).Append(": ");
                     // A common tool's description is kept on one comment line: line breaks become
                     // spaces so the "(...)" comment is not split.
-                    if (comTool.Description.EndsWith("\r\n"))
+                    if (comTool.Description.Contains("\r\n"))
                     {
-                        string des = comTool.Description.Replace("\r\n", " ");
+                        string des = comTool.Description.Replace("\r\n", " ").Replace("\n", " ");
                         sb.Append(des).AppendLine(")");
                     }
-                    else if (comTool.Description.EndsWith("\n") || comTool.Description.EndsWith("\n"))
+                    else if (comTool.Description.Contains("\n"))
                     {
                         string des = comTool.Description.Replace("\n", " ");
                         sb.Append(des).AppendLine(")");
@@ -422,10 +422,14 @@ namespace CaldeVo.JobControl
                     {
                         string[] des = tool.Description.Split(new string[] { "\r\n", "\n" },
                             StringSplitOptions.RemoveEmptyEntries);
+                        bool first = true;
                         foreach (var d in des)
                         {
-                            sb.Append("(").Append(d).AppendLine(")");
+                            if (!first) sb.Append("(");
+                            sb.Append(d).AppendLine(")");
+                            first = false;
                         }
+                        if (des.Length == 0) sb.AppendLine(")");
                     }
                     else
                     {
