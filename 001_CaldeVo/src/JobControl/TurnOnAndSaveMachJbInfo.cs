@@ -185,7 +185,7 @@ namespace CaldeVo.JobControl
                 sbCmdTxt.Append(" AND [JobFile]=@JobFile");
                 SqlCommand cmd = cn.CreateCommand();
                 cmd.CommandText=sbCmdTxt.ToString();
-                cmd.Parameters.AddWithValue("@JbRunTime", SqlValue(dt));
+                cmd.Parameters.AddWithValue("@JbRunTime", dt);
                 cmd.Parameters.AddWithValue("@MachineID", SqlValue(machine.CNCID));
                 cmd.Parameters.AddWithValue("@JobFile", SqlValue(jobNo));
                 cn.Open();
@@ -324,11 +324,10 @@ namespace CaldeVo.JobControl
             cmd.CommandText=sbCmdTxt.ToString();
             cmd.Parameters.AddWithValue("@MachineID", SqlValue(machine.CNCID));
             cmd.Parameters.AddWithValue("@JobFile", SqlValue(JobSelect.ProgramNumber));
-            // StartTime is passed as a culture-formatted string, while JbRunTime goes through
-            // SqlValue.
-            cmd.Parameters.AddWithValue("@StartTime", dt.ToString());
+            // StartTime and JbRunTime are both passed as DateTime values.
+            cmd.Parameters.AddWithValue("@StartTime", dt);
             cmd.Parameters.AddWithValue("@Operator", SqlValue(TWformObject.Instance.user.Name));
-            cmd.Parameters.AddWithValue("@JbRunTime", SqlValue(dt));
+            cmd.Parameters.AddWithValue("@JbRunTime", dt);
             
         }
         #endregion
