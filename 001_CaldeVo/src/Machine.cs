@@ -323,7 +323,7 @@ namespace CaldeVo
             {
                 igg = new HaasSmtGcodeGenerator(this, exeTool, rToolID, Ur, data, feed, speed, partCount, partWidth, actionType);
             }
-            else if (Controller.Equals("Fanuc 0i") || Controller.Equals("Fanuc 21i Dual Pallet") || Controller.Equals("Fanuc 21i-MB"))
+            else if (Controller.Equals("Fanuc 0i") || Controller.Equals("Fanuc 21i Dual Pallet") || Controller.Equals("Fanuc 21i-MB") || Controller.Equals("Other"))
             {
                 igg = new FanucSmtGcodeGenerator(this, exeTool, rToolID, Ur, data, feed, speed, partCount, partWidth, actionType);
             }
@@ -557,7 +557,7 @@ namespace CaldeVo
                         sb.Append(".1 ");
                     }
                 }
-                else if (this.Controller.Equals("Fanuc 0i") || this.Controller.Equals("Fanuc 21i Dual Pallet") || this.Controller.Equals("Fanuc 21i-MB"))
+                else if (this.Controller.Equals("Fanuc 0i") || this.Controller.Equals("Fanuc 21i Dual Pallet") || this.Controller.Equals("Fanuc 21i-MB") || this.Controller.Equals("Other"))
                 {
                     sb.AppendLine();
                 }
@@ -567,7 +567,7 @@ namespace CaldeVo
                 if (i == 0)
                 {
                     this.GenG43G44HZ(sb, exeTool, TnOrPn);
-                    if (this.Controller.Equals("Fanuc 0i") || this.Controller.Equals("Fanuc 21i Dual Pallet") || this.Controller.Equals("Fanuc 21i-MB"))
+                    if (this.Controller.Equals("Fanuc 0i") || this.Controller.Equals("Fanuc 21i Dual Pallet") || this.Controller.Equals("Fanuc 21i-MB") || this.Controller.Equals("Other"))
                     {
                         sb.Append("M29 S").AppendLine(speed.ToString());
                     }
