@@ -24,7 +24,7 @@ namespace CaldeVo.MachineStatus
 
         /// <summary>
         /// The ori* offsets are never set from the database. SetOriVal copies the current G5x
-        /// fields into them after load and after each on/off toggle.
+        /// fields into them after load, and each on/off toggle copies only its own pair.
         /// </summary>
         private decimal oriG54X;
         private decimal oriG55X;
@@ -868,10 +868,10 @@ namespace CaldeVo.MachineStatus
 
                 UpdateGcmdXYData("G54", G54Bttn.On, G54X, G54Y);
 
-                // After a toggle write, all G5x and Z snapshots are reset. This also marks unsaved
-                // edits in other rows and in Zs/Zf as saved, even though only this row was
-                // written.
-                SetOriVal();
+                // After a toggle write, only this row's snapshot is reset, since only this row
+                // was written.
+                oriG54X = G54X;
+                oriG54Y = G54Y;
                 UpdateSavePic();
 
                 if (G54Bttn.On == true)
@@ -968,7 +968,8 @@ namespace CaldeVo.MachineStatus
                 }
 
                 UpdateGcmdXYData("G55", G55Bttn.On, G55X, G55Y);
-                SetOriVal();
+                oriG55X = G55X;
+                oriG55Y = G55Y;
                 UpdateSavePic();
                 if (G55Bttn.On == true)
                 {
@@ -1010,7 +1011,8 @@ namespace CaldeVo.MachineStatus
                 }
 
                 UpdateGcmdXYData("G56", G56Bttn.On, G56X, G56Y);
-                SetOriVal();
+                oriG56X = G56X;
+                oriG56Y = G56Y;
                 UpdateSavePic();
                 if (G56Bttn.On == true)
                 {
@@ -1052,7 +1054,8 @@ namespace CaldeVo.MachineStatus
                 }
 
                 UpdateGcmdXYData("G57", G57Bttn.On, G57X, G57Y);
-                SetOriVal();
+                oriG57X = G57X;
+                oriG57Y = G57Y;
                 UpdateSavePic();
                 if (G57Bttn.On == true)
                 {
@@ -1094,7 +1097,8 @@ namespace CaldeVo.MachineStatus
                 }
 
                 UpdateGcmdXYData("G58", G58Bttn.On, G58X, G58Y);
-                SetOriVal();
+                oriG58X = G58X;
+                oriG58Y = G58Y;
                 UpdateSavePic();
                 if (G58Bttn.On == true)
                 {
@@ -1136,7 +1140,8 @@ namespace CaldeVo.MachineStatus
                 }
 
                 UpdateGcmdXYData("G59", G59Bttn.On, G59X, G59Y);
-                SetOriVal();
+                oriG59X = G59X;
+                oriG59Y = G59Y;
                 UpdateSavePic();
                 if (G59Bttn.On == true)
                 {
