@@ -155,7 +155,7 @@ namespace CaldeVo.MachineStatus
                         SaveEventLog("The initial starting point Z value");
                     }                   
                     else
-                        MsgLab.Text = "Failed to save data!";                    
+                        throw new Exception("Failed to save data!");
                 }
             }
         }
