@@ -172,8 +172,8 @@ namespace CaldeVo.Mainpage
                     {
                         Comment.Remove(0, Comment.Length);
                         // AppendLine puts the reminder that follows on its own line. The CB_DP
-                        // text and "LS)" are appended after the newline.
-                        Comment.AppendLine("( C-12-2 ROUGH DRILL [NST] ").Append(CB_DP).Append("LS)");
+                        // text and "LS)" are appended before the newline.
+                        Comment.Append("( C-12-2 ROUGH DRILL [NST] ").Append(CB_DP).AppendLine("LS)");
                         Comment.Append("( MUST UPDATE/CHECK NST VALUES [T#, H#, S#, F#] )");
                         G73ModFn(modeList, "00", Comment.ToString(), CB_Dia, true, true, true, 800m, 6.4m);
                     }
@@ -216,7 +216,7 @@ namespace CaldeVo.Mainpage
                     else
                     {
                         Comment.Remove(0, Comment.Length);
-                        Comment.AppendLine("( C-12-2 ROUGH DRILL [NST] ").Append(CB_DP).Append("LS)");
+                        Comment.Append("( C-12-2 ROUGH DRILL [NST] ").Append(CB_DP).AppendLine("LS)");
                         Comment.Append("( MUST UPDATE/CHECK NST VALUES [T#, H#, S#, F#] )");
                         G73ModFn(modeList, "00", Comment.ToString(), CB_Dia, true, false, true, 300m, 2.4m);
                     }
