@@ -193,9 +193,9 @@ namespace CaldeVo.Mainpage
                     sb.AppendLine("(  C-16-3S HSS REAMER @ 0.03 LS )");
                     this.M97ModFn(modeList, "00", sb.ToString(), 1690 + index, true, true, 200);
 
-                    // Steel C-16-3S uses the C-16-3 finish routine, which has a 2.99 depth, not
-                    // C_16_3S_SteelFinishSub with 2.26.
-                    this.C_16_3_SteelFinishSub(cb_dp, 1690 + index);
+                    // Steel C-16-3S uses its own finish routine, with the same 2.26 depth as
+                    // aluminum.
+                    this.C_16_3S_SteelFinishSub(cb_dp, 1690 + index);
 
                     sb.Remove(0, sb.Length);
                     sb.AppendLine("( NEW ISCAR TOOL IS .790 DIA. FOR C-16-3S) ");
