@@ -491,7 +491,7 @@ namespace CaldeVo.Mainpage
 
                     //--- POCKET FLAT BOTTOM
                     strBuilder.Remove(0, strBuilder.Length);
-                    strBuilder.AppendLine("(0.500 DIA CARBIDE ENDMILL, PROFILE BOTTOM NOSE,SUN-T5A [NST]");
+                    strBuilder.AppendLine("(0.500 DIA CARBIDE ENDMILL, PROFILE BOTTOM NOSE,SUN-T5A [NST])");
                     strBuilder.AppendLine("( SET TO 2.500 L. MIN )");
                     strBuilder.Append("( MUST UPDATE/CHECK NST VALUES [T#, H#, S#, F#] )");
                     M97ModFn(modeList, "00", strBuilder.ToString(), 3110 + index, false, true, 2200.0m);
