@@ -99,7 +99,7 @@ namespace CaldeVo.Mainpage
                     G73ModFn(modeList, "00", comment.ToString(), rDrillDP, true, false, true, 400, (decimal)2.4);
 
                     comment.Remove(0, comment.Length);
-                    comment.AppendLine("(0.312 DIA CARBIDE ENDMILL, PROFILE BOTTOM NOSE,SUN-T8A");
+                    comment.AppendLine("(0.312 DIA CARBIDE ENDMILL, PROFILE BOTTOM NOSE,SUN-T8A)");
                     comment.AppendLine("( SET TO 2.500 L. MIN )");
 
                     // Only steel gets the 0.312 endmill nose profile before reaming. Aluminium
@@ -150,28 +150,28 @@ namespace CaldeVo.Mainpage
                 subProg.AppendLine("S200 M03 ");
                 subProg.AppendLine("G00 G90 Z-0.18 ");
                 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 55m / 100).AppendLine(" F0.8 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 55m / 100).AppendLine(" F0.8 ");
                 subProg.AppendLine("G01 Z1. F50. ");
                 subProg.AppendLine("G04 P1. ");
                 subProg.AppendLine("G00 Z0.1 ");
                 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 54m / 100).AppendLine(" F25. ");
+                subProg.Append("G01 Z-").Append(cbDepth + 54m / 100).AppendLine(" F25. ");
                 subProg.AppendLine("G04 P1. ");
 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 76m / 100).AppendLine(" F0.8 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 76m / 100).AppendLine(" F0.8 ");
 
                 subProg.AppendLine("G04 P1. ");
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 77m / 100).AppendLine(" F0.4 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 77m / 100).AppendLine(" F0.4 ");
                 subProg.AppendLine("G04 P2. ");
 
                 // The slower spindle applies only to the final 0.01 of depth and the retract.
                 subProg.AppendLine("S100 M03 ");
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 78m / 100).AppendLine(" F0.1 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 78m / 100).AppendLine(" F0.1 ");
                 subProg.AppendLine("G04 P2. ");
       
                 // The tool backs out to the first-plunge depth at a slow feed before the faster
                 // exit.
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 55m / 100).AppendLine(" F1. ");
+                subProg.Append("G01 Z-").Append(cbDepth + 55m / 100).AppendLine(" F1. ");
                 subProg.AppendLine("G01 Z-0.1 F25. ");  
                 subProg.AppendLine("G00 G90 Z1. ");
                 subProg.AppendLine("M99 ");
@@ -255,25 +255,25 @@ namespace CaldeVo.Mainpage
                 subProg.AppendLine("S150 M03 ");
                 subProg.AppendLine("G00 G90 Z-0.18 F30.");
                 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 55m / 100).AppendLine(" F1.");
+                subProg.Append("G01 Z-").Append(cbDepth + 55m / 100).AppendLine(" F1.");
                 subProg.AppendLine("G04 P1.");
                 subProg.AppendLine("G01 Z1. F25. ");
                 subProg.AppendLine("G04 P1. ");
                 subProg.AppendLine("G00 Z0.1 F100.");
                 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 54m / 100).AppendLine(" F10. ");
+                subProg.Append("G01 Z-").Append(cbDepth + 54m / 100).AppendLine(" F10. ");
                 subProg.AppendLine("G04 P1. ");
 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 76m / 100).AppendLine(" F0.1 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 76m / 100).AppendLine(" F0.1 ");
                 subProg.AppendLine("G04 P1. ");
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 77m / 100).AppendLine(" F0.1 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 77m / 100).AppendLine(" F0.1 ");
                 subProg.AppendLine("G04 P2. ");
 
                 subProg.AppendLine("S100 M03 ");
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 78m / 100).AppendLine(" F0.1 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 78m / 100).AppendLine(" F0.1 ");
                 subProg.AppendLine("G04 P2. ");
 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 55m / 100).AppendLine(" F1. "); 
+                subProg.Append("G01 Z-").Append(cbDepth + 55m / 100).AppendLine(" F1. "); 
                 subProg.AppendLine("G01 Z-0.1 F25. ");
                 subProg.AppendLine("G00 G90 Z1.");
                 subProg.AppendLine("M99 ");
@@ -367,7 +367,7 @@ namespace CaldeVo.Mainpage
                     G73ModFn(modeList, "00", comment.ToString(), rDrillDP, true, false, true, 400, (decimal)2.4);
 
                     comment.Remove(0, comment.Length);
-                    comment.AppendLine("(0.312 DIA CARBIDE ENDMILL, PROFILE BOTTOM NOSE,SUN-T9A");
+                    comment.AppendLine("(0.312 DIA CARBIDE ENDMILL, PROFILE BOTTOM NOSE,SUN-T9A)");
                     comment.AppendLine("( SET TO 2.500 L. MIN )");
 
                     M97ModFn(modeList, "309", comment.ToString(), 3210 + index, false, true, 2200);
@@ -411,25 +411,25 @@ namespace CaldeVo.Mainpage
                 // first feed begins from there.
                 subProg.AppendLine("G00 G90 Z-0.53 ");
                 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 9m / 10).AppendLine(" F0.8 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 9m / 10).AppendLine(" F0.8 ");
                 subProg.AppendLine("G01 Z1. F50. ");
                 subProg.AppendLine("G04 P1. ");
                 subProg.AppendLine("G00 Z0.1 ");
                 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 89m / 100).AppendLine(" F25. ");
+                subProg.Append("G01 Z-").Append(cbDepth + 89m / 100).AppendLine(" F25. ");
                 subProg.AppendLine("G04 P1. ");
 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 1108m / 1000).AppendLine(" F0.8 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 1108m / 1000).AppendLine(" F0.8 ");
 
                 subProg.AppendLine("G04 P1. ");
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 1118m / 1000).AppendLine(" F0.4 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 1118m / 1000).AppendLine(" F0.4 ");
                 subProg.AppendLine("G04 P2. ");
 
                 subProg.AppendLine("S100 M03 ");
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 1128m / 1000).AppendLine(" F0.1 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 1128m / 1000).AppendLine(" F0.1 ");
                 subProg.AppendLine("G04 P2. ");
       
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 9m / 10).AppendLine(" F1. ");
+                subProg.Append("G01 Z-").Append(cbDepth + 9m / 10).AppendLine(" F1. ");
                 subProg.AppendLine("G01 Z-0.1 F25. ");  
                 subProg.AppendLine("G00 G90 Z1. ");
                 subProg.AppendLine("M99 ");
@@ -502,25 +502,25 @@ namespace CaldeVo.Mainpage
                 subProg.AppendLine("S150 M03 ");
                 subProg.AppendLine("G00 G90 Z-0.53 F30.");
                 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 9m / 10).AppendLine(" F1.");
+                subProg.Append("G01 Z-").Append(cbDepth + 9m / 10).AppendLine(" F1.");
                 subProg.AppendLine("G04 P1.");
                 subProg.AppendLine("G01 Z1. F25. ");
                 subProg.AppendLine("G04 P1. ");
                 subProg.AppendLine("G00 Z0.1 F100.");
                 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 89m / 100).AppendLine(" F10. ");
+                subProg.Append("G01 Z-").Append(cbDepth + 89m / 100).AppendLine(" F10. ");
                 subProg.AppendLine("G04 P1. ");
 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 1108m / 1000).AppendLine(" F0.1 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 1108m / 1000).AppendLine(" F0.1 ");
                 subProg.AppendLine("G04 P1. ");
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 1118m / 1000).AppendLine(" F0.1 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 1118m / 1000).AppendLine(" F0.1 ");
                 subProg.AppendLine("G04 P2. ");
 
                 subProg.AppendLine("S100 M03 ");
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 1128m / 1000).AppendLine(" F0.1 ");
+                subProg.Append("G01 Z-").Append(cbDepth + 1128m / 1000).AppendLine(" F0.1 ");
                 subProg.AppendLine("G04 P2. ");
 
-                subProg.AppendLine("G01 Z-").Append(cbDepth + 9m / 10).AppendLine(" F1. "); 
+                subProg.Append("G01 Z-").Append(cbDepth + 9m / 10).AppendLine(" F1. "); 
                 subProg.AppendLine("G01 Z-0.1 F25. ");
                 subProg.AppendLine("G00 G90 Z1.");
                 subProg.AppendLine("M99 ");
