@@ -458,9 +458,9 @@ namespace CaldeVo.Mainpage {
         private void TAP_5_16_24_NF(List<ModeData> modeList, int index)
         { try {
                 if (machCombox.Text == machCombox.Items[0].ToString()) {
-                    // Unlike the other wrappers, these numbers leave out index, so several 5/16-24
-                    // holes all share sub numbers 5240, 5250 and 5260.
-                    TAP_CounterBore(modeList, "TAP 5/16-24 NF", 5240, 5250, 5260, "2");
+                    // Like the other wrappers, these numbers add index, so several 5/16-24
+                    // holes each get their own sub numbers from 5240, 5250 and 5260.
+                    TAP_CounterBore(modeList, "TAP 5/16-24 NF", 5240 + index, 5250 + index, 5260 + index, "2");
                 }
             }
         catch { throw; }
