@@ -558,9 +558,9 @@ namespace CaldeVo.Mainpage
                 sb.Remove(0, sb.Length);
                 sb.AppendLine("(4th OPERATION FOR -32 ORB) ");
                 sb.Append("(0.7500 RE-MILLING ").Append(CB_Dia).Append(" DIA. COUNTERBORE) ");
-                // The 4th-operation header built in sb is never passed to M97ModFn here, so only
-                // the subroutine body is emitted; the header text is overwritten by the next
-                // sb.Remove in the caller.
+                // The 4th-operation header built in sb is passed to M97ModFn together with the
+                // subroutine body.
+                M97ModFn(modeList, "56", sb.ToString(), 2900 + index, true, true, 4500);
                 this.SAE_32_ORB_OP4_Sub(CB_DP, CB_Dia, 2900 + index);
             }
 
@@ -595,9 +595,9 @@ namespace CaldeVo.Mainpage
                 sb.Remove(0, sb.Length);
                 sb.AppendLine("(4th OPERATION FOR -32 ORB) ");
                 sb.Append("(0.7500 RE-MILLING ").Append(CB_Dia).Append(" DIA. COUNTERBORE) ");
-                // The 4th-operation header built in sb is never passed to M97ModFn here, so only
-                // the subroutine body is emitted; the header text is overwritten by the next
-                // sb.Remove in the caller.
+                // The 4th-operation header built in sb is passed to M97ModFn together with the
+                // subroutine body.
+                M97ModFn(modeList, "56", sb.ToString(), 2900 + index, true, true, 4500);
                 this.SAE_32_ORB_OP4_Sub(CB_DP, CB_Dia, 2900 + index);
             }
 
