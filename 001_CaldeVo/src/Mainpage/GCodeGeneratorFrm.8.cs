@@ -95,14 +95,14 @@ namespace CaldeVo.Mainpage
             {
                 System.Text.StringBuilder ExSb = new System.Text.StringBuilder();
                 decimal Dia_Dflt = 0.86M;
-                decimal dp0 = 0.1021M;
+                decimal dp0 = 1.021M;
 
                 decimal CB_Dia, CB_DP, z;
                 string name;
 
                 // A counterbore diameter or depth left at zero in modeList[0] falls back to the
-                // default. For C-4-2 the drill depth z becomes 0.1021 plus CB_DP minus 0.03, so
-                // the default gives z = 0.1021.
+                // default. For C-4-2 the drill depth z becomes 1.021 plus CB_DP minus 0.03, so
+                // the default gives z = 1.021.
                 Set_CB_Dia_DP(modeList, Dia_Dflt, dp0, out CB_Dia, out CB_DP, out name, out z);
 
                 System.Text.StringBuilder ExSbOld = new System.Text.StringBuilder();
