@@ -714,8 +714,8 @@ namespace CaldeVo.Mainpage
                     // </summary>
                     msgSb.Remove(0, msgSb.Length);
                     msgSb.AppendLine("( 7/8-14 NF TAP FOR C-10-2 CAV.) ");
-                    // This note has no parentheses, unlike the other "USING OIL" headers.
-                    msgSb.Append("USING OIL");
+                    // This note is in parentheses, like the other "USING OIL" headers.
+                    msgSb.Append("(USING OIL)");
                     G84ModFn(modeList, CB1_Depth, "14", msgSb.ToString(), 0.9M, true, false, 140, 10.0M);
 
                     // <summary>
