@@ -160,10 +160,10 @@ namespace CaldeVo.Mainpage
                 // Incremental mode is still in effect from the G13 line. This X move is relative
                 // to the hole centre the cycle returned to, and the X move after the circle
                 // cancels it out.
-                subProg.Append("G01 G91 X").Append(InnerRingExtraDia).AppendLine();
+                subProg.Append("G01 G91 X-").Append(InnerRingExtraDia).AppendLine();
                 subProg.Append("G03 I").Append(InnerRingExtraDia).AppendLine();
-                // The X here is positive, the same sign as the step out, so this move does not
-                // return the tool to centre. Keep the signs matched with the step-out move if
+                // The X here is positive, the opposite sign to the step out, so this move
+                // returns the tool to centre. Keep the signs opposite to the step-out move if
                 // either one changes.
                 subProg.Append("G01 X").Append(InnerRingExtraDia).AppendLine(" F12.");
 
@@ -469,7 +469,7 @@ namespace CaldeVo.Mainpage
                         M97ModFn(modeList, "52", sbExpect.ToString(), 2050 + index, true, true, 4500);
                         FinishMillCBSub(0.5M, CB_DP, CB_Dia, "( SUB FOR .500 RE-MILLING FOR -3 ORB ", 2050 + index);
                     }
-                    G84ModFn(modeList, CB_DP, "4", "(3/8-24 NF TAP FOR -3 ORB) ", 0.49M, true, true, 504, 20.0M);
+                    G84ModFn(modeList, CB_DP, "4", "(3/8-24 NF TAP FOR -3 ORB) ", 0.49M, true, true, 504, 21.0M);
                     ChamferOrbComCavity(modeList, CB_Dia, CB_DP, cmt, csub, chamferSN, 3500);
                 }
             }
