@@ -209,10 +209,10 @@ namespace CaldeVo.Mainpage
 				// subProg.
 				if( !CheckToAddSubroutine( subLineNo ) ) return;
 
-				// Worked example: with CB_DP 0.25, TL_DP = 0.25 - 0.20 = 0.05. The plunges then go
-				// to Z-0.1605, Z-0.1775, Z-0.1765, Z-0.1795 and Z-0.1805.
+				// Worked example: with CB_DP 0.25, TL_DP = 0.25 - 0.02 = 0.23. The plunges then go
+				// to Z-0.3405, Z-0.3575, Z-0.3565, Z-0.3595 and Z-0.3605.
 				decimal tipLgth = 0.1105M;
-				decimal odd = 0.20M;
+				decimal odd = 0.02M;
 				decimal DP = tipLgth + CB_DP;
 				decimal TL_DP = CB_DP - odd;
 
@@ -221,8 +221,8 @@ namespace CaldeVo.Mainpage
 				subProg.AppendLine("(SUB FOR -16 ORB FORMTOOL) ");
 				subProg.AppendLine("(MATERIAL: ALUMINUM) ");
 				subProg.AppendLine("(ROUGH & FINISH IN ONE OPERATION ) ");
-				// This header reports DP = tipLgth + CB_DP. The cutting moves below use TL_DP
-				// instead, so the header value does not appear in any Z word.
+				// This header reports DP = tipLgth + CB_DP. The cutting moves below use TL_DP,
+				// and the last plunge reaches this header value.
 				subProg.Append("( ").Append( tipLgth ).Append(" DP + ").Append( CB_DP ).Append("CB = " ).Append( DP ).AppendLine( " TL DP ) ");
 
 				subProg.Append( "N" ).Append( subLineNo ).AppendLine();
