@@ -277,6 +277,7 @@ namespace CaldeVo.Mainpage
             catch (Exception ex)
             {
                 ShowMgs(ex.Message);
+                e.Result = ex.Message;
             }
         }
 
@@ -298,6 +299,13 @@ namespace CaldeVo.Mainpage
             {
                 this.progressBar1.Visible = false;
                 this.treeView1.Enabled = true;
+
+                // A failed restore keeps the form open with its message instead of restarting.
+                if (e.Result != null)
+                {
+                    MsgLab.Text = e.Result.ToString();
+                    return;
+                }
 
                 this.Close();
 
@@ -327,6 +335,7 @@ namespace CaldeVo.Mainpage
             //Stop SQL Server Service
             Thread threadStopSQLServer = new Thread(MainProgFunctions.StopSQLServer);
             threadStopSQLServer.Start();
+            threadStopSQLServer.Join();
 
             try
             {
@@ -405,6 +414,7 @@ namespace CaldeVo.Mainpage
                 catch (Exception ex)
                 {
                     myFunctionModel.TraceLineMsg(ex.Message);
+                    throw;
                 }
 
                 CopyFiles(worker, e, JobFullPath, @"C:\SAM");
@@ -412,6 +422,7 @@ namespace CaldeVo.Mainpage
             catch (Exception ex)
             {
                 ShowMgs(ex.Message);
+                throw;
             }
         }
 
@@ -466,12 +477,14 @@ namespace CaldeVo.Mainpage
                     catch (Exception ex)
                     {
                         myFunctionModel.TraceLineMsg(ex.Message);
+                        throw;
                     }
                 }
             }
             catch (Exception ex)
             {
                 myFunctionModel.TraceLineMsg(ex.Message);
+                throw;
             }
         }
 
