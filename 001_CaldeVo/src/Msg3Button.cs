@@ -194,6 +194,8 @@ namespace CaldeVo
                     {
                         MsgLab.Text = "Failed to deliver message to " +
                             ex.FailedRecipient[i];
+                        // The click handler shows what is thrown, so it carries this text.
+                        throw new Exception(MsgLab.Text, ex);
                     }
                 }
             }
