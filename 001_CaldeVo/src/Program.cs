@@ -21,8 +21,14 @@ namespace CaldeVo
         [STAThread]
         static void Main()   //must be void in order to be the entry point of programs
         {
-            TextWriterTraceListener myWriter = new TextWriterTraceListener(System.IO.File.CreateText(@"C:\MITARIX\Files\TraceOutput.txt"));
-            Trace.Listeners.Add(myWriter);
+            try
+            {
+                TextWriterTraceListener myWriter = new TextWriterTraceListener(System.IO.File.CreateText(@"C:\MITARIX\Files\TraceOutput.txt"));
+                Trace.Listeners.Add(myWriter);
+            }
+            catch (IOException)
+            {
+            }
             Trace.Indent();
 
             Application.EnableVisualStyles();
