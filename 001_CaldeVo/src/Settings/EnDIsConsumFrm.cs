@@ -329,7 +329,7 @@ namespace CaldeVo.Settings
             // CMTool status update on the next lines. Swapping the two would leave the assemblies
             // unchanged.
             cmdStmt = cmdSaveCMTlAssblyNoData();
-            if (cmdStmt != "" && assemblyList.Count > 0) {
+            if (cmdStmt != "") {
                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, cmdStmt);
             }
             cmdStmt = cmdSaveStatusData("CMTool", "OK", "No Data");
