@@ -993,7 +993,7 @@ namespace CaldeVo
         }
 
         /// <summary>
-        /// Initialize the job timer objects
+        /// Initialize the job timer objects from start on; the timers before start are kept.
         /// </summary>
         /// <param name="start"></param>
         /// <param name="End"></param>
@@ -1001,7 +1001,7 @@ namespace CaldeVo
         {
             for (int i = 0; i < 3; i++)
             {
-                TWformObject.Instance.jobTimer[i] = new JobTimer[End];
+                Array.Resize(ref TWformObject.Instance.jobTimer[i], End);
                 for (int j = start; j < End; j++)
                 {
                     myFunctionModel.CopyJobTimer(ref TWformObject.Instance.jobTimer[i][j], TWformObject.Instance.EmptyJobTimer);

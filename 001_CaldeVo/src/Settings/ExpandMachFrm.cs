@@ -235,7 +235,7 @@ namespace CaldeVo.Settings
         private void AddJobTimers()
         {
             int machLen = TWformObject.Instance.machine.Length;
-            int jobTimerLen = TWformObject.Instance.jobTimer.Length;
+            int jobTimerLen = TWformObject.Instance.jobTimer[0].Length;
             if (machLen > jobTimerLen)
             {
 
