@@ -245,7 +245,7 @@ namespace CaldeVo.Settings
                     TWformObject.Instance.machine[i].TWIGsetup = true;
                 }
 
-                cmdStr = SQLFunctions.CmdUpdateOneVal("MiscBool", "Value", "Name", "TlProfileOn");
+                cmdStr = SQLFunctions.CmdUpdateOneVal("MiscBool", "Value", false, "Name", "TlProfileOn");
                 SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, cmdStr);
 
                 ResetToolStatusForBasicVer();
