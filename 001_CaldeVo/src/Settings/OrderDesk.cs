@@ -346,6 +346,8 @@ namespace CaldeVo.Settings
                 // stays open.
                 if (!NSavepic.Visible)
                 {
+                    if (EmailValueOrg != EmailValue)
+                        EmailSave();
                     OrderDeskSave();
                     this.ReturnFn(typeof(SystemControl).Name);
                 }
