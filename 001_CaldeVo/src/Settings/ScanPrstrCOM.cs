@@ -581,12 +581,12 @@ namespace CaldeVo.Settings
         private void ShowMsg(string text)
         {
             // DataReceived and the worker thread are not the UI thread, so text is marshalled
-            // through Invoke. Invoke waits until the UI thread runs the delegate; a UI thread that
-            // is itself blocked waiting on this port's thread would deadlock.
+            // through BeginInvoke. BeginInvoke queues the delegate without waiting, so a UI thread
+            // that is itself blocked waiting on this port's thread does not deadlock.
             if (MsgLab.InvokeRequired)
             {
                 MsgDelegate d = new MsgDelegate(SetMsgText);
-                this.Invoke(d, new object[] { text});
+                this.BeginInvoke(d, new object[] { text});
             }
             else
             {
@@ -634,20 +634,20 @@ namespace CaldeVo.Settings
                 {
                     if (TWformObject.Instance.Scanner.SetOn)
                     {
-                        // Unlike the presetter path, this writes the text box straight from the
-                        // serial event thread with no Invoke, and ReadLine here has no timeout
+                        // Like the presetter path, the text is marshalled to the UI thread
+                        // through ShowMsg, and ReadLine here has no timeout
                         // set.
-                        richTextBoxEx1.Text += serialPort2.ReadLine();
+                        this.ShowMsg(serialPort2.ReadLine());
                     }
                     else
                     {
-                        MsgLab.Text = "\"Scanner\" is OFF. Please set it ON!";
+                        RunOnUI(() => MsgLab.Text = "\"Scanner\" is OFF. Please set it ON!");
                     }
                 }
             }
             catch (Exception ex)
             {
-                MsgLab.Text = ex.Message;
+                RunOnUI(() => MsgLab.Text = ex.Message);
             }
         }
    
