@@ -292,15 +292,15 @@ namespace CaldeVo.Settings
             this.SaveFile007(F007Content, myFunctionModel.O007FileName(MachNo, false));
             if (TWformObject.Instance.machine[MachNo - 1].OffsetInMachine)
             {
-                Send007Frm.F007LenDROffset = Send007Frm.F007Content;
+                F007LenDROffset = F007Content;
             }
             this.SaveFile007(F007LenDROffset, myFunctionModel.O007FileName(MachNo, true));
             this.SaveInsRemTlInfo(MachNo, strInsRemTlInfo);
         }  
         /// <summary>
         /// Builds an UPDATE that sets UseStatus to OK for rows of the chosen tool type whose
-        /// UseStatus starts with M plus the machine number. The LIKE is a prefix match, so for
-        /// machine 1 it also matches 'M10...' and 'M12...'.
+        /// UseStatus is M plus the machine number, alone or followed by a non-digit, so for
+        /// machine 1 it does not match 'M10...' or 'M12...'.
         /// </summary>
         private string CmdChangeInMachToOK(string table, int MachNo)
         {
@@ -310,7 +310,7 @@ namespace CaldeVo.Settings
                 "OK" + "'" +
                  " WHERE [MachTlType] = '" + 
                  EscSql(myStaticVar.MachTlTypeChosen) + "'" +
-                " AND [UseStatus] LIKE 'M" + MachNo + "%'";
+                " AND ([UseStatus] = 'M" + MachNo + "' OR [UseStatus] LIKE 'M" + MachNo + "[^0-9]%')";
             return str;
         }
         /// <summary>
@@ -324,7 +324,7 @@ namespace CaldeVo.Settings
             " SET [UseStatus] ='" +
             "OK" + "'" +
             " WHERE [TlHdID] LIKE '" +
-            EscSql(myStaticVar.MachTlTypeChosen) + "%' AND [UseStatus] LIKE 'M" + MachNo + "%'";
+            EscSql(myStaticVar.MachTlTypeChosen) + "%' AND ([UseStatus] = 'M" + MachNo + "' OR [UseStatus] LIKE 'M" + MachNo + "[^0-9]%')";
             return str;
         }
         /// <summary>
@@ -337,13 +337,13 @@ namespace CaldeVo.Settings
                 "Tool" + "]" +
                 " WHERE [MachTlType] = '" + 
                 EscSql(myStaticVar.MachTlTypeChosen) + "'" +
-                " AND [UseStatus] LIKE 'M" + MachNo + "%'";
+                " AND ([UseStatus] = 'M" + MachNo + "' OR [UseStatus] LIKE 'M" + MachNo + "[^0-9]%')";
             return str;
         }
         /// <summary>
         /// Sets tools in this machine back to OK in both Tool and TlAssembly, and mirrors the
         /// change in the in-memory tool array. Each tool list is read before its UPDATE runs,
-        /// because afterwards the rows no longer match the 'M&lt;n&gt;%' filter.
+        /// because afterwards the rows no longer match the machine's UseStatus filter.
         /// </summary>
         private void ChgTlInMachToOKForTable(int MachNo)
         {
@@ -367,7 +367,7 @@ namespace CaldeVo.Settings
             cmdSTBSchTH.AppendLine();
             // Implicit join on TlHdID: gets tool numbers of holders of the chosen type whose
             // assembly is in this machine.
-            cmdSTBSchTH.Append("WHERE [TH].[MachTlType] = '" + EscSql(myStaticVar.MachTlTypeChosen) + "'" + " AND [TA].[UseStatus] LIKE 'M" + MachNo + "%' AND [TH].[TlHdID] = [TA].[TlHdID]");
+            cmdSTBSchTH.Append("WHERE [TH].[MachTlType] = '" + EscSql(myStaticVar.MachTlTypeChosen) + "'" + " AND ([TA].[UseStatus] = 'M" + MachNo + "' OR [TA].[UseStatus] LIKE 'M" + MachNo + "[^0-9]%') AND [TH].[TlHdID] = [TA].[TlHdID]");
             SQLFunctions.GetTnList(intList, cmdSTBSchTH.ToString());
 
             strCmd = CmdChangeInMachToOKTlAssembly("TlAssembly",MachNo);
