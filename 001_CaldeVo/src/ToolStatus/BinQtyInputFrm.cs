@@ -206,7 +206,27 @@ namespace CaldeVo.ToolStatus
 				// Every Qty change, from the buttons or typed, moves QtyAvailable by the same
 				// delta from the originals. Example: Qty 5, available 2, raised to 7, gives
 				// available 4.
-				Qty = CaldeVo.Common.myConvertor.ToInt32(textBox1.Text);
+				int newQty = CaldeVo.Common.myConvertor.ToInt32(textBox1.Text);
+				if(newQty != Qty)
+				{
+					if(TWformObject.Instance.user.UserType != "Master")
+					{
+						MsgLab.Text = "Only Master can adjust Qty of the tool!";
+						SetQtyTextBox();
+						return;
+					}
+					if(newQty < Qty && IsCMTool && newQty < 1)
+					{
+						MsgLab.Text = "Common tools can not be set to Qty=0. To delete a Common tool go to Settings.";
+						return;
+					}
+					if(newQty < Qty && OriQtyAvail + (newQty - OriQty) < 0)
+					{
+						MsgLab.Text = "Not allowed to decrease any more, as the tool has been assigned to holders!";
+						return;
+					}
+				}
+				Qty = newQty;
 				int a = Qty - OriQty;
 				QtyAvailable = OriQtyAvail + a;
 			}
