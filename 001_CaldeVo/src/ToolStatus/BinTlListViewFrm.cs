@@ -957,16 +957,21 @@ namespace CaldeVo.ToolStatus
             Point p = new Point(Location.X, Location.Y);
             rowSel = InputTlNoFrm.Show(p.X, Location.Y);
 
-            // The check compares the entered tool number with the row count, so it assumes numbers
-            // run from 1 without gaps. Entering 0 or a negative number is ignored without a
+            // The check compares the entered tool number with the highest tool number listed.
+            // Entering 0 or a negative number is ignored without a
             // message.
-            if (rowSel > 0 && rowSel <= dgv1.RowCount)
+            Int32 maxTn = 0;
+            for (int i = 0; i < dgv1.RowCount; i++)
+            {
+                maxTn = Math.Max(maxTn, myConvertor.ToInt32(dgv1[0, i].Value));
+            }
+            if (rowSel > 0 && rowSel <= maxTn)
             {
                 SetCurrentRow(rowSel);
             }
             else
             {
-                if (rowSel > dgv1.RowCount)
+                if (rowSel > maxTn)
                 {
                     MsgLab.Text = "The tool number is out of range!";
                 }
