@@ -3864,7 +3864,7 @@ namespace CaldeVo.ToolStatus
         {
             try
             {
-                // Forces en-US on the serial worker thread before the scanned text is parsed, so
+                // Forces en-US on the serial worker thread before the scanned text is read, so
                 // number handling does not depend on the machine's culture.
                 if (System.Globalization.CultureInfo.CurrentCulture.Name != "en-US")
                 {
@@ -3874,12 +3874,12 @@ namespace CaldeVo.ToolStatus
                 // ReadLine blocks until a newline arrives. Trim removes a trailing carriage return
                 // the scanner may send.
                 string data = serialPort1.ReadLine().Trim();
-                HandleScanData(data);
+                RunOnUI(() => HandleScanData(data));
                 
             }
             catch (Exception err)
             {
-                MsgLab.Text = err.Message;
+                RunOnUI(delegate { MsgLab.Text = err.Message; });
             }
         }
 
