@@ -314,8 +314,8 @@ namespace CaldeVo.ToolStatus
                 else if (RectArray[2].IsInside(xx, yy))
                 {
                     int row = dgv1.CurrentCell.RowIndex; // Current index.
-                    // Assumes the grid is unsorted, so row index plus one equals the tool number.
-                    int Tn = row + 1; // Tn is the instance object index + 1;
+                    // The tool number is read from column 0, so it stays correct after sorting.
+                    int Tn = myConvertor.ToInt32(dgv1[0, row].Value); // Tn is the instance object index + 1;
                     CMTool cmt = TWformObject.Instance.comTool[Tn - 1];  // Tn is the instance child tool object index.                   
                     
                     if (AssgnToHd) // AssgnToHd is true when an operator using StatusS-HD button to assign a chosen Tn to a harness.
