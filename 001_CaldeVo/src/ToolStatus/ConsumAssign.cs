@@ -314,7 +314,15 @@ namespace CaldeVo.ToolStatus
                                 // PartNumCreat.PartNumber is reset to "" at 238. It therefore
                                 // holds the part saved by the dialog, not an earlier one.
                                 this.ToolCarbBit = PartNumCreat.PartNumber;
-                                this.SelCarbNext();
+                                try
+                                {
+                                    this.SelCarbNext();
+                                }
+                                catch
+                                {
+                                    this.Show();
+                                    throw;
+                                }
                                 this.Close();
                             }
                             else
