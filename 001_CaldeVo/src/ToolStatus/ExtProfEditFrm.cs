@@ -68,6 +68,7 @@ namespace CaldeVo.ToolStatus
         private ArrayList SplineListListExt = new ArrayList();
         private List<ProfileLine> LineListExt = new List<ProfileLine>();
         private string SerialportData = "";
+        private readonly object serialDataLock = new object();
         private PointF pointPresetter = new PointF();
         private bool showPoint = true;
         private float DefaultMaxDia = 4f;
@@ -825,6 +826,7 @@ namespace CaldeVo.ToolStatus
                             if (this.AllMsdPtListExt[i].pt.Y == this.AllMsdPtListExt[j].pt.Y)
                             {
                                 g.DrawLine(new Pen(Color.Blue, 1f), this.HdParser.GetPoint(this.AllMsdPtListExt[i].pt), this.HdParser.GetPoint(this.AllMsdPtListExt[j].pt));
+                                this.LineListExtAdd(this.AllMsdPtListExt[i].pt, this.AllMsdPtListExt[j].pt);
                                 break;
                             }
                             splinePts.Add(this.AllMsdPtListExt[j].pt);
@@ -1109,7 +1111,7 @@ namespace CaldeVo.ToolStatus
                 // The typed diameter is halved, rounded to 4 decimals (banker's rounding) and
                 // stored as a negative radius. Example: 1.25 gives X -0.625.
                 point.pt.X = -(float) Math.Round(myConvertor.ToDecimal(this.NewValueDia.Text) / 2m, 4, MidpointRounding.ToEven);
-                this.NewValueDia.Text = point.pt.X.ToString();
+                this.NewValueDia.Text = (-point.pt.X * 2f).ToString();
             }
             if (this.NewValueLen.Text != "")
             {
@@ -1596,16 +1598,19 @@ namespace CaldeVo.ToolStatus
                 Thread thread = new Thread(new ThreadStart(this.ReadData));
                 thread.CurrentCulture = new CultureInfo("en-US", false);
                 thread.CurrentUICulture = new CultureInfo("en-US", false);
-                thread.Start();
-                // Join blocks this serial-port event thread until reading is done, so ParseData
-                // only runs on the complete text.
-                thread.Join();
+                lock (this.serialDataLock)
+                {
+                    thread.Start();
+                    // Join blocks this serial-port event thread until reading is done, so ParseData
+                    // only runs on the complete text.
+                    thread.Join();
+                }
                 myFunctionModel.TraceLineMsg("Parsing data...");
-                this.ParseData();
+                base.RunOnUI(this.ParseData);
             }
             catch (Exception exception)
             {
-                this.MsgLab.Text = exception.Message;
+                base.RunOnUI(delegate { this.MsgLab.Text = exception.Message; });
             }
         }
 
@@ -1617,13 +1622,16 @@ namespace CaldeVo.ToolStatus
                 this.MsgLab.Text = "Please setup presetter first from the \"Setting\" module!";
                 return;
             }
-            if (this.SerialportData == string.Empty)
+            lock (this.serialDataLock)
             {
-                return;
+                if (this.SerialportData == string.Empty)
+                {
+                    return;
+                }
+                handler.ParseLenDiaData(this.SerialportData, ref this.LenFrmPres, ref this.DiaFrmPres);
+                // The buffer is cleared after parsing so the next reading starts empty.
+                this.SerialportData = "";
             }
-            handler.ParseLenDiaData(this.SerialportData, ref this.LenFrmPres, ref this.DiaFrmPres);
-            // The buffer is cleared after parsing so the next reading starts empty.
-            this.SerialportData = "";
             myFunctionModel.SetDecimalFormat(this.NewValueDia, this.DiaFrmPres);
             myFunctionModel.SetDecimalFormat(this.NewValueLen, this.LenFrmPres);
             this.MsgLab.Text = "Received data from presetter!";
