@@ -56,8 +56,8 @@ namespace CaldeVo.ToolStatus
             try
             {
                 InitializeComponent();
-                // DataReceived runs on a thread other than the UI thread. This setting lets the
-                // scanner handler update MsgLab and other controls directly.
+                // DataReceived runs on a thread other than the UI thread. The scanner handler
+                // passes its control updates to the UI thread.
                 Control.CheckForIllegalCrossThreadCalls = false;
                 IniBttnArray();
             }
@@ -712,8 +712,8 @@ namespace CaldeVo.ToolStatus
         {
             try
             {
-                // The culture is set on the serial event thread so that parsing scanned text does
-                // not depend on the machine's regional settings.
+                // The culture is set to en-US so that parsing scanned text does not depend on the
+                // machine's regional settings.
                 if (!CultureInfo.CurrentCulture.Name.Equals("en-US"))
                 {
                     Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US", false);
@@ -724,11 +724,11 @@ namespace CaldeVo.ToolStatus
                 // and padding sent by the scanner.
                 string strdata = serialPort1.ReadLine().Trim();
 
-                TWPanelFn.HandleScanData(strdata, TlNoStartLab, this, serialPort1, MsgLab, this.GetType().Name, this.TlDuplicate);
+                RunOnUI(() => TWPanelFn.HandleScanData(strdata, TlNoStartLab, this, serialPort1, MsgLab, this.GetType().Name, this.TlDuplicate));
             }
             catch (Exception exp)
             {
-                MsgLab.Text = exp.Message;
+                RunOnUI(delegate { MsgLab.Text = exp.Message; });
             }
         }
 
