@@ -651,20 +651,19 @@ namespace CaldeVo.ToolStatus
                     SQLFunctions.Delete("TlProfile", "ToolID", tool.ToolID);
                     tool.HdProfile = "";
 
-                    // The two counts are joined with UNION, and SelectOneField returns the first
-                    // value only. UNION also drops duplicate rows, so two zero counts collapse
-                    // into a single 0.
-                    stb.Append("SELECT COUNT(*) FROM [dbo].[");
+                    // The two counts are added into a single value, which SelectOneField
+                    // returns.
+                    stb.Append("SELECT (SELECT COUNT(*) FROM [dbo].[");
                     stb.Append("TlProfile");
                     stb.Append("] WHERE [PfName]= '");
                     stb.Append(SqlText(HdProfile));
                     stb.AppendLine("'");
-                    stb.AppendLine("UNION");
+                    stb.AppendLine(") + (");
                     stb.Append("SELECT COUNT(*) FROM [dbo].[");
                     stb.Append("TlHdProfile");
                     stb.Append("] WHERE [PfName]= '");
                     stb.Append(SqlText(HdProfile));
-                    stb.AppendLine("'");
+                    stb.AppendLine("')");
 
                     if (myConvertor.ToInt32(SQLFunctions.SelectOneField(stb.ToString(), myStaticVar.ConnStrTWMDB)) == 0)
                     {
@@ -2093,17 +2092,17 @@ namespace CaldeVo.ToolStatus
                 {
                     tool.DelMasterAliasHdOldHdProf();
                     stb = new StringBuilder();
-                    stb.Append("SELECT COUNT(*) FROM [dbo].[");
+                    stb.Append("SELECT (SELECT COUNT(*) FROM [dbo].[");
                     stb.Append("TlProfile");
                     stb.Append("] WHERE [PfName]= '");
                     stb.Append(SqlText(HdProfile));
                     stb.AppendLine("'");
-                    stb.AppendLine("UNION");
+                    stb.AppendLine(") + (");
                     stb.Append("SELECT COUNT(*) FROM [dbo].[");
                     stb.Append("TlHdProfile");
                     stb.Append("] WHERE [PfName]= '");
                     stb.Append(SqlText(HdProfile));
-                    stb.AppendLine("'");
+                    stb.AppendLine("')");
 
                     if (myConvertor.ToInt32(SQLFunctions.SelectOneField(stb.ToString(), myStaticVar.ConnStrTWMDB)) == 0)
                     {
