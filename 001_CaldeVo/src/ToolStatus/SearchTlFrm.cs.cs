@@ -375,9 +375,9 @@ namespace CaldeVo.ToolStatus
                 // being filled.
                 thread.Join();
                 myFunctionModel.TraceLineMsg("Parsing data...");
-                ParseData();
+                RunOnUI(ParseData);
             }
-            catch (Exception err) { MsgLab.Text = err.Message; }
+            catch (Exception err) { RunOnUI(delegate { MsgLab.Text = err.Message; }); }
         }
         #endregion
 
