@@ -15,7 +15,7 @@ namespace CaldeVo.ToolStatus
         private Tool holder;
         /// <summary>
         /// Static so Show can return it after Dispose; closing by any route that does not set it
-        /// returns the previous call's value.
+        /// returns Cancel.
         /// </summary>
         private static DialogResult result;
 
@@ -25,6 +25,7 @@ namespace CaldeVo.ToolStatus
         #region 2,功能测试
         public static DialogResult Show(BasicTool tool,Tool holder, int shankType, string tlShankVal, string hdShankVal)
         {
+            result = DialogResult.Cancel;
             ShankWarn4Frm mang = new ShankWarn4Frm(tool, holder, shankType, tlShankVal, hdShankVal);
             mang.ShowDialog();
             mang.Dispose();
