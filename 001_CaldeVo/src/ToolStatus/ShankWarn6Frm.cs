@@ -59,6 +59,7 @@ namespace CaldeVo.ToolStatus
         public static System.Windows.Forms.DialogResult Show(BasicTool tool, Tool holder,
             string tlShankVal, string hdShankVal, string tlShankType, string HdShankType, int HdShankTypeIntVal)
         {
+            result = System.Windows.Forms.DialogResult.Cancel;
             ShankWarn6Frm frm = new ShankWarn6Frm(tool, holder, tlShankVal, hdShankVal, tlShankType, HdShankType,
                 HdShankTypeIntVal);
             frm.ShowDialog();
