@@ -409,7 +409,12 @@ namespace CaldeVo.ToolStatus
                 SqlDataReader reader = cmd.ExecuteReader();
 				while(reader.Read())
 				{
-					ShortOfTlList.Add(reader[0].ToString());
+					string toolID=reader[0].ToString();
+					// Common tools are kept; machine tools only when they carry the chosen type prefix.
+					if (toolID.ToUpper().StartsWith("C") || (!string.IsNullOrEmpty(myStaticVar.MachTlTypeChosen) && toolID.StartsWith(myStaticVar.MachTlTypeChosen)))
+					{
+						ShortOfTlList.Add(toolID);
+					}
 				}
 				reader.Close();
 				conn.Close();
@@ -436,7 +441,7 @@ namespace CaldeVo.ToolStatus
             for (int i=0;i<ShortOfTlList.Count;i++)
         	{
         		string CurrentShortTlID=ShortOfTlList[i];
-            	List<string> ShortTlDateList=new List<string>();
+            	List<DateTime> ShortTlDateList=new List<DateTime>();
             	
 				System.Text.StringBuilder cmdText=new System.Text.StringBuilder();
             	cmdText.Remove(0,cmdText.Length);
@@ -452,16 +457,15 @@ namespace CaldeVo.ToolStatus
 	                SqlDataReader reader = cmd.ExecuteReader();
 					while(reader.Read())
 					{
-						// Dates go back into the next query as text; the server converts them back
-						// to a date.
-						ShortTlDateList.Add(reader[0].ToString());
+						// Dates are kept as date values, so the next query receives them as dates.
+						ShortTlDateList.Add(myConvertor.ToDateTime(reader[0]));
 					}
 					reader.Close();
 					conn.Close();
 				}
 				for (int j=0;j<ShortTlDateList.Count;j++)
 				{
-					string CurrentDate=ShortTlDateList[j];
+					DateTime CurrentDate=ShortTlDateList[j];
 					cmdText.Remove(0,cmdText.Length);
 					cmdText.Append("SELECT COUNT([ToolID]) FROM [dbo].[ShortOfTl]").AppendLine();
 					cmdText.Append("WHERE [ToolID] = @ToolID ");//in this tool 
@@ -528,8 +532,8 @@ namespace CaldeVo.ToolStatus
 					dgvShortOfTl[5,i].Value=cMTool.UseStatus;							
 					dgvShortOfTl[6,i].Value=cMTool.Description;
 				} else {
-					// Assumes the ID begins with MachTlTypeChosen, which the CNCID LIKE filter in
-					// GetShortOfTlFn does not guarantee for ToolID.
+					// The ID begins with MachTlTypeChosen; GetShortOfTlFn keeps only such IDs
+					// besides common tools.
 					int TlNum=myConvertor.ToInt32(CurrentShortTlID.Substring(myStaticVar.MachTlTypeChosen.Length));
 					Tool Tool=TWformObject.Instance.tool[TlNum-1];
 					dgvShortOfTl[0,i].Value=Tool.ToolNum;   
