@@ -126,14 +126,13 @@ namespace CaldeVo.ToolStatus
                 // ReadLine blocks until a newline arrives, so each scan is expected to end with
                 // one; Trim drops the trailing CR or spaces.
                 string cReceived = serialPort1.ReadLine().Trim();
-                TWPanelFn.HandleScanData(cReceived, TlNoStartLab, this, serialPort1, MsgLab, this.GetType().Name, TlDuplicate);
+                RunOnUI(() => TWPanelFn.HandleScanData(cReceived, TlNoStartLab, this, serialPort1, MsgLab, this.GetType().Name, TlDuplicate));
 
             }
             catch (Exception ex)
             {
-                // This runs off the UI thread, so setting MsgLab here is a cross-thread control
-                // access.
-                MsgLab.Text = ex.Message;
+                // This runs off the UI thread, so the message is posted to the UI thread.
+                RunOnUI(() => MsgLab.Text = ex.Message);
             }
         }
 
