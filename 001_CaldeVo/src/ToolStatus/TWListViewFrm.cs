@@ -910,8 +910,8 @@ namespace CaldeVo.ToolStatus
         }
 
         /// <summary>
-        /// Any tool number outside 1..RowCount falls back to row 1. The row used is tn-1, which
-        /// matches the tool number only while the rows are in tool number order.
+        /// Any tool number outside 1..RowCount falls back to tool 1. The row used is the one whose
+        /// hidden IntegerTn column holds the tool number, so it stays correct after sorting.
         /// </summary>
         private void SetCurrentRow(int tn)
         {
@@ -919,7 +919,16 @@ namespace CaldeVo.ToolStatus
             {
                 tn = 1;
             }
-            dgv1.CurrentCell = dgv1[(int)WhatColContains.TlTpTn, tn - 1];
+            int row = tn - 1;
+            for (int i = 0; i < dgv1.RowCount; i++)
+            {
+                if (myConvertor.ToInt32(dgv1[(int)WhatColContains.IntegerTn, i].Value) == tn)
+                {
+                    row = i;
+                    break;
+                }
+            }
+            dgv1.CurrentCell = dgv1[(int)WhatColContains.TlTpTn, row];
             // This scrolls the grid so the new row is the top visible row.
             dgv1.FirstDisplayedCell = dgv1.CurrentCell;
             SetOldSelTn();
@@ -1351,11 +1360,11 @@ namespace CaldeVo.ToolStatus
                 // ReadLine blocks until the line ending arrives. Trim removes leftover carriage
                 // returns and spaces.
                 string ss = serialPort1.ReadLine().Trim();
-                TWPanelFn.HandleScanData(ss, null, this, serialPort1, MsgLab, this.GetType().Name, TlDuplicate);
+                RunOnUI(() => TWPanelFn.HandleScanData(ss, null, this, serialPort1, MsgLab, this.GetType().Name, TlDuplicate));
             }
             catch (Exception er)
             {
-                MsgLab.Text = er.Message;
+                RunOnUI(delegate { MsgLab.Text = er.Message; });
             }
         }
 
