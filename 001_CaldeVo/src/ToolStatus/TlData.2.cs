@@ -778,8 +778,8 @@ namespace CaldeVo.ToolStatus
         //如果对直径进行了修改，就应该将直径偏置清除
         private void ResetDiaWearoffsetZero(Tool tool)
         {
-            // The row is found by MachTlType and TlNum, the form's tool number, even when the
-            // parameter is an alias tool; alias rows are cleared only through DelWearOffset.
+            // The row is found by MachTlType and the tool number of the tool passed in, so an
+            // alias tool's own row is cleared.
             if (tool.WearOSDia != 0)//直径偏置不为0，就清除直径偏置数值
             {
                 if (tool.WearOSLen == 0)//如果长度偏置为0，长度和直径都为0，就删除整行数据
@@ -794,7 +794,7 @@ namespace CaldeVo.ToolStatus
                     strCmd.Append("] SET [WOffsetD]='0' WHERE [MachTlType]='");
                     strCmd.Append(QuoteSql(myStaticVar.MachTlTypeChosen));
                     strCmd.Append("' AND [ToolNum] = '");
-                    strCmd.Append(TlNum);
+                    strCmd.Append(tool.ToolNum);
                     strCmd.Append("'");
 
                     if (SQLFunctions.UpdateTables(CaldeVo.Common.myStaticVar.ConnStrTWMDB, strCmd.ToString()) == 1)
