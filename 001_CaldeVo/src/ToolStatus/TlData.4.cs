@@ -63,6 +63,7 @@ namespace CaldeVo.ToolStatus
                 if(SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, CmdTlHdData()) != 1)
                 {
                     MsgLab.Text="Failed to save data!";
+                    this.Show();
                     return false;
                 }
                 // The in-memory reset mirrors what CmdTlHdData writes: TlAssembly 1, UseStatus
@@ -124,6 +125,7 @@ namespace CaldeVo.ToolStatus
                 if (!myFunctionModel.SaveEventLog(Event.ToString(), tool.ToolNum.ToString())) 
                 {
                     MsgLab.Text="Failed to save data!";
+                    this.Show();
                     return false;
                 }
             }
@@ -174,6 +176,8 @@ namespace CaldeVo.ToolStatus
             ReturnBrkTlFrm returnBrkTlFrm=new ReturnBrkTlFrm(tool.AsgndTlID);
             returnBrkTlFrm.ShowDialog();
             returnBrkTlFrm.Dispose();
+            try
+            {
             string binTlID=tool.AsgndTlID;
             // As in the common-tool path, the length must be read before the assembly row is
             // deleted. Only a positive value is copied back.
@@ -187,6 +191,7 @@ namespace CaldeVo.ToolStatus
             if(SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, CmdTlHdData()) != 1)
             {
                 MsgLab.Text="Failed to save data!";
+                this.Show();
                 return false;
             }
             tool.TlHdAsmby=1;
@@ -237,7 +242,14 @@ namespace CaldeVo.ToolStatus
             if (!myFunctionModel.SaveEventLog(Event.ToString(), tool.ToolNum.ToString())) 
             {
                 MsgLab.Text="Failed to save data!";
+                this.Show();
                 return false;
+            }
+            }
+            catch
+            {
+                this.Show();
+                throw;
             }
             return true;                
         }//BreakBinTlFn
