@@ -448,9 +448,10 @@ namespace CaldeVo.ToolStatus
             {
                 // Incoming presetter data is dropped while the wear-offset panel is open, so a
                 // measurement cannot overwrite a wear value being typed.
+                // Visible is only read here (no Invoke, which could deadlock with the port's Close).
                 if (WearOSInputPanel.Visible)
                 {
-                    MsgLab.Text = "It's blocked to receive data from presetter when editting wear offset value!";
+                    RunOnUI(() => MsgLab.Text = "It's blocked to receive data from presetter when editting wear offset value!");
                     return;
 
                 }
@@ -473,11 +474,11 @@ namespace CaldeVo.ToolStatus
                 // read loop has stopped on an exception from ReadLine.
                 tidRead.Join();
                 myFunctionModel.TraceLineMsg("Parsing data...");
-                ParseData();
+                RunOnUI(ParseData);
             }
             catch (Exception ex)
             {
-                MsgLab.Text = ex.Message;
+                RunOnUI(() => MsgLab.Text = ex.Message);
             }
         }
 
@@ -1406,10 +1407,10 @@ namespace CaldeVo.ToolStatus
                             else if (MessageBox.Show("The machine tool holder type MUST be setup first! Please login as Master, then come back!", "Message", MessageBoxButtons.OKCancel) == DialogResult.OK)
                             {
                                 // Setting Run to the login form and closing this form sends the
-                                // user to log in as Master. The profile dialog below is still
-                                // shown after Close.
+                                // user to log in as Master. The handler returns after Close.
                                 TWformObject.Run = typeof(LoginFrm).Name;
                                 this.Close();
+                                return;
                             }
                             else
                             {
