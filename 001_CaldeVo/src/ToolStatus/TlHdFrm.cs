@@ -1111,23 +1111,22 @@ namespace CaldeVo.ToolStatus
         {
             StringBuilder sb = new StringBuilder();
 
-            // The two counts are joined with UNION. If both counts are equal, UNION merges them
-            // into one row. Only the first row is read, so a reuse counted only in the second
-            // query can be missed when the first count is zero and comes first.
-            sb.Append("SELECT COUNT(*) FROM [dbo].[");
+            // The two counts are added together in one row, so a reuse in either table is
+            // counted.
+            sb.Append("SELECT (SELECT COUNT(*) FROM [dbo].[");
             sb.Append("TlHdProfile");
             sb.Append("] WHERE [PfName]= '");
             sb.Append(SqlText(tool.HdProfile));
             sb.Append("' AND [TlHdID] <>'");
             sb.Append(SqlText(tool.ToolID));
-            sb.AppendLine("'");
+            sb.AppendLine("')");
 
-            sb.AppendLine("UNION");
-            sb.Append("SELECT COUNT(*) FROM [dbo].[");
+            sb.AppendLine("+");
+            sb.Append("(SELECT COUNT(*) FROM [dbo].[");
             sb.Append("TlProfile");
             sb.Append("] WHERE [PfName]= '");
             sb.Append(SqlText(tool.HdProfile));
-            sb.AppendLine("'");
+            sb.AppendLine("')");
             int a = myConvertor.ToInt32(SQLFunctions.SelectOneField(sb.ToString(), myStaticVar.ConnStrTWMDB));
             if (a > 0)
             {
@@ -1996,9 +1995,10 @@ namespace CaldeVo.ToolStatus
                                 MessageBoxButtons.OKCancel) == DialogResult.OK) 
                             {
                                 TWformObject.Run = typeof(LoginFrm).Name;
-                                // Close does not stop this method. The profile dialog below is
-                                // still built and shown.
+                                // Close does not stop this method, so it returns here and the
+                                // profile dialog below is not shown.
                                 Close();
+                                return;
                             }
                             else
                             {
