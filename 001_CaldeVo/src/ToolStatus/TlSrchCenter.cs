@@ -600,20 +600,25 @@ namespace CaldeVo.ToolStatus
                                 // from index 2 onward are read as the wall number, so an ID
                                 // shorter than 2 characters throws, and a non-numeric tail gives
                                 // whatever myConvertor returns.
-                                TlNrColIndex = myConvertor.ToInt16(tlOrHdName.Substring(2));
+                                // A holder of another machine has no entry in this machine's
+                                // tool array, so its index is 0 and the query's shank columns
+                                // are used.
+                                TlNrColIndex = tlOrHdName.StartsWith(myStaticVar.MachTlTypeChosen)
+                                    ? myConvertor.ToInt16(tlOrHdName.Substring(2)) : 0;
                             }
 
                             dgv2[1, i].Value = myConvertor.ToString(rd[1]);//Picture
                             dgv2[2, i].Value = myConvertor.ToString(rd[2]);//Holder Name
 
                             // Wall numbers are 1-based and index the in-memory tool array at
-                            // number - 1. A number of 0, or one beyond the array, throws and is
-                            // shown in MsgLab by the caller's catch.
-                            Tool sltTool = TWformObject.Instance.tool[TlNrColIndex - 1];
+                            // number - 1. A number of 0 skips the array; one beyond the array
+                            // throws and is shown in MsgLab by the caller's catch.
+                            Tool sltTool = TlNrColIndex > 0 ? TWformObject.Instance.tool[TlNrColIndex - 1] : null;
                             // For a slave holder that has a master, shank data is read from the
                             // in-memory Tool through its Hd* methods, not from the query's shank
                             // columns. A return of -1 from those methods leaves the cell empty.
-                            if (sltTool.Alias == myStaticVar.AliasValSlave 
+                            if (sltTool != null
+                                && sltTool.Alias == myStaticVar.AliasValSlave 
                                 && sltTool.MasterTn > 0)
                             {
                                 HdshkType = sltTool.HdShankType();
