@@ -289,7 +289,7 @@ namespace CaldeVo.ToolTransfer
       PresetterHandler myPresetter = new PresetterHandler();
       if (!myPresetter.IsLenDiaFormatSetup())
       {
-        MsgLab.Text = "Please setup presetter first from the \"Setting\" module!";
+        RunOnUI(delegate { MsgLab.Text = "Please setup presetter first from the \"Setting\" module!"; });
         return;
       }
       // A burst that timed out before any complete line leaves SerialportData empty, and nothing
@@ -302,6 +302,8 @@ namespace CaldeVo.ToolTransfer
 
       // Only the boxes that are enabled for the current edit mode are filled. A value read for the
       // other dimension is dropped.
+      RunOnUI(delegate
+      {
       switch (EditTypeValue)
       {
         case EditType.Dia:
@@ -320,6 +322,7 @@ namespace CaldeVo.ToolTransfer
       }
 
       MsgLab.Text = "Received data from presetter!";
+      });
     }
 
     private void ReadData()
@@ -369,7 +372,7 @@ namespace CaldeVo.ToolTransfer
       }
       catch (Exception err)
       {
-        MsgLab.Text = err.Message;
+        RunOnUI(delegate { MsgLab.Text = err.Message; });
       }
     }
 
@@ -488,9 +491,9 @@ namespace CaldeVo.ToolTransfer
       builder.Append("] SET [");
       builder.Append(var);
       builder.Append("] ='");
-      // StringBuilder.Append(decimal) formats with the current culture. On a comma-decimal culture
-      // the quoted literal would contain a comma.
-      builder.Append(value);
+      // The value is formatted with the invariant culture, so the quoted literal always uses a
+      // period as the decimal separator.
+      builder.Append(value.ToString(CultureInfo.InvariantCulture));
       builder.Append("' WHERE [CNCID]= '");
       builder.Append(cncId.Replace("'", "''"));
       builder.Append("' AND [PocketNum]='");
@@ -509,11 +512,11 @@ namespace CaldeVo.ToolTransfer
       builder.Append("] SET [");
       builder.Append(var1);
       builder.Append("] ='");
-      builder.Append(value1);
+      builder.Append(value1.ToString(CultureInfo.InvariantCulture));
       builder.Append("', [");
       builder.Append(var2);
       builder.Append("] = '");
-      builder.Append(value2);
+      builder.Append(value2.ToString(CultureInfo.InvariantCulture));
       builder.Append("' WHERE [CNCID]= '");
       builder.Append(cncId.Replace("'", "''"));
       builder.Append("' AND [PocketNum]='");
@@ -523,8 +526,8 @@ namespace CaldeVo.ToolTransfer
     }
 
     /// <summary>
-    /// Also calls setDia, so a length-only save in the machine also overwrites myNst.Dia from the
-    /// diameter box.
+    /// Also calls setDia when NewDia is not zero, so a length-only save in the machine also
+    /// overwrites myNst.Dia from a filled diameter box.
     /// </summary>
     private void SaveLenNSTinMach()
     {
@@ -532,7 +535,7 @@ namespace CaldeVo.ToolTransfer
       if (!setLen()) return;
 
       // save tool dia
-      setDia();
+      if (NewDia != 0) setDia();
 
       // Only a pocket that already appears in NSTMachTableList is saved. If no entry matches
       // myNst.Pn, the loop writes nothing and shows no message.
@@ -555,7 +558,7 @@ namespace CaldeVo.ToolTransfer
           }
           else if (SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "MachineNST",
                     "CNCID", "PocketNum", "NSTLen", TWformObject.Instance.machine[MachNo - 1].CNCID,
-                    myNst.Pn.ToString(), myNst.Len.ToString()) == 1)
+                    myNst.Pn.ToString(), myNst.Len.ToString(CultureInfo.InvariantCulture)) == 1)
           {
             NewValueLen.Text = TlLenBttn.OffText;
           }
@@ -588,7 +591,7 @@ namespace CaldeVo.ToolTransfer
           }
           else if (SQLFunctions.InsertThreeCols(myStaticVar.ConnStrTWMDB, "MachineNST",
                     "CNCID", "PocketNum", "NSTDia", TWformObject.Instance.machine[MachNo - 1].CNCID,
-                    myNst.Pn.ToString(), myNst.Dia.ToString()) == 1)
+                    myNst.Pn.ToString(), myNst.Dia.ToString(CultureInfo.InvariantCulture)) == 1)
           {
             NewValueDia.Text = TlDiaBttn.OffText;
           }
