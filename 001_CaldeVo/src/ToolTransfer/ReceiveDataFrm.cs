@@ -78,7 +78,9 @@ namespace CaldeVo.ToolTransfer
         }
         private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            MsgLab.Text = "";
+            // The port is read on the serial thread (ReadLine may wait for the rest of a line);
+            // only the screen updates go to the UI thread.
+            RunOnUI(delegate { MsgLab.Text = ""; });
             try
             {
                 // Reads whole lines until the input buffer is empty. Any read exception, including
@@ -86,13 +88,13 @@ namespace CaldeVo.ToolTransfer
                 while (serialPort1.BytesToRead > 0)
                 {                
                     String data = serialPort1.ReadLine();
-                    richTextBox1.AppendText(data);
+                    RunOnUI(delegate { richTextBox1.AppendText(data.TrimEnd('\r') + Environment.NewLine); });
                 }
-                MsgLab.Text = "Transmission Completed.";
+                RunOnUI(delegate { MsgLab.Text = "Transmission Completed."; });
             }
             catch
             {
-                MsgLab.Text = "Failed to transmit data!";
+                RunOnUI(delegate { MsgLab.Text = "Failed to transmit data!"; });
             }
         }
 
