@@ -597,7 +597,7 @@ namespace CaldeVo.ToolTransfer
                     int row = e.RowIndex;
                     if (dvRow == 30000)
                     {
-                        NonSysTool nst = getNSTFromMachTableList(row);
+                        NonSysTool nst = getNSTFromMachTableList(myConvertor.ToInt32(dgv1[0, row].Value) - 1);
                         EditNonSysTlFrm ednst = new EditNonSysTlFrm(MachNo, nst, TTBaseFrm.NSTMachTableList, "TTEdtNSTInMach");
                         // The form is hidden while the modal editor is open, then shown again, and
                         // the row is refilled from the edited object.
