@@ -135,7 +135,10 @@ namespace CaldeVo.ToolTransfer
                     dgv1[1, row].Value = "NST";
                     for (int k = 0; k < NSTMachTableList.Count; k++)
                     {
-                        dgv1[6, row].Value = NSTMachTableList[k].PicID;
+                        if (NSTMachTableList[k].Pn == row + 1)
+                        {
+                            dgv1[6, row].Value = NSTMachTableList[k].PicID;
+                        }
                     }
                 }
                 else if (tn > 0)
@@ -645,8 +648,8 @@ namespace CaldeVo.ToolTransfer
         }
 
         /// <summary>
-        /// Empties the whole tray back to the tool wall. NST tray entries are not stored anywhere
-        /// here; they are dropped with the grid.
+        /// Empties the whole tray back to the tool wall. NST tray entries are dropped with the
+        /// grid.
         /// </summary>
         private void ReturnAllTlToTW()
         {
@@ -667,6 +670,7 @@ namespace CaldeVo.ToolTransfer
             ClearToolDataGridView();
             RequiredPocketCount.Text = "0";
             SelectedTlList.Clear();
+            NstTrayList.Clear();
             TlSelDesc.Text = "";
         }
 
@@ -1461,9 +1465,9 @@ namespace CaldeVo.ToolTransfer
             sqlstr.Append("UPDATE [dbo].[");
             sqlstr.Append("MachineNST");
             sqlstr.Append("] SET [NSTLen] ='");
-            sqlstr.Append(nst.Len);
+            sqlstr.Append(nst.Len.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sqlstr.Append("',[NSTDia]='");
-            sqlstr.Append(nst.Dia);
+            sqlstr.Append(nst.Dia.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sqlstr.Append("',[NSTOffSetLoc]='");
             sqlstr.Append(nst.OffsetLocation);
             sqlstr.Append("',[NSTName] ='");
@@ -1485,9 +1489,9 @@ namespace CaldeVo.ToolTransfer
                 sqlstr.Append("','");
                 sqlstr.Append(pn);
                 sqlstr.Append("','");
-                sqlstr.Append(nst.Len);
+                sqlstr.Append(nst.Len.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sqlstr.Append("','");
-                sqlstr.Append(nst.Dia);
+                sqlstr.Append(nst.Dia.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sqlstr.Append("','");
                 sqlstr.Append(nst.OffsetLocation);
                 sqlstr.Append("','");
@@ -1635,6 +1639,7 @@ namespace CaldeVo.ToolTransfer
                         sqlstr.Append("' AND [PocketNum]='");
                         sqlstr.Append(pn);
                         sqlstr.AppendLine("'");
+                        SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sqlstr.ToString());
                         RmvPcktTlPListFn(pn, tn, pcktToolPair.offsetlocation);
                         MachTablePktTlPrList.Remove(pcktToolPair);    
                         TlRmvFromMachToTrayPList.Add(pcktToolPair);
@@ -1671,12 +1676,12 @@ namespace CaldeVo.ToolTransfer
                         MsgLab.Text="Failure!";
                         // The pocket and status are rolled back after a partial failure, so the
                         // database does not show the tool as both in the machine and in the wall.
-                        if (resMpkt == 0) // To prevent job tool is empty in machine
+                        if (resMpkt == 1) // To prevent job tool is empty in machine
                         {
                             cmdText = UpdateMpktTnCmd(pn, tn, machine.CNCID);
                             SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, cmdText);
                         }
-                        if (resTlStatus == 0) // to prevent status is in used in DB, but true status is in Machine.
+                        if (resTlStatus == 1) // to prevent status is in used in DB, but true status is in Machine.
                         {
                             cusid = "M" + MachNo + "T" + pn;
                             cmdText = myFunctionModel.SetUpdateTlStatusCmdText(tn, cusid);
