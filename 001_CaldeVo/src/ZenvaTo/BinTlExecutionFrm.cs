@@ -493,10 +493,10 @@ namespace CaldeVo.ZenvaTo
 
             decimal outOfHdLen = (decimal)tool.CalLenOutOfHd(tool.Length);
 
-            // RowCount counts rows, and the branches differ on that count. With more than two rows
-            // every row is checked for X, Y and ZW. With exactly two, the first row alone decides
+            // RowCount counts rows, and the branches differ on that count. With more than one row
+            // every row is checked for X, Y and ZW. With exactly one, that row alone decides
             // whether an X/Y-free run is wanted.
-            if (ActWkListDgv.RowCount > 2)
+            if (ActWkListDgv.RowCount > 1)
             {
                 for (int i = 0; i < ActWkListDgv.RowCount; i++)
                 {
@@ -558,7 +558,7 @@ namespace CaldeVo.ZenvaTo
                     CheckOutOfHdLen(sbZ, sbZPlusUm, outOfHdLen, workData, ref lessThanZ, ref lessThanZPlusUm);
                 }
             }
-            else if(ActWkListDgv.RowCount == 2)
+            else if(ActWkListDgv.RowCount == 1)
             {
                 SmtXYZuw workData = new SmtXYZuw();
 
@@ -756,7 +756,7 @@ namespace CaldeVo.ZenvaTo
 
             CleanUpMsg();
 
-            // SmtWkLst stays empty when the grid holds zero or one row. In that case no code is
+            // SmtWkLst stays empty when the grid holds no row. In that case no code is
             // generated and a message is shown instead.
             if (SmtWkLst.Count > 0)
             {
@@ -772,7 +772,7 @@ namespace CaldeVo.ZenvaTo
         }
 
         /// <summary>
-        /// Uses the signed X values as typed, so negative entries never raise the maximum. An empty
+        /// Uses the magnitude of each X value, as code generation does. An empty
         /// cell counts as whatever ToDecimal returns for it. Returns true when the part width X2 is
         /// smaller than the largest X, and sets the message.
         /// </summary>
@@ -782,7 +782,7 @@ namespace CaldeVo.ZenvaTo
 
             for (int i = 0; i < ActWkListDgv.RowCount; i++)
             {
-                decimal eachx = ActWkListDgv[X.Name, i].Value.ToDecimal();
+                decimal eachx = Math.Abs(ActWkListDgv[X.Name, i].Value.ToDecimal());
 
                 if (eachx > actualDevX)
                     actualDevX = eachx;
