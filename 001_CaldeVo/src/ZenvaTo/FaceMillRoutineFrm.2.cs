@@ -729,6 +729,7 @@ namespace CaldeVo.ZenvaTo
 
         private void GenT1T3GcodeWithPn(string T1ID, string T3ID)
         {
+            BasicTool tool3 = T3IsCMTlNoHd ? (BasicTool)comTool3 : this.tool3;
             if (IsTlDataReady(T1ID, ActionLab1, DataMissingLab1, Z1Lab)
                 && IsTlDataReady(T3ID, ActionLab3, DataMissingLab3, ZBoxEx3))
             {
@@ -1018,6 +1019,7 @@ namespace CaldeVo.ZenvaTo
 
         private void GenT1T2GcodeWithPn(string T1ID, string T2ID)
         {
+            BasicTool tool2 = T2IsCMTlNoHd ? (BasicTool)comTool2 : this.tool2;
             if (IsTlDataReady(T1ID, ActionLab1, DataMissingLab1, Z1Lab)
                 && IsTlDataReady(T2ID, ActionLab2, DataMissingLab2, Z2Lab))
             {
