@@ -182,12 +182,16 @@ namespace CaldeVo.ZenvaTo
                 sb.AppendLine();
                 sb.AppendLine("(WORK COORDINATE)");
                 sb.AppendLine(WCSList[i].Gcode);
-                // Spindle start, G43/G44 and the first rapid are emitted only for the first work
-                // coordinate. Later coordinates reuse that state.
+                // Spindle start and G43/G44 are emitted only for the first work coordinate.
+                // Later coordinates reuse that state and only rapid to the start point.
                 if (i == 0)
                 {
                     GenSpdM3M4G43HandZ(sb, tool, startX, startY, TnOrPn, 
                         new decimal(0), SpeedLab3.Text);
+                }
+                else
+                {
+                    sb.Append("G00 G90 X").Append(startX.ToString(myStaticVar.MyFormat)).Append(" Y").AppendLine(startY.ToString(myStaticVar.MyFormat));
                 }
 				sb.AppendLine();
 				// Depth example: imIn 2 and LO 5 give Z -7.
