@@ -654,7 +654,7 @@ namespace CaldeVo.ZenvaTo
 
                         sb.AppendLine(gcodeY.ToString(myStaticVar.MyFormat));
                         sb.Append("G01 F").Append(tool.RapidFeed.ToString(myStaticVar.MyFormat));
-                        sb.Append(". Z").
+                        sb.Append(" Z").
                             AppendLine(startZ.ToString(myStaticVar.MyFormat));
                         if (remain <= 0)
                         {
