@@ -357,6 +357,7 @@ namespace CaldeVo.ZenvaTo
                     newDiaPercent = Convert.ToInt16(DiaPercentBoxEx.Text);
                     if (newDiaPercent > 100)
                     {
+                        newDiaPercent = oldDiaPercent;
                         DiaPercentBoxEx.Text = "";
                         // The box is cleared before the throw, so the bad value is removed and
                         // UpdateSavePic is skipped for this edit.
