@@ -271,7 +271,7 @@ namespace CaldeVo.ZenvaTo
                             .Append(" Z").Append(z.ToString(myStaticVar.MyFormat))
                             .Append(" R").Append(r.ToString(myStaticVar.MyFormat))
                             .Append(" F").Append(feed.ToString(myStaticVar.MyFormat))
-                            .Append(" Q").Append(Q.ToString(myStaticVar.MyFormat)); 
+                            .Append(" Q").AppendLine(Q.ToString(myStaticVar.MyFormat));
                     }
                     else if (i == 0 && iPart > 0) {
                         // The first hole of a later part is compared with the last hole of the
@@ -289,7 +289,7 @@ namespace CaldeVo.ZenvaTo
                                 .Append(" Z").Append(z.ToString(myStaticVar.MyFormat))
                                 .Append(" R").Append(r.ToString(myStaticVar.MyFormat))
                                 .Append(" F").Append(feed.ToString(myStaticVar.MyFormat))
-                                .Append(" Q").Append(Q.ToString(myStaticVar.MyFormat));
+                                .Append(" Q").AppendLine(Q.ToString(myStaticVar.MyFormat));
                         }
                     }
                     else {
@@ -307,7 +307,7 @@ namespace CaldeVo.ZenvaTo
                                 .Append(" Z").Append(z.ToString(myStaticVar.MyFormat))
                                 .Append(" R").Append(r.ToString(myStaticVar.MyFormat))
                                 .Append(" F").Append(feed.ToString(myStaticVar.MyFormat))
-                                .Append(" Q").Append(Q.ToString(myStaticVar.MyFormat));
+                                .Append(" Q").AppendLine(Q.ToString(myStaticVar.MyFormat));
                         }
                     }
                     #endregion
@@ -338,7 +338,7 @@ namespace CaldeVo.ZenvaTo
                 _i_r = -z_uw + _R0 + _z_uw + _ur;
                 Divs += RadSpdHList[i].Height;
 
-                if (Math.Abs(_z) > Divs)
+                if (Math.Abs(_z) > Divs && i < RadSpdHList.Count - 1)
                 {
                     // Segments no taller than 3*Q get no output of their own. Their depth is
                     // drilled by the next emitted pass.
