@@ -136,7 +136,12 @@ namespace CaldeVo.ZenvaTo
             
             this.pathlist.CreateRandomPath(holeList, worker, e, this);
 
-            DrawingPath();
+            // e is null when SearchPath is called off the worker; the drawing then runs here.
+            if (e == null || !e.Cancel)
+            {
+                if (this.pictureBox1.InvokeRequired) { this.Invoke(new MethodInvoker(DrawingPath)); }
+                else { DrawingPath(); }
+            }
         }
 
         public void DrawingPath()
@@ -274,18 +279,17 @@ namespace CaldeVo.ZenvaTo
                 item.z = this.holeList[StartHole].Z.ToString();
                 item.z_uw = this.holeList[StartHole].Z_UM;
                 item.Activated = true;
-                // Skips the origin by its 0,0 coordinates, so a real hole at 0,0 would be dropped
-                // too.
-                if (this.holeList[StartHole].X != 0 || this.holeList[StartHole].Y != 0)
+                // Skips the origin by its item id, so a real hole at 0,0 is kept.
+                if (this.holeList[StartHole].Item != OpointId)
                 { this.shortPathItemList.Insert(0, item); }
             }
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            // Runs after the search, even on error or cancel. If pathlist was never built,
-            // BestPath throws here.
-            GetShortPathItemList();
+            // Runs after the search, even on error or cancel. The list is only built when a
+            // path exists; a cancel after a finished try still keeps that best path.
+            if (this.pathlist != null && this.pathlist.BestPath.Length > 0) { GetShortPathItemList(); }
             this.Close();
         }
 
