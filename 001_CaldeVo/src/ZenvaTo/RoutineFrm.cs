@@ -1284,7 +1284,7 @@ namespace CaldeVo.ZenvaTo
                                 Tool tool = TWformObject.Instance.tool[tn - 1];
                                 AddRowDataAndChkSmtDataOk(tool, k, PrimSecondaryTool.Secondary);
                             }
-                            k++;
+                            k = dgv1.RowCount - 1;
                         }
                        
                     }
@@ -2198,7 +2198,7 @@ namespace CaldeVo.ZenvaTo
 
         private void RefreshFdSpdFnByRow(int row)
         {
-            if (dgv1[TlNum.Name, row].Value != null)
+            if (dgv1[TlNum.Name, row].Value != null && dgv1[TlNum.Name, row].Value.ToString() != "")
             {
                 string toolNo = dgv1[TlNum.Name, row].Value.ToString();
 
@@ -2239,8 +2239,8 @@ namespace CaldeVo.ZenvaTo
         }
 
         /// <summary>
-        /// The last row is the placeholder, except when the grid has a single row, so a lone tool
-        /// is still refreshed.
+        /// Every row is passed on, and rows without a tool number, such as the placeholder, are
+        /// skipped there.
         /// </summary>
         private void RefreshFdSpdFn()
         {
@@ -2251,7 +2251,7 @@ namespace CaldeVo.ZenvaTo
             }
             else if (dgv1.RowCount > 1)
             {
-                for (int i = 0; i < dgv1.RowCount-1; i++)
+                for (int i = 0; i < dgv1.RowCount; i++)
                 {
                     RefreshFdSpdFnByRow(i);
                 }
@@ -2713,6 +2713,8 @@ namespace CaldeVo.ZenvaTo
             #region generate code of one tool
 
             Tool execuTool;
+            // The tool row is row 0 unless a sort moved the placeholder there.
+            int tlRow = (dgv1.RowCount > 1 && (dgv1[TlNum.Name, 0].Value == null || dgv1[TlNum.Name, 0].Value.ToString() == "")) ? 1 : 0;
             bool chkWarn = false;
             bool primWarnLenNoEnough = false;
             StringBuilder warnMsg = new StringBuilder();
@@ -2760,9 +2762,9 @@ namespace CaldeVo.ZenvaTo
                 decimal z;
                 // A locked row uses its own ZR depth. Otherwise the work list's ZW is used and
                 // must not exceed the executing tool's Emax.
-                if ((LinkLockEnum)dgv1[LinkLock.Name, 0].Value == LinkLockEnum.Locked) //lock zr
+                if ((LinkLockEnum)dgv1[LinkLock.Name, tlRow].Value == LinkLockEnum.Locked) //lock zr
                 {
-                    z = myConvertor.ToDecimal(dgv1[ZR.Name, 0].Value);
+                    z = myConvertor.ToDecimal(dgv1[ZR.Name, tlRow].Value);
                 }
                 else //zw
                 {
@@ -2783,7 +2785,7 @@ namespace CaldeVo.ZenvaTo
                 }
                 // Depth values are sent as negatives whatever sign was entered, for example UR 2
                 // and -2 both become -2.
-                decimal ur = -Math.Abs(myConvertor.ToDecimal(dgv1[UR.Name, 0].Value));
+                decimal ur = -Math.Abs(myConvertor.ToDecimal(dgv1[UR.Name, tlRow].Value));
                 SmtXYZuw xyZuw = new SmtXYZuw();
                 xyZuw.item = ActWkListDgv[Item.Name, 0].Value.ToString();
                 xyZuw.z = -Math.Abs(z);
@@ -2842,11 +2844,11 @@ namespace CaldeVo.ZenvaTo
                     }                                    
                 }
                
-                bool penGonCk = myConvertor.ToBool(dgv1[PENGon.Name, 0].Value);
+                bool penGonCk = myConvertor.ToBool(dgv1[PENGon.Name, tlRow].Value);
                 machine.GenSmtTlHeadCode(content, X2, Y2, thick, ZsLab.Text, WCSList, true);
                 machine.GenCodeWithPn(content, primTool, toolID, "T", Pn_Tn_pair.pn.ToString(), "T", "", ur, oneToolDataList, thick,
-                   myConvertor.ToInt16(PartNumLab.Text), myConvertor.ToDecimal(X2Lab.Text), WCSList, myConvertor.ToDecimal(dgv1[Feed.Name, 0].Value),
-                   myConvertor.ToInt16(dgv1[Speed.Name, 0].Value), true, penGonCk, dgv1[TlActionType.Name, 0].Value.ToString(), 0, false);
+                   myConvertor.ToInt16(PartNumLab.Text), myConvertor.ToDecimal(X2Lab.Text), WCSList, myConvertor.ToDecimal(dgv1[Feed.Name, tlRow].Value),
+                   myConvertor.ToInt16(dgv1[Speed.Name, tlRow].Value), true, penGonCk, dgv1[TlActionType.Name, tlRow].Value.ToString(), 0, false);
                 machine.GenSmtTlEndCodes(content, thick, WCSList, true);
                 GoToSmtSendForm(content.ToString(), PnTnList, machine, primTool.GetTitleByTool());
             }
@@ -2859,11 +2861,11 @@ namespace CaldeVo.ZenvaTo
                     decimal x = Math.Abs(myConvertor.ToDecimal(ActWkListDgv[X.Name, rowNo].Value));
                     decimal y = Math.Abs(myConvertor.ToDecimal(ActWkListDgv[Y.Name, rowNo].Value));
                     decimal z = Math.Abs(myConvertor.ToDecimal(ActWkListDgv[ZW.Name, rowNo].Value));
-                    // Row 0 of dgv1 is the single tool, so its lock state applies to every
+                    // The single tool's row lock state applies to every
                     // work-list item.
-                    if ((LinkLockEnum)dgv1[LinkLock.Name, 0].Value == LinkLockEnum.Locked) //lock zr
+                    if ((LinkLockEnum)dgv1[LinkLock.Name, tlRow].Value == LinkLockEnum.Locked) //lock zr
                     {
-                        z = Math.Abs(myConvertor.ToDecimal(dgv1[ZR.Name, 0].Value));
+                        z = Math.Abs(myConvertor.ToDecimal(dgv1[ZR.Name, tlRow].Value));
                     }
                     else //zw
                     {
@@ -2980,13 +2982,13 @@ namespace CaldeVo.ZenvaTo
 
                 if (oneToolDataList.Count > 0)
                 {
-                        bool penGonCk = myConvertor.ToBool(dgv1[PENGon.Name, 0].Value);
-                        decimal ur = -Math.Abs(myConvertor.ToDecimal(dgv1[UR.Name, 0].Value));
+                        bool penGonCk = myConvertor.ToBool(dgv1[PENGon.Name, tlRow].Value);
+                        decimal ur = -Math.Abs(myConvertor.ToDecimal(dgv1[UR.Name, tlRow].Value));
 
                         machine.GenSmtTlHeadCode(content, myConvertor.ToDecimal(X2Lab.Text), myConvertor.ToDecimal(Y2Lab.Text), thick, ZsLab.Text, WCSList, false);
                         machine.GenCodeWithPn(content, primTool, toolID, "T", Pn_Tn_pair.pn.ToString(), "T", "", ur, oneToolDataList, thick,
-                            myConvertor.ToInt16(PartNumLab.Text), myConvertor.ToDecimal(X2Lab.Text), WCSList, myConvertor.ToDecimal(dgv1[Feed.Name, 0].Value),
-                            myConvertor.ToInt16(dgv1[Speed.Name, 0].Value), false, penGonCk, dgv1[TlActionType.Name, 0].Value.ToString(), 0, false);
+                            myConvertor.ToInt16(PartNumLab.Text), myConvertor.ToDecimal(X2Lab.Text), WCSList, myConvertor.ToDecimal(dgv1[Feed.Name, tlRow].Value),
+                            myConvertor.ToInt16(dgv1[Speed.Name, tlRow].Value), false, penGonCk, dgv1[TlActionType.Name, tlRow].Value.ToString(), 0, false);
 
                         machine.GenSmtTlEndCodes(content, thick, WCSList, false);
                         GoToSmtSendForm(content.ToString(), PnTnList, machine, primTool.GetTitleByTool());
@@ -3090,7 +3092,7 @@ namespace CaldeVo.ZenvaTo
             if (rTpFm.StopConflictF || rTpFm.WarnConflictF)
             {
                 ConflictFound = true;
-                for (int i = 0; i < dgv1.RowCount - 1; i++)
+                for (int i = 0; i < dgv1.RowCount; i++)
                 {
                     string tlID = dgv1[TlNum.Name, i].Value.ToString();
                     dgv1[warnmsg.Name, i].Value = "";
@@ -3114,7 +3116,7 @@ namespace CaldeVo.ZenvaTo
             else
             {
                 ConflictFound = false;
-                for (int i = 0; i < dgv1.RowCount - 1; i++)
+                for (int i = 0; i < dgv1.RowCount; i++)
                 {
                     dgv1[warnmsg.Name, i].Value = "";
                     dgv1[WarnConflictF.Name, i].Value = false;
