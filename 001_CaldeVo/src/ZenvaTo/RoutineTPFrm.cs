@@ -163,8 +163,9 @@ namespace CaldeVo.ZenvaTo
         /// </summary>
         private void GetCurrentJbTools()
         {
-            for (int i = 0; i < this.routineTlDgv1.RowCount - 1; i++)
+            for (int i = 0; i < this.routineTlDgv1.RowCount; i++)
             {
+                if (!IsRoutineToolRow(i)) continue;
                 if (myConvertor.ToBool(this.routineTlDgv1[TlActive.Name, i].Value) == true)
                 {
                     string tn = this.routineTlDgv1[TlNum.Name, i].Value.ToString();
@@ -183,6 +184,15 @@ namespace CaldeVo.ZenvaTo
                 }
 
             }
+        }
+
+        /// <summary>
+        /// The "Add a tool" placeholder row has no tool number. A sort in RoutineFrm can move it
+        /// to any row, so loops over routineTlDgv1 skip it by this test.
+        /// </summary>
+        private bool IsRoutineToolRow(int row)
+        {
+            return this.routineTlDgv1[TlNum.Name, row].Value != null && this.routineTlDgv1[TlNum.Name, row].Value.ToString() != "";
         }
 
         private void myInitial()
@@ -2157,6 +2167,11 @@ namespace CaldeVo.ZenvaTo
                                 this.dgv1[TlImage.Name, pocketNo].Value = tl.Picture;
                             }
                             this.dgv1[JbTlUse.Name, pocketNo].Value = true;
+                            string routineMastTnCn = this.GetRoutineMasterTnOrCn(this.dgv1[TlNum.Name, pocketNo].Value.ToString());
+                            if (!this.RoutineMastTnCnPnDic.ContainsKey(routineMastTnCn))
+                            {
+                                this.RoutineMastTnCnPnDic.Add(routineMastTnCn, pocketNo + 1);
+                            }
                             // The selection colour is set only when the restored row is the
                             // current one.
                             if (pocketNo == this.OldCurrentRow)
@@ -2511,7 +2526,7 @@ namespace CaldeVo.ZenvaTo
         {
             for (int row = 0; row < this.routineTlDgv1.RowCount; row++)
             {
-                if ((this.routineTlDgv1[PrimSndTl.Name, row].Value != null) &&
+                if (IsRoutineToolRow(row) && (this.routineTlDgv1[PrimSndTl.Name, row].Value != null) &&
                    myConvertor.ToBool(this.routineTlDgv1[PrimSndTl.Name, row].Value))
                 {
                     this.primTlRow = row;
@@ -2542,8 +2557,9 @@ namespace CaldeVo.ZenvaTo
             this.routTlMsgDataMisList.Clear();
             this.StopConflictF = false;
             this.WarnConflictF = false;
-            for (int i = 0; i < this.routineTlDgv1.RowCount - 1; i++)
+            for (int i = 0; i < this.routineTlDgv1.RowCount; i++)
             {
+                if (!IsRoutineToolRow(i)) continue;
                 RoutineTnMsgDataMiss rouTnMsgDataMs = new RoutineTnMsgDataMiss();
                 rouTnMsgDataMs.StopConflictF = false;
                 rouTnMsgDataMs.WarnConflictF = false;
@@ -2630,8 +2646,9 @@ namespace CaldeVo.ZenvaTo
                                 {
                                     strBld.Append("The chamfer mill tool is too large for the holes;");
                                 }
-                                // The chamfer result sets only the row flag, not the form-level
+                                // The chamfer result sets both the row flag and the form-level
                                 // StopConflictF.
+                                StopConflictF = true;
                                 rouTnMsgDataMs.StopConflictF = true;
                             }
                         }
@@ -2804,6 +2821,10 @@ namespace CaldeVo.ZenvaTo
                 StopConflictF = false;
                 WarnConflictF = false;
                 this.GenGcodeForRoutineJob();
+                if (this.SendGCode == string.Empty)
+                {
+                    return;
+                }
 
                 // With no tools added or removed, there is nothing to load, so the code goes
                 // straight to the send form.
@@ -2909,8 +2930,9 @@ namespace CaldeVo.ZenvaTo
 
             string compareStr = string.Empty;
             int count;
-            for (int i = 0; i < this.routineTlDgv1.RowCount - 1; i++)
+            for (int i = 0; i < this.routineTlDgv1.RowCount; i++)
             {
+                if (!IsRoutineToolRow(i)) continue;
                 if (myConvertor.ToBool(this.routineTlDgv1[TlActive.Name, i].Value))
                 {
                     string tlNoStr = this.routineTlDgv1[TlNum.Name, i].Value.ToString();
@@ -2921,7 +2943,7 @@ namespace CaldeVo.ZenvaTo
                     // return to zero and tool-change position are skipped.
                     if (compareStr != tlNoStr)
                     {
-                        if ((i > 0) && (i < this.routineTlDgv1.RowCount - 1))
+                        if (i > 0)
                         {
                             this.machine.ReturnMachineZero(gBuilder);
                             this.machine.TcxTcyCode(gBuilder);
@@ -2962,11 +2984,11 @@ namespace CaldeVo.ZenvaTo
                     string compareTn = "";
                     // compareTn is the pocket of the next active row's tool, passed to
                     // GenCodeWithPn. It stays empty for the last row.
-                    if (i < (this.routineTlDgv1.RowCount - 2))
+                    if (i < (this.routineTlDgv1.RowCount - 1))
                     {
-                        for (count = i + 1; count < this.routineTlDgv1.RowCount - 1; count++)
+                        for (count = i + 1; count < this.routineTlDgv1.RowCount; count++)
                         {
-                            if (myConvertor.ToBool(this.routineTlDgv1[TlActive.Name, count].Value))
+                            if (IsRoutineToolRow(count) && myConvertor.ToBool(this.routineTlDgv1[TlActive.Name, count].Value))
                             {
                                 string comTlNoStr = this.routineTlDgv1[TlNum.Name, count].Value.ToString();
                                 if (comTlNoStr.Contains("TW"))
@@ -3067,6 +3089,7 @@ namespace CaldeVo.ZenvaTo
                     else
                     {
                         this.MsgLab.Text = "There is no item activated!";
+                        this.SendGCode = string.Empty;
                         return;
                     }
                 }
@@ -3084,10 +3107,11 @@ namespace CaldeVo.ZenvaTo
         private decimal CalHoleDia()
         {
             decimal holeDia = 0;
-            // RowCount - 1 leaves out the grid's last row, as in every loop over routineTlDgv1
-            // here.
-            for (int i = 0; i < this.routineTlDgv1.RowCount - 1; i++)
+            // The placeholder row, wherever a sort left it, is skipped, as in every loop over
+            // routineTlDgv1 here.
+            for (int i = 0; i < this.routineTlDgv1.RowCount; i++)
             {
+                if (!IsRoutineToolRow(i)) continue;
                 string tlNoStr = this.routineTlDgv1[TlNum.Name, i].Value.ToString();
                 BasicTool tl;
 
@@ -3169,6 +3193,7 @@ namespace CaldeVo.ZenvaTo
             }
             catch (Exception ex)
             {
+                e.Cancel = true;
                 ShowMsg(ex.Message);
             }
         }
@@ -3190,6 +3215,10 @@ namespace CaldeVo.ZenvaTo
             try
             {
                 this.progressBar1.Visible = false;
+                if (e.Cancelled)
+                {
+                    return;
+                }
                 this.MsgLab.Text = this.MsgGCode;
                 // To show 007 form
                 this.GotoSmt007Frm();
