@@ -518,7 +518,8 @@ namespace CaldeVo.ZenvaTo
 
             string strT = "T";
             int foundT_master = myFunctionModel.GetNumber(line, strT);
-            string str = strT + foundT_master.ToString();
+            Match tMatch = Regex.Match(line, strT + "0*" + foundT_master.ToString() + "(?![0-9])");
+            string str = tMatch.Success ? tMatch.Value : strT + foundT_master.ToString();
 
             rtb.Find(str, start, RichTextBoxFinds.None);
             // scroll to find
@@ -878,11 +879,11 @@ namespace CaldeVo.ZenvaTo
             sb.Append(")");
             cmd.CommandText = sb.ToString();
             cmd.Parameters.AddWithValue("@MachineID", (object)machine.CNCID ?? "");
-            // StartTime stores only the date, and JbRunTime stores the full date and time as a
-            // text string in the current culture.
-            cmd.Parameters.AddWithValue("@StartTime", dt.ToString("MM/dd/yyyy"));
+            // StartTime stores only the date, and JbRunTime stores the full date and time; both
+            // are passed as DateTime values.
+            cmd.Parameters.AddWithValue("@StartTime", dt.Date);
             cmd.Parameters.AddWithValue("@Operator", (object)TWformObject.Instance.user.Name ?? "");
-            cmd.Parameters.AddWithValue("@JbRunTime", dt.ToString());
+            cmd.Parameters.AddWithValue("@JbRunTime", dt);
         }
 
         /// <summary>
@@ -1065,8 +1066,8 @@ namespace CaldeVo.ZenvaTo
         }
 
         /// <summary>
-        /// Replace changes every copy of Tstr on the line, including longer words that start with
-        /// it. For example, with Tstr "T1", "T12" would become "&lt;prefix&gt;2".
+        /// Every copy of Tstr on the line is changed, but longer words that start with it are kept.
+        /// For example, with Tstr "T1", "T12" stays as it is.
         /// </summary>
         private void ReplaceTwithTWorTC(ref string line, string Tstr)
         {
@@ -1090,7 +1091,7 @@ namespace CaldeVo.ZenvaTo
                     prefix="TW"+tool.MasterTn;
                 }
 
-                line = line.Replace(Tstr, prefix);
+                line = Regex.Replace(line, Regex.Escape(Tstr) + "(?![0-9])", prefix);
             }
         }
 
