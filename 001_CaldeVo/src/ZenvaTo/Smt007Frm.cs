@@ -125,7 +125,7 @@ namespace CaldeVo.ZenvaTo
                 for (var i = 0; i < RptRmvdPcktTlPairList.Count; i++)
                 {
                     var tn = RptRmvdPcktTlPairList[i].tn;
-                    if (tn != 30000)
+                    if (tn != 0 && tn != 30000)
                     {
                         SaveTlUsername(tn);
 
