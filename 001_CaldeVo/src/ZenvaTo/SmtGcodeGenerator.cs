@@ -688,11 +688,11 @@ namespace CaldeVo.ZenvaTo
             decimal mid_y;
             if (G2orG3 == "G02")
             {
-                mid_y = Y + Ycoef * r * Math.Sign(Math.PI * GO / 180);
+                mid_y = Y + Ycoef * r * (decimal)Math.Sin(Math.PI * GO / 180);
             }
             else
             {
-                mid_y = Y - Ycoef * r * Math.Sign(Math.PI * GO / 180);
+                mid_y = Y - Ycoef * r * (decimal)Math.Sin(Math.PI * GO / 180);
             }
             sb.Append(G2orG3).Append(" X").Append(mid_x.ToString(myStaticVar.MyFormat)).Append(" Y").Append(mid_y.ToString(myStaticVar.MyFormat))
                 .Append(GetR0str(r)).AppendLine(r.ToString(myStaticVar.MyFormat));
