@@ -335,8 +335,11 @@ namespace CaldeVo.ZenvaTo
                     {
                         int tnPos = myConvertor.ToInt32(sqlDataReader[0]);
                         // The ToolNum column is 1-based; tool[tnPos - 1] maps it to the in-memory
-                        // tool array, so a ToolNum of 0 would index -1 and throw before the tnPos
-                        // > 0 check below is reached.
+                        // tool array, so a ToolNum of 0 or less is skipped before indexing.
+                        if (tnPos <= 0)
+                        {
+                            continue;
+                        }
                         Tool tlTemp = TWformObject.Instance.tool[tnPos - 1];
                         //Add relevant tool function 
                         if (primaryTlID != string.Empty && CategoryLab.Text == myStaticVar.TlTypeDictionary[3])//"Angle Head Side Mill")
