@@ -105,7 +105,7 @@ namespace SQLServerFinder
                     }
                 }
                 //GetserverName
-                rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server");
+                rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server", false);
                 if (rk != null)
                 {
                     foreach (string rSN in rk.GetSubKeyNames())
