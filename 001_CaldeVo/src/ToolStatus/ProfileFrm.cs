@@ -1707,6 +1707,7 @@ namespace CaldeVo.ToolStatus
                                 if (AllMsdPtListTl[i].pt.Y == AllMsdPtListTl[m].pt.Y)
                                 {
                                     g.DrawLine(new Pen(TlColor, 1), HdParser.GetPoint(AllMsdPtListTl[i].pt), HdParser.GetPoint(AllMsdPtListTl[m].pt));
+                                    LineListTlAdd(AllMsdPtListTl[i].pt, AllMsdPtListTl[m].pt);
                                     break;
                                 }
                                 PtList.Add(AllMsdPtListTl[m].pt);
@@ -1886,6 +1887,7 @@ namespace CaldeVo.ToolStatus
                                 if (AllMsdPtListTl[i].pt.Y == AllMsdPtListTl[m].pt.Y)
                                 {
                                     g.DrawLine(new Pen(TlColor, 1), HdParser.GetPoint(AllMsdPtListTl[i].pt), HdParser.GetPoint(AllMsdPtListTl[m].pt));
+                                    LineListTlAdd(AllMsdPtListTl[i].pt, AllMsdPtListTl[m].pt);
                                     break;
                                 }
                                 PtList.Add(AllMsdPtListTl[m].pt);
@@ -2045,6 +2047,7 @@ namespace CaldeVo.ToolStatus
                                 if (AllMsdPtListBareTl[i].pt.Y == AllMsdPtListBareTl[m].pt.Y)
                                 {
                                     g.DrawLine(new Pen(TlColor, 1), HdParser.GetPoint(AllMsdPtListBareTl[i].pt), HdParser.GetPoint(AllMsdPtListBareTl[m].pt));
+                                    LineListTlAdd(AllMsdPtListBareTl[i].pt, AllMsdPtListBareTl[m].pt);
                                     break;
                                 }
                                 PtList.Add(AllMsdPtListBareTl[m].pt);
