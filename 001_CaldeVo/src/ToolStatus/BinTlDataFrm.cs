@@ -1801,11 +1801,11 @@ namespace CaldeVo.ToolStatus
 
                 myFunctionModel.TraceLineMsg("Parsing data...");
 
-                ParseData();
+                RunOnUI(ParseData);
             }
             catch (System.Exception err)
             {
-                MsgLab.Text = err.Message;
+                RunOnUI(() => MsgLab.Text = err.Message);
             }
         }
         /// <summary>

@@ -1863,11 +1863,11 @@ namespace CaldeVo.ToolStatus
                 tr.Join();
 
                 myFunctionModel.TraceLineMsg("Parsing data...");
-                ParseData();
+                RunOnUI(ParseData);
             }
             catch (Exception ex)
             {
-                MsgLab.Text = ex.Message;
+                RunOnUI(() => MsgLab.Text = ex.Message);
             }
         }
 

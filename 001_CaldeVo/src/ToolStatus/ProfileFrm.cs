@@ -2398,7 +2398,7 @@ namespace CaldeVo.ToolStatus
 
                 if (IsDrill && tool.Alias == "Slave")
                 {
-                    MsgLab.Text = "Not allowed to change profile data of alias drill as it's automatically generated!";
+                    RunOnUI(() => MsgLab.Text = "Not allowed to change profile data of alias drill as it's automatically generated!");
                     return;
                 }
 
@@ -2409,16 +2409,16 @@ namespace CaldeVo.ToolStatus
                 readThread.CurrentCulture = new CultureInfo("en-US", false);
                 readThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US", false);
                 // The read runs on a separate thread with en-US culture, and Join blocks the
-                // DataReceived handler until all lines are read. ParseData then runs on the serial
-                // port's event thread, not the UI thread.
+                // DataReceived handler until all lines are read. ParseData then runs on the UI
+                // thread.
                 readThread.Start();
                 readThread.Join();
                 myFunctionModel.TraceLineMsg("Parsing data...");
-                ParseData();
+                RunOnUI(ParseData);
             }
             catch (Exception err)
             {
-                MsgLab.Text = err.Message;
+                RunOnUI(() => MsgLab.Text = err.Message);
             }
         }
 

@@ -554,9 +554,9 @@ namespace CaldeVo.ToolStatus
                 // ReadLine blocks until the port's newline arrives. Trim removes a trailing
                 // carriage return or padding from the scanner.
                 string Id = serialPort1.ReadLine().Trim();
-                TWPanelFn.HandleScanData(Id, TlNoStartLab, this, serialPort1, MsgLab, this.GetType().Name, TlDuplicate);
+                RunOnUI(() => TWPanelFn.HandleScanData(Id, TlNoStartLab, this, serialPort1, MsgLab, this.GetType().Name, TlDuplicate));
             }
-            catch (Exception exc) { MsgLab.Text = exc.Message; }
+            catch (Exception exc) { RunOnUI(() => MsgLab.Text = exc.Message); }
         }
         #endregion
 

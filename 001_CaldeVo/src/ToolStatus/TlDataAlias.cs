@@ -2858,7 +2858,7 @@ namespace CaldeVo.ToolStatus
             {
                 if (WearOSInputPanel.Visible)
                 {
-                    MsgLab.Text = "It's blocked to receive data from presetter when editting wear offset!";
+                    RunOnUI(() => MsgLab.Text = "It's blocked to receive data from presetter when editting wear offset!");
                     return;
                 }
 
@@ -2875,11 +2875,11 @@ namespace CaldeVo.ToolStatus
                 l_ThreadRead.Start();
                 l_ThreadRead.Join();
                 myFunctionModel.TraceLineMsg("Parsing data...");
-                ParseData();
+                RunOnUI(ParseData);
             }
             catch (Exception ex)
             {
-                MsgLab.Text = ex.Message;
+                RunOnUI(() => MsgLab.Text = ex.Message);
             }
         }
 
