@@ -1686,11 +1686,15 @@ namespace CaldeVo.JobControl
                 // Skipping one character past the match start is enough because only the first '['
                 // and ']' after it are used; for "TIMESTAMP [01/02/2020 10:00]" sDt becomes
                 // "01/02/2020 10:00".
+                // A missing or misplaced '[' or ']' leaves the default timestamp.
                 string codeT = code.Substring(time+1);
                 int left = codeT.IndexOf("[");
                 int right = codeT.IndexOf("]");
-                string sDt = codeT.Substring(left + 1, right - left - 1);
-                jobTimeStamp = myConvertor.ToDateTime(sDt);
+                if (left >= 0 && right > left)
+                {
+                    string sDt = codeT.Substring(left + 1, right - left - 1);
+                    jobTimeStamp = myConvertor.ToDateTime(sDt);
+                }
             }
 
             StringBuilder sbAfter = new StringBuilder();
@@ -1909,8 +1913,11 @@ namespace CaldeVo.JobControl
                 string codeT = code.Substring(time+1);
                 int left = codeT.IndexOf("[");
                 int right = codeT.IndexOf("]");
-                string sDt = codeT.Substring(left + 1, right - left - 1);
-                jobTimeStamp = myConvertor.ToDateTime(sDt); 
+                if (left >= 0 && right > left)
+                {
+                    string sDt = codeT.Substring(left + 1, right - left - 1);
+                    jobTimeStamp = myConvertor.ToDateTime(sDt); 
+                }
             }
 
             StringBuilder sbAfter = new StringBuilder();
@@ -2291,8 +2298,11 @@ namespace CaldeVo.JobControl
                 string codeT = code.Substring(time+1);
                 int left = codeT.IndexOf("[");
                 int right = codeT.IndexOf("]");
-                string sDt = codeT.Substring(left + 1, right - left - 1);
-                jobTimeStamp = myConvertor.ToDateTime(sDt);
+                if (left >= 0 && right > left)
+                {
+                    string sDt = codeT.Substring(left + 1, right - left - 1);
+                    jobTimeStamp = myConvertor.ToDateTime(sDt);
+                }
             }
 
             StringBuilder sbAfter = new StringBuilder();
