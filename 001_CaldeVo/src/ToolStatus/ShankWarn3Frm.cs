@@ -12,7 +12,7 @@ namespace CaldeVo.ToolStatus
         #region 1,变量声明, 构造函数及属性
         /// <summary>
         /// Static so Show can read it after the form is disposed; it is shared by every instance
-        /// and keeps the last value set.
+        /// and Show resets it to Cancel before each dialog.
         /// </summary>
         private static DialogResult result;
 
@@ -23,11 +23,11 @@ namespace CaldeVo.ToolStatus
 
         #region 2,功能测试
         /// <summary>
-        /// Blocks until the dialog closes. Closing the form any other way leaves result at the
-        /// value from the previous call.
+        /// Blocks until the dialog closes. Closing the form any other way returns Cancel.
         /// </summary>
         public static DialogResult Show(BasicTool tool, Tool holder, string shankType, string tlShankVal, string hdShankVal)
         {
+            result = DialogResult.Cancel;
             ShankWarn3Frm mang = new ShankWarn3Frm(tool, holder, shankType, tlShankVal, hdShankVal);
             mang.ShowDialog();
             mang.Dispose();
