@@ -1243,6 +1243,7 @@ namespace CaldeVo.ToolStatus
                                 {
                                     TWformObject.Run = typeof(LoginFrm).Name;   //go to login page
                                     Close();
+                                    return;
                                 }
                                 else
                                 {
