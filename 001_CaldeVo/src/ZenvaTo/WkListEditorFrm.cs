@@ -563,8 +563,9 @@ namespace CaldeVo.ZenvaTo
                 shortHoleItemsList = HoleShortPathForm.ShortPathWkDatatList;
                 
                 // The path form's result becomes the new work list before the form is disposed and
-                // this form closes.
-                SetMyWorkDataListFromShortPathList(shortHoleItemsList);
+                // this form closes; an empty result (search cancelled before a path) keeps the list.
+                if (shortHoleItemsList.Count > 0)
+                    SetMyWorkDataListFromShortPathList(shortHoleItemsList);
 
                 HoleShortPathForm.Dispose();
                 CloseFn();
