@@ -193,19 +193,24 @@ namespace CaldeVo.JobControl
             RemoveCmtContentForLine(ref line);
             if (line.Contains(letter))
             {
-                int numInLine = myFunctionModel.GetNumber(line, letter);
-                // Only the first number after the letter on the line is compared, and zero never
-                // counts as a live code.
-                if (numInLine > 0 && num == numInLine)
+                int pos = line.IndexOf(letter);
+                while (pos >= 0 && pos < line.Length)
                 {
-                    string strTnum1 = letter + numInLine.ToString();
-                    // Zero-padded forms are accepted, so T12, T012 and T0012 all match number 12.
-                    string strTnum2 = letter + "0" + numInLine.ToString();
-                    string strTnum3 = letter + "00" + numInLine.ToString();
-                    if (line.Contains(strTnum3) || line.Contains(strTnum2) || line.Contains(strTnum1))
+                    int numInLine = myFunctionModel.GetNumber(line.Substring(pos), letter);
+                    // Every occurrence of the letter on the line is compared, and zero never
+                    // counts as a live code.
+                    if (numInLine > 0 && num == numInLine)
                     {
-                        return false;
+                        string strTnum1 = letter + numInLine.ToString();
+                        // Zero-padded forms are accepted, so T12, T012 and T0012 all match number 12.
+                        string strTnum2 = letter + "0" + numInLine.ToString();
+                        string strTnum3 = letter + "00" + numInLine.ToString();
+                        if (line.Contains(strTnum3) || line.Contains(strTnum2) || line.Contains(strTnum1))
+                        {
+                            return false;
+                        }
                     }
+                    pos = line.IndexOf(letter, pos + 1);
                 }
             }
             return true;
