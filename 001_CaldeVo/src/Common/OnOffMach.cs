@@ -170,10 +170,10 @@ namespace CaldeVo.Common
 
                 sbTemp.Remove(0, sbTemp.Length);
                 sbTemp.Append("UPDATE [dbo].[").Append("MachCurrentJob").Append("] SET [BackupJbTime] = '");
-                sbTemp.Append(jobTime).Append("',[JbRunTime] ='").Append(DateTime.Now);
-                sbTemp.Append("' WHERE [MachineID] ='").Append(SqlText(tempMach.CNCID)).Append("' AND [JobFile] = '").Append(SqlText(tempMach.JobNo)).Append("'");
+                sbTemp.Append(jobTime).Append("',[JbRunTime] =@JbRunTime");
+                sbTemp.Append(" WHERE [MachineID] ='").Append(SqlText(tempMach.CNCID)).Append("' AND [JobFile] = '").Append(SqlText(tempMach.JobNo)).Append("'");
 
-                SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, sbTemp.ToString());
+                SQLFunctions.UpdateTablesWithParams(myStaticVar.ConnStrTWMDB, sbTemp.ToString(), new SqlParameter("@JbRunTime", DateTime.Now));
             }
             catch (Exception exp)
             {
