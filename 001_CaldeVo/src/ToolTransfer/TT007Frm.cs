@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using CaldeVo.Common;
@@ -128,8 +129,8 @@ namespace CaldeVo.ToolTransfer
 					}
 
 					sb.Remove(0, sb.Length);
-					sb.Append("UPDATE [").Append("MachineNST").Append("] SET [NSTLen] ='").Append(ToolLen);
-					sb.Append("',[NSTDia] ='").Append(ToolDia);
+					sb.Append("UPDATE [").Append("MachineNST").Append("] SET [NSTLen] ='").Append(ToolLen.ToString(CultureInfo.InvariantCulture));
+					sb.Append("',[NSTDia] ='").Append(ToolDia.ToString(CultureInfo.InvariantCulture));
 					sb.Append("',[NSTOffSetLoc] ='").Append(OffsetNum);
 					sb.Append("',[NSTName] = '").Append(SqlText(NSTName));
 					sb.Append("',[NSTpicID] ='").Append(SqlText(NSTPic));
@@ -145,8 +146,8 @@ namespace CaldeVo.ToolTransfer
 						sb.Append("INSERT INTO [dbo].[").Append("MachineNST").Append("] ([CNCID],[PocketNum],[NSTLen],[NSTDia],[NSTOffSetLoc],[NSTName],[NSTpicID]) ");
 						sb.Append("VALUES('").Append(SqlText(machine.CNCID)).Append("','");
 						sb.Append(pn).Append("','");
-						sb.Append(ToolLen).Append("','");
-						sb.Append(ToolDia).Append("','");
+						sb.Append(ToolLen.ToString(CultureInfo.InvariantCulture)).Append("','");
+						sb.Append(ToolDia.ToString(CultureInfo.InvariantCulture)).Append("','");
 						sb.Append(OffsetNum).Append("','");
 						sb.Append(SqlText(NSTName)).Append("','");
 						sb.Append(SqlText(NSTPic)).Append("')");
