@@ -125,7 +125,7 @@ namespace CaldeVo.Consumables
                 CmdTxt.Append("LEFT JOIN [dbo].[").Append("ToolCarb").AppendLine("] AS [TC]");
                 CmdTxt.AppendLine("ON [SHIP].[PartNum]=[TC].[PartNum]");
                 CmdTxt.AppendLine("WHERE [Vendor] = @Vendor");
-                CmdTxt.Append("ORDER BY [OrderDate] DESC");
+                CmdTxt.Append("ORDER BY [SHIP].[OrderDate] DESC");
                 using (SqlDataAdapter sqlAdapter = new SqlDataAdapter(CmdTxt.ToString(), Conn))
                 {
                     // A null vendor is sent as an empty string, so the query matches empty vendor
@@ -133,6 +133,8 @@ namespace CaldeVo.Consumables
                     sqlAdapter.SelectCommand.Parameters.AddWithValue("@Vendor", Vendor ?? string.Empty);
 
                     DataTable tbl1 = new DataTable();
+                    // The mm/dd/yyyy date text is converted with the table's locale.
+                    tbl1.Locale = new System.Globalization.CultureInfo("en-US", false);
                     tbl1.Columns.Add(new DataColumn("QtyReceived", 
                         Type.GetType("System.Int32")));
                     tbl1.Columns.Add(new DataColumn("QtyOrdered", 
