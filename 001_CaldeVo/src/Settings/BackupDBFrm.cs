@@ -378,12 +378,14 @@ namespace CaldeVo.Settings
                     catch (Exception ex)
                     {
                         myFunctionModel.TraceLineMsg(ex.Message);
+                        throw;
                     }
                 }
             }
             catch (Exception ex)
             {
                 myFunctionModel.TraceLineMsg(ex.Message);
+                throw;
             }
         }
 
@@ -432,6 +434,7 @@ namespace CaldeVo.Settings
                 catch (Exception ex)
                 {
                     myFunctionModel.TraceLineMsg(ex.Message);
+                    throw;
                 }
 
                 try
@@ -441,11 +444,13 @@ namespace CaldeVo.Settings
                 catch (Exception ex)
                 {
                     myFunctionModel.TraceLineMsg(ex.Message);
+                    throw;
                 }
             }
             catch (Exception ex)
             {
                 myFunctionModel.TraceLineMsg(ex.Message);
+                throw;
             }
         }
 
@@ -465,6 +470,7 @@ namespace CaldeVo.Settings
                 }
                 System.Threading.Thread runOnSeparateThread1st = new System.Threading.Thread(MainProgFunctions.StopSQLServer);
                 runOnSeparateThread1st.Start();//must use Join, if use WakeUp, will have error message Thread is not in WaitSleepJoin state at 
+                runOnSeparateThread1st.Join();
                 try
                 {
                     SetBarVisibleCallBack d = new SetBarVisibleCallBack(SetProgressBarV);
@@ -665,6 +671,7 @@ namespace CaldeVo.Settings
 
                 System.Threading.Thread runOnSeparateThread1st = new System.Threading.Thread(MainProgFunctions.StopSQLServer);
                 runOnSeparateThread1st.Start();
+                runOnSeparateThread1st.Join();
                 try
                 {
                     SetBarVisibleCallBack d = new SetBarVisibleCallBack(SetProgressBarV);                    
