@@ -295,6 +295,7 @@ namespace CaldeVo.Tests
         {
             AddPart("J7-1", "Tap", 8, 2, 0, 0);
             Exec("INSERT INTO [PastShipment]([PastShipmentID],[QtyReceived],[PartNum],[WorkOrderNum],[DateOrdered],[Bin],[QtyOrdered],[Vendor],[ShipmentID],[Closeout],[Price],[RcvdDate],[Urgent]) VALUES('J7-P1',2,'J7-1',9,'2024-02-01','B1',3,'J7 Vend','J7-S1',0,2.50,'2024-02-05',0)");
+            Exec("INSERT INTO [PastShipment]([PastShipmentID],[QtyReceived],[PartNum],[WorkOrderNum],[DateOrdered],[Bin],[QtyOrdered],[Vendor],[ShipmentID],[Closeout],[Price],[RcvdDate],[Urgent]) VALUES('J7-P0',1,'J7-1',8,'2023-12-15','B1',1,'J7 Vend','J7-S0',0,2.50,'2023-12-20',0)");
             string vend = PastShipFrm.Vendor;
             PastShipFrm.Vendor = "J7 Vend";
             PastShipFrm past = new PastShipFrm();
@@ -303,12 +304,15 @@ namespace CaldeVo.Tests
             {
                 past.Show();
                 DataGridView g = (DataGridView)Get(past, "dgv1");
-                Assert.True(Until(() => g.RowCount == 1), Msg(past));
+                Assert.True(Until(() => g.RowCount == 2), Msg(past));
                 Assert.Equal("J7-1", myConvertor.ToString(g["PartNum", 0].Value));
                 hist.Show();
                 g = (DataGridView)Get(hist, "dgv1");
-                Assert.True(Until(() => g.RowCount == 1), Msg(hist));
+                Assert.True(Until(() => g.RowCount == 2), Msg(hist));
                 Assert.Equal("J7 Vend", myConvertor.ToString(g["Vendor", 0].Value));
+                // newest order first, across the turn of the year
+                Assert.Equal(new DateTime(2024, 2, 1), g["DateOrdered", 0].Value);
+                Assert.Equal(new DateTime(2023, 12, 15), g["DateOrdered", 1].Value);
             }
             finally
             {

@@ -271,6 +271,25 @@ namespace CaldeVo.Tests
                 Assert.DoesNotContain("TW", code);
                 Assert.Contains("(INSTALL TW7 INTO T1)", File.ReadAllText(Path.Combine(job.Export, "O007.TXT")));
                 Assert.Equal(7, Convert.ToInt32(One("SELECT ToolNum FROM MachinePocket WHERE CNCID = @p0 AND PocketNum = 1", CNC)));
+
+                // Programs with no number line, generated for the same pockets: the first line
+                // starting with the tool or the tool change, the last a comment with an O and no
+                // line break. Each runs on a background thread, so a hung generation fails the case.
+                foreach (string[] c in new[] {
+                    new[] { "TW7\nM06\nG01 Z-0.125 F30.\nM30\n", "T1\nM06\nG01 Z-0.125 F30.\nM30\n" },
+                    new[] { "M06 TW7\nG01 Z-0.125 F30.\nM30\n", "M06 T1\nG01 Z-0.125 F30.\nM30\n" },
+                    new[] { "G00 Z1.\nTW7 M06\nM30 (ROUGH DONE)", "G00 Z1.\nT1 M06\nM30 (ROUGH DONE)\n" } })
+                {
+                    string got = null, msg = null;
+                    System.Threading.Thread gen = new System.Threading.Thread(() => got = new GenHaasFanucGCode(TWformObject.Instance.machine[M - 1].Pocket,
+                        c[0], PktSelection.HdTnCMTlDic, PktSelection.MachPktTlJbtlList).GenerateG_CODE(out msg, JobSelect.ProgramNumber)) { IsBackground = true };
+                    gen.Start();
+                    bool done = gen.Join(5000);
+                    if (!done) gen.Abort();
+                    Assert.True(done, "generation hung on " + c[0]);
+                    Assert.Equal(c[1], got);
+                    Assert.Equal("", msg);
+                }
             }
         }
 

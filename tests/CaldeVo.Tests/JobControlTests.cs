@@ -218,7 +218,7 @@ namespace CaldeVo.Tests
                     File.WriteAllText(Path.Combine(nc, name + ".NC"), "%\nO1234 (" + name + ")\nT1 M06 (T1 FACE MILL)\nG43 H1 Z1.\nT12 M06\nM30\n%\n");
                 CodeToSAMSel.CdFolderPath = @"C:\SAM\NC\F3JOB";
                 CodeSAMFolder.ControllerType = "HAAS";
-                string picked;
+                string picked, other;
                 using (CodeToSAMSel form = new CodeToSAMSel("HAAS"))
                 {
                     form.Show();
@@ -233,12 +233,27 @@ namespace CaldeVo.Tests
                     Assert.Equal("Done!", Msg(form));
                     ProgramFixture.Touch(form, form.RectArray[0]);
                     Assert.Equal("The file has been locked!", Msg(form));
+                    // The other program, now with no program number, into slot 2 and converted by
+                    // hand, T1 to wall tool 7 and T12 to 8: saved whole, the T12 on T1's line intact.
+                    other = (string)files[0, 0].Value;
+                    File.WriteAllText(Path.Combine(nc, other), "%\n(OP1 ROUGH)\nT1 M06 T12\nG00 X0\nT12 M06\nM30\n%\n");
+                    CellClick(form, "dgv1", 0, 0);
+                    CellClick(form, "dgv2", 0, 1);
+                    ProgramFixture.Touch(form, form.RectArray[7]);
+                    new Dialogs().On<my3BttnStkFrm>(d => ProgramFixture.Touch(d, Get<MyRectangle[]>(d, "myRectArray")[1])).On<CodeToSAMConvt>(c =>
+                    {
+                        typeof(CodeToSAMConvt).GetField("SelTWType", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(c, 1);
+                        foreach (int tn in new[] { 7, 8 }) { CodeToSAMConvt.ToolNo = tn; ProgramFixture.Touch(c, c.RectArray[16]); }
+                        ProgramFixture.Touch(c, c.RectArray[0]);
+                    }).Run(() => ProgramFixture.Touch(form, form.RectArray[0]));
                     form.Close();
                 }
                 string code = File.ReadAllText(Path.Combine(sam, Path.GetFileNameWithoutExtension(picked) + "-1.SAM"));
                 Assert.Contains("TW1 M06 (T1 FACE MILL)", code);
                 Assert.Contains("TW12 M06", code);
                 Assert.Contains("TIMESTAMP", code);
+                Assert.Equal(new[] { "%", "(OP1 ROUGH)", "TW7<!-1--> M06 T12", "G00 X0", "TW8<!-12--> M06", "M30", "%" },
+                    Lines(File.ReadAllText(Path.Combine(sam, Path.GetFileNameWithoutExtension(other) + "-2.SAM"))));
             }
             finally { Directory.Delete(nc, true); if (Directory.Exists(sam)) Directory.Delete(sam, true); }
         }

@@ -258,12 +258,16 @@ namespace CaldeVo.Tests
             });
         }
 
-        // I11: the machine count of a group is raised and the machine arrays rebuilt.
+        // I11: the machine count of a group is raised and the machine arrays rebuilt; the job
+        // timers already running keep their state.
         [Fact]
         public void I11_ExpandMachinesRaisesCountAndArrays()
         {
             WithMachines(false, m =>
             {
+                JobTimer[] timers = TWformObject.Instance.jobTimer[myStaticVar.MachGroupChosen];
+                JobTimer timer = timers[No - 1];
+                timers[No - 1].timeOri = 125; timers[No - 1].uploadDate = "I11";
                 ExpandMachFrm frm = new ExpandMachFrm();
                 frm.Show();
                 ProgramFixture.Touch(frm, Rect(frm, "myRectArray", 8)); // minus: not below the original
@@ -273,6 +277,10 @@ namespace CaldeVo.Tests
                 Assert.Equal(5, myFunctionModel.GetMachCount("MA"));
                 Assert.Equal(5, TWformObject.Instance.machine.Length);
                 Assert.Equal(5, TWformObject.Instance.jobTimer[0].Length);
+                JobTimer kept = TWformObject.Instance.jobTimer[myStaticVar.MachGroupChosen][No - 1];
+                TWformObject.Instance.jobTimer[myStaticVar.MachGroupChosen][No - 1] = timer;
+                Assert.Equal(125, kept.timeOri);
+                Assert.Equal("I11", kept.uploadDate);
                 frm.Dispose();
             });
         }
@@ -327,12 +335,12 @@ namespace CaldeVo.Tests
             }
         }
 
-        // H7: the hole-path optimiser hands back every work-list hole once, in an order with
-        // no diagonal crossing of the square the holes lie on.
+        // H7: the hole-path optimiser hands back every work-list hole once, a hole at the part
+        // origin 0,0 included, in an order with no diagonal crossing of the square the holes lie on.
         [Fact]
         public void H7_HolePathOptimiserReturnsShortOrder()
         {
-            string[,] holes = { { "A", "10", "10" }, { "C", "90", "90" }, { "B", "90", "10" }, { "D", "10", "90" } };
+            string[,] holes = { { "A", "0", "0" }, { "C", "80", "80" }, { "B", "80", "0" }, { "D", "0", "80" } };
             var list = new System.Collections.Generic.List<SmtRowData>();
             for (int i = 0; i < 4; i++)
                 list.Add(new SmtRowData { Item = holes[i, 0], x = holes[i, 1], y = holes[i, 2], z = "-5", z_uw = "", Activated = true });

@@ -46,10 +46,18 @@ namespace CaldeVo.Tests
                 Assert.Equal("2", Field("SELECT [TlAssembly] FROM [TlHolder] WHERE [TlHdID]=@p0", "MA" + hn));
                 Assert.Equal(2, TWformObject.Instance.tool[hn - 1].TlHdAsmby);
                 page.Dispose();
+                // The assembly's wear offsets (length, diameter), loaded as ProgramRun loads them; then as a bin-tool assembly.
+                Exec("INSERT INTO [WearOffset]([MachTlType],[ToolNum],[WOffsetL],[WOffsetD]) VALUES('MA',@p0,0.012,-0.034)", hn);
+                SQLFunctions.InputCMTlAssmblyData("MA");
+                Assert.Equal(new[] { 0.012m, -0.034m }, new[] { TWformObject.Instance.tool[hn - 1].WearOSLen, TWformObject.Instance.tool[hn - 1].WearOSDia });
+                Exec("UPDATE [TlAssembly] SET [CMTlID]=@p1 WHERE [TlHdID]=@p0", "MA" + hn, "BT" + cn);
+                SQLFunctions.InputBinTlAssmblyData("MA");
+                Assert.Equal(new[] { 0.012m, -0.034m }, new[] { TWformObject.Instance.tool[hn - 1].WearOSLen, TWformObject.Instance.tool[hn - 1].WearOSDia });
             }
             finally
             {
                 TWformObject.Run = "";
+                Exec("DELETE FROM [WearOffset] WHERE [MachTlType]='MA' AND [ToolNum]=@p0", hn);
                 Exec("DELETE FROM [CMTool] WHERE [ToolID]=@p0", "C" + cn);
                 TWformObject.Instance.comTool[cn - 1] = new CMTool();
                 TWformObject.Instance.comTool[cn - 1].CopyDataFromCMTool(TWformObject.Instance.EmptyCMTool);

@@ -270,6 +270,20 @@ namespace CaldeVo.Tests
                 }
                 Assert.Equal(6.35m, decimal.Parse(Field("SELECT [Dia] FROM [CMTool] WHERE [ToolID]=@p0", "C" + cn), System.Globalization.CultureInfo.InvariantCulture));
                 Assert.Equal(6.35m, TWformObject.Instance.comTool[cn - 1].Dia);
+
+                // Picked for a holder on the list sorted by number, highest first: the tool of the row picked.
+                using (CMTlListViewFrm list = new CMTlListViewFrm(true))
+                {
+                    list.Show();
+                    DataGridView dgv = Get<DataGridView>(list, "dgv1");
+                    dgv.Sort(dgv.Columns[0], System.ComponentModel.ListSortDirection.Descending);
+                    int row = 0;
+                    while (Convert.ToInt32(dgv[0, row].Value) != cn) row++;
+                    CellClick(list, "dgv1", 1, row);
+                    Touch(list, 2);
+                    Assert.Equal("", Msg(list));
+                    Assert.Equal(cn, list.AssgnCMTn);
+                }
             }
             finally
             {

@@ -615,6 +615,7 @@ namespace CaldeVo.Tests
         {
             AddTool(53, "Mill", 0.5m, 3m);
             AddTool(54, "Mill", 0.5m, 3m, "M1T4", "Slave", "MA53");
+            AddTool(56, "C11 Keep", 0.5m, 3m);
             try
             {
                 using (Form f = new Form())
@@ -627,10 +628,18 @@ namespace CaldeVo.Tests
                     using (new Dialogs().On<YesNoSmalFrm>(Yes))
                         TWPanelFn.SettingsDelTl(53, TWformObject.Instance.tool, f, msg);
                     Assert.Equal("Not allowed to delete a master tool! You must first remove its alias tool(s) from machine [TW54]!", msg.Text);
+                    // After that Yes, the next confirmation closed with the window's close box deletes nothing.
+                    new Dialogs().On<YesNoSmalFrm>(y => y.Close()).Run(() => TWPanelFn.SettingsDelTl(56, TWformObject.Instance.tool, f, msg));
                 }
                 Assert.Equal(2, Convert.ToInt32(One("SELECT COUNT(*) FROM [Tool] WHERE [ToolGroup]='MA53'")));
+                Assert.Equal(1, Convert.ToInt32(One("SELECT COUNT(*) FROM [Tool] WHERE [ToolID]='MA56'")));
+                Assert.Equal("OK", TWformObject.Instance.tool[55].UseStatus);
             }
-            finally { RemoveTool(54); RemoveTool(53); }
+            finally
+            {
+                Exec("DELETE FROM [BinTool] WHERE [Name]='C11 Keep'");
+                RemoveTool(56); RemoveTool(54); RemoveTool(53);
+            }
         }
 
         // C12: the Master moves a master tool to an empty slot; its aliases follow the new master number.

@@ -381,7 +381,7 @@ namespace CaldeVo.Tests
                 using (TlPlacement f = shop.Placement())
                 {
                     string tool1 = null, nst = null;
-                    decimal lenBefore = 0, lenAfter = 0;
+                    decimal lenBefore = 0, lenAfter = 0, diaAfter = 0, listDia = 0;
                     new Dialogs()
                         .On<TlChangerFrm>(c =>
                         {
@@ -393,6 +393,8 @@ namespace CaldeVo.Tests
                         })
                         .On<EditNonSysTlFrm>(n =>
                         {
+                            Invoke(n, "ToolDia_Click", null, EventArgs.Empty);     // length and diameter page,
+                            Invoke(n, "ToolLength_Click", null, EventArgs.Empty);  // back to length only: the diameter box is cleared
                             Field<TextBox>(n, "NewValueLen").Text = "35";
                             ProgramFixture.Touch(n, n.RectArray[0]);
                             ProgramFixture.Touch(n, n.RectArray[3]);
@@ -400,6 +402,8 @@ namespace CaldeVo.Tests
                         .On<TlChangerFrm>(c =>
                         {
                             lenAfter = Convert.ToDecimal(Grid(c, "dgv1")[5, 2].Value);
+                            diaAfter = Convert.ToDecimal(Grid(c, "dgv1")[4, 2].Value);
+                            listDia = TTBaseFrm.NSTMachTableList.Find(x => x.Pn == 3).Dia;
                             ProgramFixture.Touch(c, c.RectArray[3]);
                         })
                         .Run(() => Invoke(f, "MachineNo_Click", null, EventArgs.Empty));
@@ -408,6 +412,8 @@ namespace CaldeVo.Tests
                     Assert.Equal(30m, lenBefore);
                     Assert.Equal(35m, Convert.ToDecimal(One("SELECT [NSTLen] FROM [MachineNST] WHERE [CNCID]='MA1' AND [PocketNum]=3")));
                     Assert.Equal(35m, lenAfter);
+                    Assert.Equal(5m, diaAfter);                               // a length-only save keeps the diameter
+                    Assert.Equal(5m, listDia);
                     Assert.True(f.Visible);
                     f.Close();
                 }
@@ -480,6 +486,8 @@ namespace CaldeVo.Tests
             {
                 shop.Put(1, 1);
                 shop.Put(2, 2, true);
+                One("UPDATE [Tool] SET [UseStatus]='M10T3' WHERE [ToolID]='MA3'");   // tool 3 sits in machine 10
+                TWformObject.Instance.tool[2].UseStatus = "M10T3";
                 string content = null;
                 using (MTUFrm f = new MTUFrm())
                 {
@@ -494,6 +502,8 @@ namespace CaldeVo.Tests
                 Assert.Equal(2, Convert.ToInt32(One("SELECT [ToolNum] FROM [MachinePocket] WHERE [CNCID]='MA1' AND [PocketNum]=2")));
                 Assert.Equal("OK", One("SELECT [UseStatus] FROM [Tool] WHERE [ToolID]='MA1'"));
                 Assert.Equal("M1T2", One("SELECT [UseStatus] FROM [Tool] WHERE [ToolID]='MA2'"));
+                Assert.Equal("M10T3", One("SELECT [UseStatus] FROM [Tool] WHERE [ToolID]='MA3'"));
+                Assert.Equal("M10T3", TWformObject.Instance.tool[2].UseStatus);
                 Assert.False(string.IsNullOrEmpty(content));
                 Assert.Contains(content.Split('\n')[1].TrimEnd('\r'), pty.Received());
                 Assert.Equal(content, File.ReadAllText(Path.Combine(fx.RunFolder, "C:/SAM/Files/O007_MA1.SAM")));
@@ -509,6 +519,8 @@ namespace CaldeVo.Tests
             {
                 shop.Put(1, 1);
                 shop.Put(2, 2, true);
+                One("UPDATE [Tool] SET [UseStatus]='M10T3' WHERE [ToolID]='MA3'");   // tool 3 sits in machine 10
+                TWformObject.Instance.tool[2].UseStatus = "M10T3";
                 using (TlSetting f = new TlSetting())
                 {
                     f.Show();
@@ -521,6 +533,8 @@ namespace CaldeVo.Tests
                 Assert.Equal(0, Convert.ToInt32(One("SELECT COUNT(*) FROM [MachinePocket] WHERE [CNCID]='MA1' AND ([ToolNum]<>0 OR [Fix]=1)")));
                 Assert.Equal("OK", One("SELECT [UseStatus] FROM [Tool] WHERE [ToolID]='MA2'"));
                 Assert.Equal("OK", TWformObject.Instance.tool[1].UseStatus);
+                Assert.Equal("M10T3", One("SELECT [UseStatus] FROM [Tool] WHERE [ToolID]='MA3'"));
+                Assert.Equal("M10T3", TWformObject.Instance.tool[2].UseStatus);
                 Assert.True(File.Exists(Path.Combine(fx.RunFolder, "C:/SAM/Files/O007_MA1.SAM")));
                 Assert.Contains("TW1", File.ReadAllText(Path.Combine(fx.RunFolder, "C:/SAM/Files/PrintSetup_MA1.SAM")));
             }

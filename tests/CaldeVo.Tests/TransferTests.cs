@@ -134,6 +134,17 @@ namespace CaldeVo.Tests
                 // second (length and diameter) program is offered, so the LDR file stays empty.
                 Assert.Equal("", File.ReadAllText(Path.Combine(fx.RunFolder, "C:/SAM/Files/O007_MA1LDR.SAM")));
                 Assert.Empty(TlPlacement.AddPcktTlPList);
+
+                // Spindle transfer: a non-system tool goes into replaced pocket 2 while another
+                // leaves pocket 3, so its install waits until after pocket 3.
+                gf = new Gen007File(shop.Mach,
+                    new List<PocketToolPair> { new PocketToolPair { pn = 2, tn = 30000, offsetlocation = 2 }, new PocketToolPair { pn = 3, tn = 1 } },
+                    new List<PocketToolPair> { new PocketToolPair { pn = 2, tn = 3 }, new PocketToolPair { pn = 3, tn = 30000, offsetlocation = 3 } },
+                    new List<NonSysTool> { new NonSysTool { Pn = 2, OffsetLocation = 2, Len = 40m, Dia = 6m, Name = "Drill" } },
+                    new List<NonSysTool> { new NonSysTool { Pn = 3, OffsetLocation = 3, Name = "Tap" } });
+                gf.Gen007FileText(shop.Mach, true);
+                Assert.Contains("O007", gf.F007Content);
+                Assert.Contains("(NST - Drill: INSERT INTO T2; OFFSET H2)", gf.F007Content);
             }
         }
 
