@@ -121,7 +121,7 @@ namespace CaldeVo.Tests
                         Text(f, box, "12x");
                         Assert.Equal("Input string was not in a correct format.", Msg(f));
                     }
-                    // The message is on the page, not below its edge (the font stand-in, issue 27).
+                    // The message is on the page, not below its edge (the font stand-in).
                     Assert.True(f.ClientRectangle.Contains(Get<Label>(f, "MsgLab").Bounds), Get<Label>(f, "MsgLab").Bounds + " " + f.ClientSize);
                     Text(f, "FeedTxt", "1200.5");
                     Text(f, "SpeedTxt", "8000");
