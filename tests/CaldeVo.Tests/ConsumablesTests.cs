@@ -280,6 +280,16 @@ namespace CaldeVo.Tests
                 }
                 Assert.Null(One("SELECT [ShipmentID] FROM [Shipment] WHERE [ShipmentID]='J6-S1'"));
                 Assert.Equal("J6-S2", myConvertor.ToString(One("SELECT [ShipmentID] FROM [Shipment] WHERE [Vendor]='J6 Vend'")));
+
+                // The part is renamed after the list was loaded: the stock write finds no row, so
+                // the fully received shipment stays and no undo record is pushed.
+                CellClick(f, "dgv1", 2, 0); // J6-S2
+                Exec("UPDATE [ToolCarb] SET [PartNum]='J6-2B' WHERE [PartNum]='J6-2'");
+                for (int i = 0; i < 4; i++) Touch(f, 4);
+                Touch(f, 13);
+                Assert.Equal("Failed to update quantity onhand for this part nubmer!", Msg(f));
+                Assert.Equal("0", myConvertor.ToString(One("SELECT [QtyReceived] FROM [Shipment] WHERE [ShipmentID]='J6-S2'")));
+                Assert.Equal(1, myConvertor.ToInt32(One("SELECT [OnHand] FROM [ToolCarb] WHERE [PartNum]='J6-2B'")));
             }
             finally
             {

@@ -796,9 +796,9 @@ namespace CaldeVo.Consumables
                 return true;
             }
             MsgLab.Text = FailedUpdateQtyOnHandMsg;
-            // Returns true on both paths; a failed OnHand write is only reported in MsgLab, and
-            // callers still go on to change the order.
-            return true;
+            // A failed OnHand write returns false, so callers leave the order and undo list as
+            // they are.
+            return false;
         }
 
         private void ChkDeLOrderSaveUndolist(int row)
