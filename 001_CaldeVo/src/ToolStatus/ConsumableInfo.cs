@@ -171,15 +171,14 @@ namespace CaldeVo.ToolStatus
 
             TlBitCarbNoBttn.OffText = ToolCarbBit;
             RequiredNumLabel.Text = RequiredNumValue.ToString();
-            // ReadDataFromDB runs next and overwrites QtyOnOrderLab with the joined Shipment
-            // quantity whenever a row matches. This computed total stays on screen only when no
-            // ToolCarb row is found.
-            QtyOnOrderLab.Text = QtyOnOrder(ToolCarbBit).ToString();           
             ReadDataFromDB(ToolCarbBit);
+            // Set after ReadDataFromDB, which writes one joined Shipment row's quantity into
+            // QtyOnOrderLab; the computed outstanding total replaces it.
+            QtyOnOrderLab.Text = QtyOnOrder(ToolCarbBit).ToString();           
 
             // The date is blanked when the reader yielded the DateTime default text or the
-            // quantity label reads "0". This check must run after ReadDataFromDB, since that call
-            // writes both labels.
+            // quantity label reads "0". This check must run after ReadDataFromDB and the total
+            // above, since they write the two labels.
             if (OrderDateLab.Text == "1/1/0001" || QtyOnOrderLab.Text == "0")
             {
                 OrderDateLab.Text = "";
