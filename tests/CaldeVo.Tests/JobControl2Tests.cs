@@ -55,7 +55,7 @@ namespace CaldeVo.Tests
 
         private static void RemoveMach()
         {
-            foreach (string t in new[] { "MachCurrentJob WHERE MachineID", "MachinePocket WHERE CNCID", "MachG54G59Data WHERE CNCID", "Machine WHERE CNCID" })
+            foreach (string t in new[] { "MachCurrentJob WHERE MachineID", "MachineNST WHERE CNCID", "MachinePocket WHERE CNCID", "MachG54G59Data WHERE CNCID", "Machine WHERE CNCID" })
                 Exec("DELETE FROM " + t + " = @p0", CNC);
             TWformObject.Instance.machine[M - 1].CopyDataFromMachine(TWformObject.Instance.EmptyMachine);
         }
@@ -90,18 +90,22 @@ namespace CaldeVo.Tests
         /// Machine MA4 (SAM setup, random access, 20 pockets, COM12 with data transfer on or off),
         /// wall tools 7-9 with a stored speed and feed for tool 7 in Alum 6061T6, and job F4JOB
         /// with program 1 on TW7-TW9, as Machine Status, Tool Data and the job import leave them.
+        /// With nstPocket, a non-system drill sits in that pocket, as a tool transfer leaves it.
         /// </summary>
         private sealed class Job : IDisposable
         {
             private readonly Tool[] tools = new Tool[3];
             private readonly Action[] keep = { KeepStatics(typeof(JobSelect)), KeepStatics(typeof(GcodeEditorFrm)), KeepStatics(typeof(Send007Frm)), KeepStatics(typeof(TWformObject)), Keep("MiscString", "ExportPath") };
             public readonly string Dir, Export, Files;
-            public Job(string run, bool dataTransOn)
+            private readonly int nstPocket;
+            public Job(string run, bool dataTransOn, int nstPocket = 0)
             {
+                this.nstPocket = nstPocket;
                 SetUpMach();
                 Exec("UPDATE Machine SET Controller = 'Haas Mill', RandomAccess = 1, Port = 'COM12', DataTransOn = @p1, BaudRate = 9600, Parity = 'None', DataBits = 8, " +
                     "StopBits = 'One', Handshake = 'None', Encoding = 'Default', ActiveFolder = 'F4JOB', Material = 'Alum 6061T6', Qty = 12 WHERE CNCID = @p0", CNC, dataTransOn);
-                for (int p = 1; p <= 20; p++) Exec("INSERT INTO MachinePocket (CNCID, PocketNum, ToolNum, Fix) VALUES (@p0, @p1, 0, 0)", CNC, p);
+                for (int p = 1; p <= 20; p++) Exec("INSERT INTO MachinePocket (CNCID, PocketNum, ToolNum, Fix) VALUES (@p0, @p1, @p2, 0)", CNC, p, p == nstPocket ? 30000 : 0);
+                if (nstPocket > 0) Exec("INSERT INTO MachineNST (CNCID, PocketNum, NSTLen, NSTDia, NSTOffSetLoc, NSTName, NSTpicID) VALUES (@p0, @p1, 40, 6, @p1, 'Drill', 'Dr_4.jpg')", CNC, nstPocket);
                 SQLFunctions.InputMachData("MA");
                 for (int t = 7; t <= 9; t++)
                 {
@@ -127,7 +131,8 @@ namespace CaldeVo.Tests
             /// pockets and Next, each tool installed and Next, Send on SAM007Frm (export, or over
             /// COM12 and "transfer OK"), then the editor as the form loop opens it for SAM007Frm.
             /// With a part height, a job whose tools all sit in their pockets goes from pocket
-            /// selection straight on to SAM007Frm.
+            /// selection straight on to SAM007Frm. The job's non-system tool is taken out on pocket
+            /// selection, and on tool placement removed, undone and removed again.
             /// </summary>
             public GcodeEditorFrm Editor(string height = "")
             {
@@ -142,6 +147,7 @@ namespace CaldeVo.Tests
                 using (PktSelection ps = new PktSelection())
                 {
                     ps.Show();
+                    if (nstPocket > 0) { Cell(Get<DataGridView>(ps, "dgv1"), nstPocket - 1, 0); Touch(ps, 7); }
                     if (height == "") { Touch(ps, 19); TouchMy(ps, 0); }
                     else Assert.True(Until(() => TWformObject.Run == typeof(SAM007Frm).Name), Msg(ps));
                 }
@@ -149,6 +155,18 @@ namespace CaldeVo.Tests
                 if (height == "") using (SAMTlPlace tp = new SAMTlPlace())
                 {
                     tp.Show();
+                    if (nstPocket > 0)
+                    {
+                        DataGridView mach = Get<DataGridView>(tp, "dgv1");
+                        Cell(mach, nstPocket - 1, 1);
+                        Touch(tp, 4);
+                        Assert.Equal("", mach[1, nstPocket - 1].Value);
+                        Touch(tp, 19);
+                        Assert.Equal("", Msg(tp));
+                        Assert.Equal("NST", mach[1, nstPocket - 1].Value);
+                        Assert.Empty(Get<System.Collections.IList>(tp, "InstallRemoveEventList"));
+                        Touch(tp, 4);
+                    }
                     DataGridView tools = Get<DataGridView>(tp, "dgv2");
                     for (int r = 0; r < 3; r++) { tools.CurrentCell = tools[0, r]; Call(tools, "OnCellClick", new DataGridViewCellEventArgs(0, r)); Touch(tp, 11); }
                     Touch(tp, 0);
@@ -257,13 +275,15 @@ namespace CaldeVo.Tests
         }
 
         // F4: a job set up on the machine (pockets, install, O007) shows the program generated
-        // for the pockets in the editor, beside its master code.
+        // for the pockets in the editor, beside its master code. The non-system drill in pocket
+        // 20 is taken out; on tool placement its removal is undone and done again.
         [Fact]
         public void F4_SetUpJobShowsGeneratedProgram()
         {
-            using (Job job = new Job(fx.RunFolder, false))
+            using (Job job = new Job(fx.RunFolder, false, 20))
             using (GcodeEditorFrm ed = job.Editor())
             {
+                Assert.Contains("(REMOVE NON-SYSTEM-TOOL [Drill] FROM T20)", File.ReadAllText(Path.Combine(job.Export, "O007.TXT")));
                 Assert.Contains("TW7 M06", Get<RichTextBox>(ed, "richTextBox1").Text);
                 string code = Get<RichTextBox>(ed, "richTextBox2").Text;
                 Assert.Contains("T1 M06", code);

@@ -484,23 +484,35 @@ namespace CaldeVo.JobControl
 
                         int rtn = RemovePcktTlPList[n - 1].tn;    // remove tl
                         int ror = RemovePcktTlPList[n - 1].pn - 1;  // remove pocket row
-                        Tool rtl = TWformObject.Instance.tool[rtn - 1];
 
-                        // The combined check matches InputMachData. The picture is always taken
-                        // from the tool array, so an NST remove, whose tn is 30000, is outside the
-                        // tool array here.
-                        if (rtl.TlHdAsmby == (int)TlHdAsmblyType.CMTlAsmbly ||
-                            rtl.TlHdAsmby == (int)TlHdAsmblyType.BTAsmbly)
+                        // The checks match InputMachData: an NST remove, whose tn is 30000, shows
+                        // "NST" and its picture from NSTList, as it has no entry in the tool array.
+                        if (rtn == 30000)
                         {
-                            this.dgv1[(int)WOrdMachTlDataGridViewCol.TNum, ror].Value = rtl.AsgndTlID;
+                            this.dgv1[(int)WOrdMachTlDataGridViewCol.TNum, ror].Value = "NST";
+                            for (int j = 0; j < PktSelection.NSTList.Count; j++)
+                            {
+                                if (PktSelection.NSTList[j].Pn == RemovePcktTlPList[n - 1].pn)
+                                    this.dgv1[(int)WOrdMachTlDataGridViewCol.TImage, ror].Value = PktSelection.NSTList[j].PicID;
+                            }
                         }
                         else
                         {
-                            this.dgv1[(int)WOrdMachTlDataGridViewCol.TNum, ror].Value = rtn.ToString();
-                        }
+                            Tool rtl = TWformObject.Instance.tool[rtn - 1];
 
-                        // show 
-                        this.dgv1[(int)WOrdMachTlDataGridViewCol.TImage, ror].Value = rtl.Picture;
+                            if (rtl.TlHdAsmby == (int)TlHdAsmblyType.CMTlAsmbly ||
+                                rtl.TlHdAsmby == (int)TlHdAsmblyType.BTAsmbly)
+                            {
+                                this.dgv1[(int)WOrdMachTlDataGridViewCol.TNum, ror].Value = rtl.AsgndTlID;
+                            }
+                            else
+                            {
+                                this.dgv1[(int)WOrdMachTlDataGridViewCol.TNum, ror].Value = rtn.ToString();
+                            }
+
+                            // show 
+                            this.dgv1[(int)WOrdMachTlDataGridViewCol.TImage, ror].Value = rtl.Picture;
+                        }
 
                         this.RemovePcktTlPList.RemoveAt(n - 1);
 
