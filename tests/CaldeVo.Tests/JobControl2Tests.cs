@@ -400,7 +400,8 @@ namespace CaldeVo.Tests
         }
 
         // F15: SAM8's sheet-folder page makes a TWIG folder with two sheets and places tools per
-        // sheet through the tool picker: the .TWSE files and the folder's MaxPn.txt.
+        // sheet through the tool picker: the .TWSE files and the folder's MaxPn.txt. A new folder
+        // saved together with a typed sheet name keeps that sheet.
         [Fact]
         public void F15_SheetFolderTwoSheetsPlaceTools()
         {
@@ -448,6 +449,13 @@ namespace CaldeVo.Tests
                     Control box1 = Get<Control>(s, "fileBoxEx001"), box2 = Get<Control>(s, "fileBoxEx002"), folder = Get<Control>(s, "JbFolderNameEx"), save = Get<Control>(s, "SaveCloseLab");
                     Tap(box1);
                     Assert.Equal("Please select or create a job folder name first!", Msg(s));
+                    Tap(folder);
+                    folder.Text = "F15NEW";
+                    Tap(box1);
+                    box1.Text = "PLATEN";
+                    Tap(save);
+                    Assert.True(File.Exists(Run("C:/SAM/Jobs/Mill/MA/TWIG/F15NEW/PLATEN-1.TWSE")));
+                    Assert.Equal("PLATEN-1", box1.Text);
                     Tap(folder);
                     folder.Text = "F15JOB";
                     Tap(save);
@@ -502,6 +510,7 @@ namespace CaldeVo.Tests
                 }
                 if (types) myStaticVar.TlTypeDictionary.Clear();
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
+                if (Directory.Exists(Run("C:/SAM/Jobs/Mill/MA/TWIG/F15NEW"))) Directory.Delete(Run("C:/SAM/Jobs/Mill/MA/TWIG/F15NEW"), true);
             }
         }
 

@@ -773,15 +773,6 @@ namespace CaldeVo.JobControl
             string jbFoldPath = this.TWIGpath + @"\" + foldName;
             CreateFolderDir(jbFoldPath);
 
-            // A newly typed folder name only appears in the combo box once its directory exists.
-            // The list is therefore rebuilt after CreateFolderDir, and the new folder is selected.
-            if (createJobF)
-            {
-                createJobF = false;
-                GetJobFolders();
-                comboBox1.SelectedItem = foldName;
-            }
-
             // Slots are processed in order 1 to 6. Each call may show its own confirmation dialog
             // before deleting files.
             ChkNameFmtSaveFile(ref progName1, ref oriProgName1, "1", jbFoldPath);
@@ -790,6 +781,15 @@ namespace CaldeVo.JobControl
             ChkNameFmtSaveFile(ref progName4, ref oriProgName4, "4", jbFoldPath);
             ChkNameFmtSaveFile(ref progName5, ref oriProgName5, "5", jbFoldPath);
             ChkNameFmtSaveFile(ref progName6, ref oriProgName6, "6", jbFoldPath);
+            // A newly typed folder name only appears in the combo box once its directory exists.
+            // The list is therefore rebuilt after CreateFolderDir, and the new folder is selected.
+            // Selecting it reloads the slots from disk, so this comes after the slots are saved.
+            if (createJobF)
+            {
+                createJobF = false;
+                GetJobFolders();
+                comboBox1.SelectedItem = foldName;
+            }
             KeyBoardClose();
             // GetJobFiles calls ClearJobLabel first. Clearing the boxes fires their TextChanged
             // handlers, which reset the progName fields before the boxes are refilled from disk.
