@@ -124,7 +124,9 @@ namespace CaldeVo.Tests
             finally { RemoveMach(); Directory.Delete(dir, true); Exec("DELETE FROM JobHistory WHERE JobFolder = 'F2JOB'"); }
         }
 
-        // F11: terminating the current job writes its history and clears the machine's job.
+        // F11: terminating the current job writes its history and clears the machine's job. On
+        // the same page the folder is then set up again with Multi-Setup: programs 1 and 2 of the
+        // ended job no longer count as done, so program 2's tool is scanned with program 1's.
         [Fact]
         public void F11_TerminateCurrentJob()
         {
@@ -144,13 +146,32 @@ namespace CaldeVo.Tests
                     Assert.Equal("Please turn off machine first!", Msg(form));
                     mach.RunOn = false;
                     new Dialogs().On<YesNoForm>(Yes).Run(() => ProgramFixture.Touch(form, form.RectArray[(int)SharedRect.TerminJobIndex]));
-                    form.Close();
+                    Assert.Equal(75, Convert.ToInt32(One("SELECT TotalTime FROM JobHistory WHERE JobFolder = 'F11JOB' AND MachineID = @p0", CNC)));
+                    Assert.Equal("Alum", One("SELECT Material FROM JobHistory WHERE JobFolder = 'F11JOB'"));
+                    Assert.Equal("", One("SELECT ActiveFolder FROM Machine WHERE CNCID = @p0", CNC));
+                    Assert.Equal(0, Convert.ToInt32(One("SELECT COUNT(*) FROM MachCurrentJob WHERE MachineID = @p0", CNC)));
+                    Assert.Equal("", mach.JobFolder);
+
+                    File.WriteAllText(Path.Combine(dir, "BASE-1.SAM"), myFunctionModel.AddTimestamp("%\nO0001\nTW1 M06\nM30\n%\n", "HAAS"));
+                    File.WriteAllText(Path.Combine(dir, "BASE-2.SAM"), myFunctionModel.AddTimestamp("%\nO0002\nTW2 M06\nM30\n%\n", "HAAS"));
+                    new Dialogs().On<JbFoldSel>(sel =>
+                    {
+                        DataGridView dgv = Get<DataGridView>(sel, "dgv1");
+                        dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => "F11JOB".Equals(r.Cells[1].Value)).Cells[1];
+                        ProgramFixture.Touch(sel, sel.RectArray[9]);
+                    }).On<PartsMaterialFrm>(pm => { Get<TextBox>(pm, "QtyBox").Text = "2"; ProgramFixture.Touch(pm, pm.RectArray[0]); })
+                    .Run(() => ProgramFixture.Touch(form, Get<MyRectangle[]>(form, "myRectArray")[(int)JobIndx.BrowseIndex]));
+                    Call(Get<Control>(form, "MultiSetupBttn"), "OnClick", EventArgs.Empty);
+                    Assert.True(mach.MultiSetupOn);
+                    Call(Get<Label>(form, "JobLabel1"), "OnClick", EventArgs.Empty);
+                    new Dialogs().On<PartHeightWkOffsetFrm>(f =>
+                    {
+                        MyRectangle next = f.RectArray[0];
+                        Call(f, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, next.frmLeft + next.Width / 2 - 647, next.frmTop + next.Hight / 2, 0));
+                    }).Run(() => ProgramFixture.Touch(form, form.RectArray[0]));
+                    Assert.Equal(typeof(PktSelection).Name, TWformObject.Run);
+                    Assert.Equal(new[] { "1", "2" }, PktSelection.CurrAndLeftJbTlListStr);
                 }
-                Assert.Equal(75, Convert.ToInt32(One("SELECT TotalTime FROM JobHistory WHERE JobFolder = 'F11JOB' AND MachineID = @p0", CNC)));
-                Assert.Equal("Alum", One("SELECT Material FROM JobHistory WHERE JobFolder = 'F11JOB'"));
-                Assert.Equal("", One("SELECT ActiveFolder FROM Machine WHERE CNCID = @p0", CNC));
-                Assert.Equal(0, Convert.ToInt32(One("SELECT COUNT(*) FROM MachCurrentJob WHERE MachineID = @p0", CNC)));
-                Assert.Equal("", mach.JobFolder);
             }
             finally { RemoveMach(); Directory.Delete(dir, true); Exec("DELETE FROM JobHistory WHERE JobFolder = 'F11JOB'"); }
         }

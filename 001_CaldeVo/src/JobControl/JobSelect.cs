@@ -572,9 +572,8 @@ namespace CaldeVo.JobControl
                         while (rd.Read())
                         {
                             string jobNo = myConvertor.ToString(rd[0]);
-                            // JobFileDone is only appended to and never cleared here, so it grows
-                            // each time this runs; it marks programs already done for the
-                            // Multi-Setup scan.
+                            // JobFileDone marks programs already done for the Multi-Setup scan;
+                            // terminating the job clears it.
                             JobFileDone.Add(jobNo);
                             switch (jobNo)
                             {
@@ -901,6 +900,7 @@ namespace CaldeVo.JobControl
                             SelJbTiOri = 0;
                             SelectedJobLabel.Text = string.Empty;
                             TerminateMach.DelMachCurJobDB(machine);
+                            JobFileDone.Clear();
                             ClearFormViables();
                             SetAllBkColorWhite();
 
