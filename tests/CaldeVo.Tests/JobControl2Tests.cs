@@ -515,7 +515,8 @@ namespace CaldeVo.Tests
         }
 
         // F16: for a TWIG machine, Browse lists the sheet folder with its last finished date; Next
-        // finds TW1 in two pockets of two sheets, writes the report and stops for editing.
+        // finds TW1 in two pockets of two sheets, writes the report and stops for editing. A
+        // pocket past the machine's stops Next only until the sheet is fixed.
         [Fact]
         public void F16_SameToolInDifferentPocketsReport()
         {
@@ -547,7 +548,14 @@ namespace CaldeVo.Tests
                     new TestKit.Dialogs().On<SameTlInDiffPktFrm>(d => { shown = Get<RichTextBox>(d, "TlInDifPktTxtBox").Text; Tap(Get<Label>(d, "RtrnForEditLab")); })
                     .Run(() => TestKit.Touch(form, 0));
                     Assert.Contains("TW1 -> Pockets: 1, 5", shown);
-                    form.Close();
+                    // Sheet 2 edited to a pocket past the machine's 20 stops Next; edited again to
+                    // pocket 1, as on sheet 1, Next goes on to the setup.
+                    File.WriteAllText(Path.Combine(dir, "PLATEB-2.TWSE"), "\r\nOPLATEB\r\n\r\n(Endmill: EM)\r\nTW1<!-25-->M06\r\n\r\nM30\r\n%\r\n");
+                    TestKit.Touch(form, 0);
+                    Assert.Equal("Found that a pocket nubmer assigned to tool is larger than the machine's maxium pocket number!", Msg(form));
+                    File.WriteAllText(Path.Combine(dir, "PLATEB-2.TWSE"), "\r\nOPLATEB\r\n\r\n(Endmill: EM)\r\nTW1<!-1-->M06\r\n\r\nM30\r\n%\r\n");
+                    new TestKit.Dialogs().On<PartHeightWkOffsetFrm>(f => TouchAt(f, f.RectArray[0], -647)).Run(() => TestKit.Touch(form, 0));
+                    Assert.Equal(typeof(PktSelection).Name, TWformObject.Run);
                 }
                 string text = File.ReadAllText(report);
                 Assert.Contains("Job Name: F16JOB", text);

@@ -1340,6 +1340,7 @@ namespace CaldeVo.JobControl
                 if (machine.JobNo == string.Empty)
                 {
                     SameTlInDifPktList.Clear();
+                    pktLTMachMaxPktF = false;
                     StringBuilder sbTwigList = new StringBuilder();
                     if (CheckTlInDifPktForTWIG(sbTwigList))
                     {
@@ -1353,8 +1354,8 @@ namespace CaldeVo.JobControl
                         }
                     }
                 }
-                // pktLTMachMaxPktF is set only by the pocket consistency check and never reset in
-                // this class, so once set it blocks every later Next on this form instance.
+                // pktLTMachMaxPktF is reset and set by the pocket consistency check above, so it
+                // blocks Next only while a file still has a pocket past the machine maximum.
                 if (pktLTMachMaxPktF)
                 {
                     MsgLab.Text = "Found that a pocket nubmer assigned to tool is larger than the machine's maxium pocket number!";
