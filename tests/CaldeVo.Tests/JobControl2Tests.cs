@@ -489,8 +489,8 @@ namespace CaldeVo.Tests
                 using (SAM8 form = new SAM8())
                 {
                     form.Show();
-                    sheet(first(), new[] { a, b }, new[] { 1, 3 }).Run(() => TestKit.TouchMy(form, 11));
-                    sheet(second(), new[] { a }, new[] { 5 }).Run(() => TestKit.TouchMy(form, 11));
+                    sheet(first(), new[] { a, b }, new[] { 1, 3 }).Run(() => TestKit.TouchMy(form, 10));
+                    sheet(second(), new[] { a }, new[] { 5 }).Run(() => TestKit.TouchMy(form, 10));
                 }
                 string sheetA = File.ReadAllText(Path.Combine(dir, "PLATEC-1.TWSE"));
                 Assert.Contains("TW" + a + "<!-1-->M06", sheetA);

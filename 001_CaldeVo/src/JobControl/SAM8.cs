@@ -252,12 +252,12 @@ namespace CaldeVo.JobControl
                 }
                 else if (myRectArray[10].IsInside(x, y))
                 {
-                    myFunctionModel.Help("NextVersion", this);
+                    JbSheetFolderFrm form = new JbSheetFolderFrm();
+                    ShowDialogForm(form);
                 }
                 else if (myRectArray[11].IsInside(x, y))
                 {
-                    JbSheetFolderFrm form = new JbSheetFolderFrm();
-                    ShowDialogForm(form);
+                    myFunctionModel.Help("NextVersion", this);
                 }
                 else if (myRectArray[12].IsInside(x, y))
                 {
