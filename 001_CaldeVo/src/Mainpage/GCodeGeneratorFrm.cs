@@ -572,6 +572,9 @@ namespace CaldeVo.Mainpage
                     case "SUN T-8A":
                         SUN_T8A_Cavity(modeList, index);
                         break;                   
+                    case "SUN T-9A":
+                        SUN_T9A_Cavity(modeList, index);
+                        break;
                     case "SUN T-10A":
                         SUN_T10A_Cavity(modeList, index);
                         break;
@@ -690,6 +693,12 @@ namespace CaldeVo.Mainpage
                     case "TAP M20-1.5":
                         TAP_M20_1d5(modeList, index);  
                         break; 
+                    default:
+                        // No generator for this name: the program would lack the cavity, so it is
+                        // discarded, as when Sun cavity tool data is missing.
+                        MessageBox.Show("Could not generate Gcodes for " + modeName + "!");
+                        CleanGcodeFlag = true;
+                        break;
                 }
             }
             catch
