@@ -348,26 +348,26 @@ namespace CaldeVo.Mainpage
         /// <param name="CB_DP"></param>
         private void C_8_4_SteelFinishSub(decimal CB_DP, int subLineNo)
         {
-            // Finishing subroutine for the C-8-4 cavity in steel. Its depths, feeds and stops are
-            // identical to C_8_3_SteelFinishSub, and it is written under its own label.
+            // Finishing subroutine for the C-8-4 cavity in steel. Its feeds and stops are those of
+            // C_8_3_SteelFinishSub; its depths are those of C_8_4_AlumFinishSub.
             try
             {
                 // When this returns false, nothing is appended for this label.
                 if (!CheckToAddSubroutine(subLineNo)) return;
 
-                decimal Depth = 1.705M;
-                decimal TL = 0.023M;
+                decimal Depth = 2.250M;
+                decimal TL = 0.03M;
 
                 // <summary>
                 // Get the Real tool length depth.
                 // </summary>
                 decimal Real_DP = Depth + CB_DP;
-                // For example, CB_DP 0.03 gives 0.007, and the first pass goes to Z-1.572.
+                // For example, CB_DP 0.03 gives 0.00, and the first pass goes to Z-1.80.
                 decimal Real_TL = CB_DP - TL;
 
 
                 subProg.AppendLine();
-                subProg.AppendLine("(SUB FOR C-8-3 CAV.) ");
+                subProg.AppendLine("(SUB FOR C-8-4 CAV.) ");
                 subProg.AppendLine("( NEW HSS REAMER ) ");
                 subProg.AppendLine("( MATERIAL STEEL) ");
                 subProg.Append("( ").Append(Depth).Append(" DP + ").Append(CB_DP)
@@ -377,28 +377,28 @@ namespace CaldeVo.Mainpage
                 subProg.Append("N").Append(subLineNo).AppendLine();
                 subProg.AppendLine("S100 M03 ");
                 subProg.AppendLine("G90 G01 Z-0.7 F25. ");
-                subProg.Append("G01 Z-").Append(Real_TL + 1.565M).AppendLine(" F0.5 ");
+                subProg.Append("G01 Z-").Append(Real_TL + 1.8M).AppendLine(" F0.5 ");
                 subProg.AppendLine("G04 P1. ");
                 subProg.AppendLine("G01 Z2. F50. ");
                 subProg.AppendLine("M00 ");
                 subProg.AppendLine("S100 M03 ");
                 subProg.AppendLine("G01 Z0.1 F50. ");
                 subProg.AppendLine("G01 Z-0.7 F20. ");
-                subProg.Append("G01 Z-").Append(Real_TL + 1.555M).AppendLine(" F5. ");
+                subProg.Append("G01 Z-").Append(Real_TL + 1.79M).AppendLine(" F5. ");
                 subProg.AppendLine("G04 P1. ");
-                subProg.Append("G01 Z-").Append(Real_TL + 1.705M).AppendLine(" F0.2 ");
+                subProg.Append("G01 Z-").Append(Real_TL + 2.25M).AppendLine(" F0.2 ");
                 subProg.AppendLine("G04 P2. ");
                 subProg.AppendLine("G01 Z2. F50. ");
                 subProg.AppendLine("M00 ");
                 subProg.AppendLine("S80 M03 ");
                 subProg.AppendLine("G01 Z0.1 F50. ");
-                subProg.Append("G01 Z-").Append(Real_TL + 1.695M).AppendLine(" F20. ");
+                subProg.Append("G01 Z-").Append(Real_TL + 2.24M).AppendLine(" F20. ");
                 subProg.AppendLine("G04 P1. ");
-                subProg.Append("G01 Z-").Append(Real_TL + 1.713M).AppendLine(" F0.05 ");
+                subProg.Append("G01 Z-").Append(Real_TL + 2.26M).AppendLine(" F0.05 ");
                 subProg.AppendLine("G04 P2. ");
-                subProg.Append("G01 Z-").Append(Real_TL + 1.723M).AppendLine(" F0.05 ");
+                subProg.Append("G01 Z-").Append(Real_TL + 2.27M).AppendLine(" F0.05 ");
                 subProg.AppendLine("G04 P2. ");
-                subProg.Append("G01 Z-").Append(Real_TL + 1.728M).AppendLine(" F0.05 ");
+                subProg.Append("G01 Z-").Append(Real_TL + 2.28M).AppendLine(" F0.05 ");
                 subProg.AppendLine("G04 P2. ");
                 subProg.AppendLine("G01 Z0.1 F20. ");
                 subProg.AppendLine("G00 G90 Z1. ");
