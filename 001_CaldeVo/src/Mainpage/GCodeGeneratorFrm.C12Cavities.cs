@@ -38,7 +38,7 @@ namespace CaldeVo.Mainpage
                 decimal FinishDP = CB_DP - DrillMark;
                
                 subProg.AppendLine();
-                subProg.AppendLine("(SUB FOR FINISH C-10-3 CAV.) ");
+                subProg.AppendLine("(SUB FOR FINISH C-10-4 CAV.) ");
                 subProg.AppendLine("(MATERIAL STEEL L) ");
                 subProg.Append("( ").Append(TLDP).Append(" DP + ").Append(CB_DP).Append("CB = ").Append(CBDP).AppendLine(" TL DP ) ");
                 subProg.AppendLine("( WITH CUTTING OIL ) ");
