@@ -624,7 +624,7 @@ namespace CaldeVo.Mainpage
                     cbdia = 1.3850M;
                     break;
                 case "SAE-12 ORB":
-                    cbdia = 1.3850M;
+                    cbdia = 1.650M;
                     break;
                 case "SAE-14 ORB":
                     cbdia = 1.8M;
