@@ -383,7 +383,9 @@ namespace CaldeVo.Tests
         }
 
         // G4: the SUN-cavity depth table starts from the defaults, saves an edit, and the
-        // generator's reading constructor gets the saved depths back.
+        // generator's reading constructor gets the saved depths back. The G-code generator then
+        // writes, for a steel part, a SUN T-9A cavity from those depths, the C-8-4 cavity to its
+        // own depth, and the -12 counterbore of an SAE-12 port given only a depth.
         [Fact]
         public void G4_SunCavityDepthTable()
         {
@@ -396,6 +398,7 @@ namespace CaldeVo.Tests
                     DataGridView dgv = Get<DataGridView>(form, "dgv1");
                     Assert.Equal("0.752", Convert.ToString(dgv[2, 3].Value));
                     dgv[2, 3].Value = "0.800";
+                    dgv[1, 4].Value = "1.05"; // SUN T-9A rough drill
                     Call(form, "SaveBttn_Click", form, EventArgs.Empty);
                 }
                 Assert.Contains("SUN T-8A:,0.800", File.ReadAllText(file));
@@ -403,8 +406,35 @@ namespace CaldeVo.Tests
                 Assert.Equal(0.8m, data.getReamerLStoTipDP());
                 Assert.Equal(0m, data.getRoughLStoTipDP());
                 data.Dispose();
+
+                // The master drills the rows take (0.5, and 0.75 for the -12 port).
+                Exec("INSERT INTO Tool (ToolID, ToolNum, Name, Dia, Length, UseStatus, Alias, MachTlType) VALUES ('MA41', 41, 'Drill', 0.5, 3, 'OK', 'Master', 'MA')");
+                Exec("INSERT INTO Tool (ToolID, ToolNum, Name, Dia, Length, UseStatus, Alias, MachTlType) VALUES ('MA42', 42, 'Drill', 0.75, 3, 'OK', 'Master', 'MA')");
+                using (CaldeVo.Mainpage.GCodeGeneratorFrm gen = new CaldeVo.Mainpage.GCodeGeneratorFrm())
+                {
+                    gen.Show();
+                    foreach (string[] kv in new[] { new[] { "machCombox", "HAAS" }, new[] { "materialCombox", "Steel 44W" }, new[] { "NameTBEx", "G4" },
+                        new[] { "XtxtBoxEx", "6" }, new[] { "YtxtBoxEx", "6" }, new[] { "ZtxtBoxEx", "3" }, new[] { "planeCombox", "P1" }, new[] { "WCScombox", "G54" } })
+                        Text(gen, kv[0], kv[1]);
+                    // The rows as a data list gives them: No;Dia;X;Y;Z;Form;C.B. Dia;CB Depth;LS;Chamfer.
+                    string[] rows = { "1;0.5;1;1;0.5;SUN T-9A;;;0.5;False", "2;0.5;3;1;0.5;C-8-4;;;;False", "3;0.5;5;1;0.5;SAE-12 ORB;;0.1;;False" };
+                    DataGridView dgv = Get<DataGridView>(gen, "dgv1");
+                    dgv.RowCount = rows.Length + 1;
+                    for (int r = 0; r < rows.Length; r++)
+                    {
+                        string[] cols = rows[r].Split(';');
+                        for (int c = 0; c < cols.Length; c++) dgv[c, r].Value = cols[c];
+                    }
+                    new Dialogs().Run(() => Handler(gen, "GenGcodeBttn_Click"));
+                    string program = Get<Control>(gen, "richTextBoxEx1").Text;
+                    Assert.Contains("( SUN-T9A FORMTOOL REAMER )", program);
+                    Assert.Contains("(1.098 + 0.5 LS =1.598 TL DP )", program);
+                    Assert.Contains("(SUB FOR C-8-4 CAV.)", program);
+                    Assert.Contains("G01 Z-2.28 F0.05", program);   // 2.250 deep below the 0.03 counterbore
+                    Assert.Contains("(1 ROUGHING MILLING 1.650 DIA. COUNTERBORE)", program);
+                }
             }
-            finally { if (File.Exists(file)) File.Delete(file); }
+            finally { if (File.Exists(file)) File.Delete(file); Exec("DELETE FROM Tool WHERE ToolID IN ('MA41', 'MA42')"); }
         }
 
         // G5: the feed and speed calculator works a drill's speed and feed and saves its inputs.
