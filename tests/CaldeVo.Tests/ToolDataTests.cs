@@ -318,6 +318,22 @@ namespace CaldeVo.Tests
                 }
                 Assert.Equal(79.8m, decimal.Parse(Field("SELECT [Length] FROM [Tool] WHERE [ToolID]=@p0", "MA" + slave), System.Globalization.CultureInfo.InvariantCulture));
                 Assert.Equal(80m, decimal.Parse(Field("SELECT [Length] FROM [Tool] WHERE [ToolID]=@p0", "MA" + master), System.Globalization.CultureInfo.InvariantCulture));
+
+                // A first length that fails to save (the row is gone, deleted at another station)
+                // leaves the alias as it was: no length, "No Data".
+                Tool alias = TWformObject.Instance.tool[slave - 1];
+                alias.Length = 0; alias.UseStatus = "No Data";
+                Exec("DELETE FROM [Tool] WHERE [ToolID]=@p0", "MA" + slave);
+                using (TlDataAlias page = new TlDataAlias())
+                {
+                    page.Show();
+                    Call(page, "TlLength_Click", null, EventArgs.Empty);
+                    ((TextBox)Get(page, "NewValueLen")).Text = "79.8";
+                    ProgramFixture.Touch(page, page.RectArray[0]);
+                    Assert.Equal("Failed to save data!", Msg(page));
+                }
+                Assert.Equal(0m, alias.Length);
+                Assert.Equal("No Data", alias.UseStatus);
             }
             finally
             {

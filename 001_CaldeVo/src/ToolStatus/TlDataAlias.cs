@@ -752,12 +752,13 @@ namespace CaldeVo.ToolStatus
             }
             myFunctionModel.SetDecimalFormat(TlLenBttn, NewLength);
             tool.Length = NewLength;
+            // The status before the edit, which SaveLen puts back if the save fails.
+            OldStatus = tool.UseStatus;
             // Status is recomputed from the new length only when the tool is not in a machine.
             // In-machine status values starting with "M" are left alone.
             if (!tool.UseStatus.StartsWith("M"))
             {
                 tool.SetTlStatus();
-                OldStatus = tool.UseStatus;
                 ShowTlStatus();
             }
             SaveLen();
