@@ -138,6 +138,32 @@ namespace CaldeVo.Tests
                 Assert.Equal(55.5m, TWformObject.Instance.tool[tn - 1].Length);
                 page.Close();
                 page.Dispose();
+
+                // A first length that fails to save (the row is gone, deleted at another station)
+                // leaves the tool as it was: no length, "No Data".
+                Tool t = TWformObject.Instance.tool[tn - 1];
+                t.Length = 0; t.UseStatus = "No Data";
+                Exec("DELETE FROM [Tool] WHERE [ToolID]=@p0", "MA" + tn);
+                page = OpenTlData(tn);
+                Call(page, "TlLength_Click", null, EventArgs.Empty);
+                ((TextBox)Get(page, "NewValueLen")).Text = "55.5";
+                ProgramFixture.Touch(page, page.RectArray[0]);
+                Assert.Equal("Failed to save data!", Msg(page));
+                Assert.Equal(0m, t.Length);
+                Assert.Equal("No Data", t.UseStatus);
+                page.Close();
+                page.Dispose();
+                // The same for a first diameter.
+                t.Length = 55.5m; t.Dia = 0;
+                page = OpenTlData(tn);
+                Call(page, "TlDia_Click", null, EventArgs.Empty);
+                ((TextBox)Get(page, "NewValueDia")).Text = "12.7";
+                ProgramFixture.Touch(page, page.RectArray[0]);
+                Assert.Equal("Failed to save data!", Msg(page));
+                Assert.Equal(0m, t.Dia);
+                Assert.Equal("No Data", t.UseStatus);
+                page.Close();
+                page.Dispose();
             }
             finally
             {

@@ -884,13 +884,14 @@ namespace CaldeVo.ToolStatus
             myFunctionModel.SetDecimalFormat(TlDiaBttn, NewDia);
             NewDia = myConvertor.ToDecimal(TlDiaBttn.OffText);
             tool.Dia = NewDia;
+            // The status before the edit, which SaveDia puts back if the save fails.
+            OldStatus = tool.UseStatus;
 
             // A status starting with "M" is kept as it is; any other status is recomputed from the
             // new diameter before saving.
             if (tool.UseStatus.StartsWith("M") == false)
             {
                 tool.SetTlStatus();
-                OldStatus = tool.UseStatus;
                 ShowTlStatus();
             }
 
@@ -998,11 +999,12 @@ namespace CaldeVo.ToolStatus
             // what is displayed.
             NewLength = myConvertor.ToDecimal(TlLenBttn.OffText);
             tool.Length = NewLength;
+            // The status before the edit, which SaveLen puts back if the save fails.
+            OldStatus = tool.UseStatus;
 
             if (tool.UseStatus.StartsWith("M") == false)
             {
                 tool.SetTlStatus();
-                OldStatus = tool.UseStatus;
                 ShowTlStatus();
             }
 
