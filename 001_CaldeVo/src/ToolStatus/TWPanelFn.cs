@@ -1606,6 +1606,12 @@ namespace CaldeVo.ToolStatus {
 						
 						//Delete tool holder and tools in the database (TlHolder table, tool table).
 						SQLFunctions.Delete("TlHolder", "TlHdID", tool[number-1].ToolID);
+						string toolID = "'" + SqlLiteral(tool[number-1].ToolID) + "'";
+						string toolAlsID = "";
+						foreach (int i in tnList) {
+							toolAlsID += ", '" + SqlLiteral(tool[i-1].ToolID) + "'";
+						}
+						toolID += toolAlsID; //Give field names for SQL string, before the slots below are emptied.
 						// Deleting by ToolGroup removes the master row and every alias row
 						// together. The expected count is the number of aliases plus one. For
 						// example, 2 aliases must delete at least 3 rows before the in-memory
@@ -1636,12 +1642,6 @@ namespace CaldeVo.ToolStatus {
 							sb.Append("\" Tool Wall");
 							myFunctionModel.SaveEventLog(sb.ToString(), number.ToString());
 						}
-						string toolID = "'" + SqlLiteral(tool[number-1].ToolID) + "'";
-						string toolAlsID = "";
-						foreach (int i in tnList) {
-							toolAlsID += ", '" + SqlLiteral(tool[i-1].ToolID) + "'";
-						}
-						toolID += toolAlsID; //Give field names for SQL string.
 						string cmdStr = DelTlRetrieveTbCmd("ToolCarbDetail", toolID);
 						
 						SQLFunctions.UpdateTables(myStaticVar.ConnStrTWMDB, cmdStr);
