@@ -565,7 +565,9 @@ namespace CaldeVo.Settings
 
                 progressBar1.Visible = false;
                 treeView1.Enabled = true;
-                if (MsgLab.Text != "Error!")
+                // The worker ends with an empty label only when it copied; "Error!" and the
+                // protected-folder message stay.
+                if (MsgLab.Text == "")
                 {                
                     MsgLab.Text = "Successfully backed up data!";
                 }
@@ -643,7 +645,9 @@ namespace CaldeVo.Settings
 
                 progressBar1.Visible = false;
                 treeView1.Enabled = true;
-                if (MsgLab.Text != "Error!")
+                // The worker ends with an empty label only when it copied; "Error!" and the
+                // protected-folder message stay.
+                if (MsgLab.Text == "")
                 {
                     MsgLab.Text = "Successfully restored data!";
                 }
