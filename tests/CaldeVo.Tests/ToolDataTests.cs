@@ -310,6 +310,22 @@ namespace CaldeVo.Tests
                     Assert.Equal("", Msg(list));
                     Assert.Equal(cn, list.AssgnCMTn);
                 }
+
+                // A first diameter that fails to save (the row is gone, deleted at another station)
+                // leaves the tool as it was: no diameter, "No Data".
+                CMTool ct = TWformObject.Instance.comTool[cn - 1];
+                ct.Dia = 0; ct.UseStatus = "No Data";
+                Exec("DELETE FROM [CMTool] WHERE [ToolID]=@p0", "C" + cn);
+                using (CMTlDataFrm page = new CMTlDataFrm())
+                {
+                    page.Show();
+                    Call(page, "TlDia_Click", null, EventArgs.Empty);
+                    ((TextBox)Get(page, "NewValueDia")).Text = "6.35";
+                    ProgramFixture.Touch(page, page.RectArray[0]);
+                    Assert.Equal("Failed to save data!", Msg(page));
+                }
+                Assert.Equal(0m, ct.Dia);
+                Assert.Equal("No Data", ct.UseStatus);
             }
             finally
             {

@@ -504,6 +504,22 @@ namespace CaldeVo.Tests
                     Assert.Equal(3, Convert.ToInt32(One("SELECT [Qty] FROM [BinTool] WHERE [ToolID]=@p0", "BT" + bt)));
                     Assert.Equal("3", Convert.ToString(dgv[3, row].Value));
                 }
+
+                // A first diameter that fails to save (the row is gone, deleted at another station)
+                // leaves the tool's status as it was. Without Advanced the new diameter alone would make it "OK".
+                myStaticVar.AdvancedVer = false;
+                using (BinTlDataFrm page = new BinTlDataFrm())
+                {
+                    page.Show();
+                    BinTool t = Get<BinTool>(page, "tool");
+                    string status = t.UseStatus;
+                    Exec("DELETE FROM [BinTool] WHERE [ToolID]=@p0", "BT" + bt);
+                    Call(page, "TlDia_Click", null, EventArgs.Empty);
+                    Get<TextBox>(page, "NewValueDia").Text = "6.35";
+                    ProgramFixture.Touch(page, page.RectArray[0]);
+                    Assert.Equal("Failed to save data!", Msg(page));
+                    Assert.Equal(status, t.UseStatus);
+                }
             }
             finally
             {

@@ -1383,10 +1383,11 @@ namespace CaldeVo.ToolStatus
         {
             myFunctionModel.SetDecimalFormat(TlDiaBttn, NewDia);
             this.tool.Dia = NewDia;
+            // The status before the edit, which SaveDia puts back if the save fails.
+            this.OldStatus = this.tool.UseStatus;
             if (!this.tool.UseStatus.StartsWith("M"))
             {
                 this.tool.SetTlStatus("BinTlTapPitch");
-                this.OldStatus = this.tool.UseStatus;
                 ShowTlStatus();
             }
             SaveDia();

@@ -1426,12 +1426,11 @@ namespace CaldeVo.ToolStatus
         {
             myFunctionModel.SetDecimalFormat(TlDiaBttn, NewDia);
             tool.Dia = NewDia;
+            // The status before the edit, which SaveDia puts back if the save fails.
+            OldStatus = tool.UseStatus;
             if (!tool.UseStatus.StartsWith("M"))
             {
                 tool.SetTlStatus("CMTlTapPitch");
-                // OldStatus is taken after SetTlStatus so a failed write in SaveDia restores the
-                // recalculated status, not the one from before the edit.
-                OldStatus = tool.UseStatus;
                 ShowTlStatus();
             }
             SaveDia();
