@@ -516,7 +516,7 @@ namespace CaldeVo.Tests
 
         // F16: for a TWIG machine, Browse lists the sheet folder with its last finished date; Next
         // finds TW1 in two pockets of two sheets, writes the report and stops for editing. A
-        // pocket past the machine's stops Next only until the sheet is fixed.
+        // pocket past the machine's maximum stops Next only until the sheet is fixed.
         [Fact]
         public void F16_SameToolInDifferentPocketsReport()
         {
