@@ -1194,11 +1194,12 @@ namespace CaldeVo.ZenvaTo
                 {
                     this.newDiaPercent1 = Convert.ToInt16(this.PercDiaBoxEx1.Text);
 
-                    // Values above 100 are cleared and reported. The value is still stored in
-                    // newDiaPercent, so UpdateSavePic sees it as changed. Non-numeric text throws
-                    // from ToInt16 and is reported through the catch.
+                    // Values above 100 are cleared and reported, and newDiaPercent goes back to
+                    // the saved value, so a save does not write the rejected value. Non-numeric
+                    // text throws from ToInt16 and is reported through the catch.
                     if (this.newDiaPercent1 > 100)
                     {
+                        this.newDiaPercent1 = this.oldDiaPercent1;
                         this.PercDiaBoxEx1.Text = "";
                         throw new Exception("The value should not be larger than 100!");
                     }
@@ -1221,6 +1222,7 @@ namespace CaldeVo.ZenvaTo
 
                     if (this.newDiaPercent2 > 100)
                     {
+                        this.newDiaPercent2 = this.oldDiaPercent2;
                         this.PercDiaBoxEx2.Text = "";
                         throw new Exception("The value should not be larger than 100!");
                     }
