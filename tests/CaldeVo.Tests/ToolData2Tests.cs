@@ -183,7 +183,7 @@ namespace CaldeVo.Tests
         }
 
         // C9: a quick change on InstallCarbide takes the required number out of stock, dates the
-        // change and starts a tool-life record.
+        // change and starts a tool-life record; the part buttons keep their designer's alignment.
         [Fact]
         public void C9_QuickChangeTakesConsumableFromStock()
         {
@@ -203,6 +203,7 @@ namespace CaldeVo.Tests
                 using (InstallCarbide page = new InstallCarbide(tn))
                 {
                     page.Show();
+                    Assert.Equal(OnOffButton.OnOffButton.EnumAlignText.Left, ((OnOffButton.OnOffButton)Get(page, "ConsumBttn1")).AlignText); // as its designer sets it
                     Dialogs d = new Dialogs();
                     d.On<YesNoForm>(f => ProgramFixture.Touch(f, ((MyRectangle[])Get(f, "RectArray"))[0]));
                     d.Run(() => ProgramFixture.Touch(page, page.RectArray[2]));
