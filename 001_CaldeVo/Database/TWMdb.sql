@@ -911,7 +911,7 @@ CREATE TABLE [dbo].[ChamfMillData](
 [OverLap] [int] NULL,
 [LO] [numeric](18, 4) NULL,
 [RO] [numeric](18, 4) NULL,
-[CutPercent] int NULL,
+[CutPercent] int NULL CONSTRAINT [DF_ChamfMillData_CutPercent] DEFAULT 80,
 CONSTRAINT [PK_ChamfMillData] PRIMARY KEY CLUSTERED ([ToolID]) ON [PRIMARY]
 ) ON [PRIMARY]
 

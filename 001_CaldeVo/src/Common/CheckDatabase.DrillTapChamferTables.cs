@@ -680,9 +680,8 @@ namespace CaldeVo.Common
                     strCmd.AppendLine("[OverLap] [int] NULL,");
                     strCmd.AppendLine("[LO] [numeric](18, 4) NULL,");
                     strCmd.AppendLine("[RO] [numeric](18, 4) NULL,");
-                    // CutPercent is part of a freshly created table but gets no default here. Only
-                    // the ALTER path below attaches DEFAULT 80.
-                    strCmd.AppendLine("[CutPercent] int NULL,");
+                    // CutPercent gets the same named DEFAULT 80 that the ALTER path below attaches.
+                    strCmd.AppendLine("[CutPercent] int NULL CONSTRAINT [DF_ChamfMillData_CutPercent] DEFAULT 80,");
                     strCmd.AppendLine("CONSTRAINT [PK_ChamfMillData] PRIMARY KEY CLUSTERED ");
                     strCmd.AppendLine("(");
                     strCmd.AppendLine("[ToolID] ASC");
