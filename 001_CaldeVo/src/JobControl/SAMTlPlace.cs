@@ -539,8 +539,8 @@ namespace CaldeVo.JobControl
             if (myStaticVar.AdvancedVer)
             {
                 // "TWIG" setups go straight to building the file. Other setups first generate
-                // G-code on a background thread, and RunWorkerCompleted then builds the file and
-                // moves to the next form.
+                // G-code on a background thread, and RunWorkerCompleted then, unless generation
+                // failed, builds the file and moves to the next form.
                 if (JobSelect.JbSetup == "TWIG")
                 {
                     // gen file
@@ -1063,6 +1063,7 @@ namespace CaldeVo.JobControl
             catch (Exception ex)
             {
                 ShowMsg(ex.Message);
+                throw;
             }
         }
 
@@ -1083,9 +1084,11 @@ namespace CaldeVo.JobControl
             try
             {
                 progressBar1.Visible = false;
+                if (e.Error != null) return;
                 // MsgGCode is set by the worker through an out argument, and this handler runs on
                 // the UI thread after DoWork ends.
                 MsgLab.Text = MsgGCode;
+                if (MsgGCode != "") return;
 
                 // gen file
                 if (GenFile007())
